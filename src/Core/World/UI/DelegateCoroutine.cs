@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Assets.Scripts.Core.World.UI
+{
+    /// <summary>
+    /// 代理协同器
+    /// </summary>
+    public class DelegateCoroutine : MonoBehaviour
+    {
+    }
+}

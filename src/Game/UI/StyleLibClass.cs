@@ -1,0 +1,22 @@
+using UnityEngine;
+
+namespace Assets.Scripts.Game.UI
+{
+    /// <summary>
+    /// Start and Update are empty, so this component adds no behaviour.
+    /// </summary>
+    public class StyleLibClass : MonoBehaviour
+    {
+        // Use this for initialization
+        void Start()
+        {
+        
+        }
+        
+        // Update is called once per frame
+        void Update()
+        {
+        
+        }
+    }
+}
