@@ -1,6 +1,5 @@
 using Assets.Scripts.Core.Manager;
 using Assets.Scripts.Core.World.UI;
-using Assets.Scripts.Entities;
 using Assets.Scripts.Game.Manager;
 using Assets.Scripts.Game.Message;
 using Assets.Scripts.Game.Message.ModelLocator;

@@ -6,7 +6,6 @@ using Assets.Scripts.Game.Moudles.Home;
 using Assets.Scripts.Game.UI;
 using Assets.Scripts.Game.Widget;
 using System;
-using Tip;
 
 /// <summary>
 /// Shown after hatching, with the hatched pet's id as Data. Closing it opens window 3004.

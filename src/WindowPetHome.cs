@@ -69,7 +69,7 @@ public class WindowPetHome : UIWindow
 
             // The tips window opens before the list reloads, so the hatched pet is shown with its
             // new data.
-            WindowManager.ToggleView(WindowType.WindowPetTips, id);
+            WindowManager.ToggleView((int)WindowEnum.WindowPetHatchSuccess, id);
 
             InitData();
         }
@@ -202,7 +202,7 @@ public class WindowPetHome : UIWindow
 
         private void OnBuyGold(object sender, EventArgs e)
         {
-            WindowManager.ToggleView(WindowType.WindowStore, null);
+            WindowManager.ToggleView((int)WindowEnum.WindowShop, null);
         }
 
         private void UpdateGold(object value = null)
@@ -352,7 +352,7 @@ public class WindowPetHome : UIWindow
             {
                 sprite_Selected.gameObject.SetActive(false);
                 label_NameAndLv.gameObject.SetActive(false);
-                WindowManager.ToggleView(WindowType.WindowPetHatch);
+                WindowManager.ToggleView((int)WindowEnum.WindowPetHatch);
             }
         }
 

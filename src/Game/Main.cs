@@ -4,8 +4,6 @@ using Assets.Scripts.Core.Manager;
 using Assets.Scripts.Core.World;
 using Assets.Scripts.Game.Moudles;
 using Assets.Scripts.Game.State;
-using Assets.Scripts.Game.State.Key;
-using Assets.Scripts.Game.Logic;
 using Assets.Scripts.Game.UI;
 using UnityEngine;
 using Lang = Assets.Scripts.Game.UI.Lang;

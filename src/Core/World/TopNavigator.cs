@@ -1,9 +1,5 @@
 using Assets.Scripts.Core.World;
 using Assets.Scripts.Core.World.View;
-using Assets.Scripts.Game.Quest;
-using Assets.Scripts.Net.Protoc;
-using Assets.Scripts.Net.Protoc.Transform;
-using PomeloClient;
 using UnityEngine;
 
 namespace Assets.Scripts.Core.World

@@ -1,6 +1,5 @@
 using System;
 using Assets.Scripts.Core.Manager;
-using UnityEngine.SocialPlatforms;
 
 namespace Assets.Scripts.Game.Config
 {

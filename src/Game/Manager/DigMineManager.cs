@@ -1,9 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Assets.Scripts.Game.ModelComponent;
 using Assets.Scripts.Game.Template;
-using Assets.Scripts.Core.FileAccess;
 using System.Security.Cryptography;
 using System.Net.Security;
 using Object = UnityEngine.Object;
@@ -12,10 +10,6 @@ using Assets.Scripts.Core.Utils;
 using Assets.Scripts.Game.Message;
 using Assets.Scripts.Game.UI;
 using Assets.Scripts.Core.World;
-using Assets.Scripts.Game.Moudles.Main;
-using Assets.Scripts.Game.ModelComponent.AssetModel;
-using Assets.Scripts.Core.Manager.SceneManager;
-using Assets.Scripts.Game.Definition;
 using Assets.Scripts.Game.Message.ModelLocator;
 
 namespace Assets.Scripts.Game.Manager

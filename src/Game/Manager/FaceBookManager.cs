@@ -1,6 +1,4 @@
 using Assets.Scripts.Core.Manager;
-using Assets.Scripts.Core.Assist;
-using Assets.Scripts.Core.Network;
 using Assets.Scripts.Core.Utils;
 using Assets.Scripts.Core.World;
 using Assets.Scripts.Game.Config.Platform;
@@ -8,6 +6,7 @@ using Assets.Scripts.Game.Message;
 using Assets.Scripts.Game.Message.ModelLocator;
 using Assets.Scripts.Game.Moudles.Login;
 using Assets.Scripts.Game.Widget;
+using Assets.Scripts.Game.UI;
 using Facebook.Unity;
 using System;
 using System.Collections.Generic;

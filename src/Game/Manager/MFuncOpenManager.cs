@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Assets.Scripts.Core.Tool;
 using Assets.Scripts.Core.Utils;
 using Assets.Scripts.Core.World;
 using Assets.Scripts.Game.Config;
@@ -12,11 +11,8 @@ using Assets.Scripts.Game.Net;
 using Assets.Scripts.Game.UI;
 using Assets.Scripts.Game.Widget;
 using Assets.Scripts.Core.Manager;
-using Assets.Scripts.Core.World.WindowController.SocialTabWindows;
-using Assets.Scripts.Game.Effect;
 using Assets.Scripts.Game.Template;
 using Assets.Scripts.Game.Manager;
-using Assets.Scripts.Game.Moudles.Rank.RankController;
 
 namespace Assets.Scripts.Game.Manager
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Assets.Scripts.Game.Message.ModelLocator;
 using Assets.Scripts.Game.Template;
 using Assets.Scripts.Game.Message;
-using Core.Utils;
+using Assets.Scripts.Core.Manager;
 using UnityEngine;
 using Assets.Scripts.Core.World;
 

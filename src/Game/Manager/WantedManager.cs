@@ -5,12 +5,10 @@ using UnityEngine;
 using Assets.Scripts.Game.Message;
 using Assets.Scripts.Game.Message.ModelLocator;
 using Assets.Scripts.Game.Config.Platform;
-using Assets.Scripts.Game.UI.Wheel;
 using Assets.Scripts.Game.Moudles.Home;
 using Assets.Scripts.Game.Moudles.Home.HomeState;
 using Assets.Scripts.Core.Manager;
 using Assets.Scripts.Core.World;
-using Assets.Scripts.Core.World.Space;
 namespace Assets.Scripts.Game.Manager
 {
     class WantedManager

@@ -167,7 +167,7 @@ namespace Assets.Scripts.Game.State {
             System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>();
             // The audio package is loaded only when extension packages are enabled, and ahead of
             // data and icons.
-            if (App.AppSetting.IsLoadExtendsPackage) {
+            if (Config.App.AppSetting.IsLoadExtendsPackage) {
                 list.Add(AssetsManager.ASSETS_AUDIO);
             }
             list.Add(AssetsManager.ASSETS_DATA);

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Assets.Scripts.Core.World;
-using Assets.Scripts.Config.Template;
 using Assets.Scripts.Core.Load;
 using Assets.Scripts.Game.Config;
 

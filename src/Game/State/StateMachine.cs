@@ -27,7 +27,7 @@ namespace Assets.Scripts.Game.State
 
         public void Register(GameStateType type, GameState st)
         {
-            if ( st == null || type <= GameStateType.GT_NULL )
+            if ( st == null || type <= GameStateType.GT_NOTHING )
                 return;
             // Removing first lets re-registering a type replace its state instead of Add throwing
             // on the duplicate key.
@@ -37,7 +37,7 @@ namespace Assets.Scripts.Game.State
 
         public void UnRegister(GameStateType type)
         {
-            if ( type <= GameStateType.GT_NULL )
+            if ( type <= GameStateType.GT_NOTHING )
                 return;
             if ( mStateDic.ContainsKey(type) )
             {

@@ -3,7 +3,7 @@
 using Assets.Scripts.Core.Audio;
 using Assets.Scripts.Game.UI;
 using Assets.Scripts.Game.UI.Event;
-using CSS;
+using static CSS;
 using UnityEngine;
 
 #endregion
@@ -222,7 +222,7 @@ namespace Assets.Scripts.Game.Widget
                 targetLabel = GetComponentInChildren<UILabel>();
 
             // Styles.NONE leaves the label style as it is.
-            if (targetLabel == null || NormalColor == Styles.NONE) return;
+            if (targetLabel == null || NormalColor == Styles.None) return;
 
             StyleManager.Singleton.ResetLabelStyle(this.NormalColor, targetLabel);
         }
@@ -241,7 +241,7 @@ namespace Assets.Scripts.Game.Widget
             if (targetLabel == null)
                 targetLabel = GetComponentInChildren<UILabel>();
 
-            if (targetLabel == null || PressedColor == Styles.NONE) return;
+            if (targetLabel == null || PressedColor == Styles.None) return;
             StyleManager.Singleton.ResetLabelStyle(this.PressedColor, targetLabel);
         }
 
@@ -258,7 +258,7 @@ namespace Assets.Scripts.Game.Widget
             if (targetLabel == null)
                 targetLabel = GetComponentInChildren<UILabel>();
 
-            if (targetLabel == null || DisabledColor == Styles.NONE) return;
+            if (targetLabel == null || DisabledColor == Styles.None) return;
             StyleManager.Singleton.ResetLabelStyle(this.DisabledColor, targetLabel);
         }
 

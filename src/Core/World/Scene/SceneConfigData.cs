@@ -32,7 +32,7 @@ namespace Assets.Scripts.Core.World.Scene
         /// Null arguments are ignored. Some values are treated as "unset" and leave the camera
         /// unchanged.
         /// </summary>
-        public static void SetCamera(Camera target, SceneConfigData data)
+        public static void SetCamera(UnityEngine.Camera target, SceneConfigData data)
         {
             if (data == null || target == null)
             {

@@ -1,11 +1,9 @@
 using System;
 using System.Diagnostics;
 using Assets.Scripts.Core.Base;
-using Assets.Scripts.Core.Config;
 using Assets.Scripts.Core.Load;
 using Assets.Scripts.Core.Manager;
 using Assets.Scripts.Core.Utils;
-using Assets.Scripts.Core.Xml;
 using Assets.Scripts.Game.Config.Platform.Jpush;
 using Debug = UnityEngine.Debug;
 using Assets.Scripts.Game.Constant;

@@ -3,10 +3,8 @@ using Assets.Scripts.Core.World;
 using Assets.Scripts.Core.World.UI;
 using Assets.Scripts.Game.Config;
 using Assets.Scripts.Game.Manager;
-using Assets.Scripts.Game.Mask;
 using Assets.Scripts.Game.Message;
 using Assets.Scripts.Game.Message.ModelLocator;
-using Assets.Scripts.Game.Message.Packet;
 using Assets.Scripts.Game.Net;
 using Assets.Scripts.Game.Template;
 using Assets.Scripts.Game.UI;
@@ -133,14 +131,14 @@ namespace Assets.Scripts.Game.Moudles.Activity
                         JumpManager.Singleton.JumpUI(4, 2);
                         break;
                     default:
-                        WindowManager.HideWindow((int)UIWindowID.Activity);
+                        WindowManager.HideWindow((int)WindowEnum.WindowTask);
                         JumpManager.Singleton.JumpUI(taskTemplate.jumpId);
                         break;
                 }
             }
             else
             {
-                WindowManager.HideWindow((int)UIWindowID.Activity);
+                WindowManager.HideWindow((int)WindowEnum.WindowTask);
                 JumpManager.Singleton.JumpUI(taskTemplate.jumpId);
             }
 
@@ -161,13 +159,13 @@ namespace Assets.Scripts.Game.Moudles.Activity
                     case StaticTaskType.requestFriend:
                         NetManager.SendMessage(new CSInviteTheReward());
                         csrt = new CSSingleRedTips();
-                        csrt.type = (int)RedTipsType.task;
+                        csrt.type = 13;
                         NetManager.SendMessage(csrt);
                         return;
                     case StaticTaskType.vip:
                         NetManager.SendMessage(new CSGetVipReward());
                         csrt = new CSSingleRedTips();
-                        csrt.type = (int)RedTipsType.task;
+                        csrt.type = 13;
                         NetManager.SendMessage(csrt);
                         return;
                 }
@@ -179,7 +177,7 @@ namespace Assets.Scripts.Game.Moudles.Activity
 
             // Every claim path also asks the server for a fresh task red-dot state.
             csrt = new CSSingleRedTips();
-            csrt.type = (int)RedTipsType.task;
+            csrt.type = 13;
             NetManager.SendMessage(csrt);
         }
 
@@ -191,22 +189,22 @@ namespace Assets.Scripts.Game.Moudles.Activity
         {
             switch (moneyType)
             {
-                case SDefine.ITK6_GOLD:
-                case SDefine.ITK6_MONEY:
+                case (int)RewardManager.MoneyType.goldofgift:
+                case (int)RewardManager.MoneyType.goldofcharge:
                     return "icon_gold2";
-                case SDefine.ITK6_STAR:
+                case (int)RewardManager.MoneyType.star:
                     return "icon_star";
-                case SDefine.ITK6_POINT:
+                case (int)RewardManager.MoneyType.energy:
                     return "icon_engery5";
-                case SDefine.ITK6_DEFICON:
+                case (int)RewardManager.MoneyType.shield:
                     return "icon_defense";
-                case SDefine.ITK6_CHARMVALUESA:
+                case (int)RewardManager.MoneyType.Love:
                     return "icon_love";
-                case SDefine.ITK6_PETEXP:
+                case (int)RewardManager.MoneyType.PetSnacks:
                     return "icon_pet";
-                case SDefine.ITK8_ENEMYPOINT:
+                case (int)RewardManager.MoneyType.Wanted:
                     return "icon_wantedflag";
-                case SDefine.ITK6_INFDROP:
+                case (int)RewardManager.MoneyType.Vip:
                     return "icon_card";
             }
             return string.Empty;

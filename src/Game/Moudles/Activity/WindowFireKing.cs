@@ -10,7 +10,6 @@ using Assets.Scripts.Game.Net;
 using Assets.Scripts.Game.UI;
 using Assets.Scripts.Game.Utils;
 using Assets.Scripts.Game.Widget;
-using Assets.Scripts.UI;
 
 namespace Assets.Scripts.Game.Moudles.Activity
 {
@@ -246,7 +245,7 @@ namespace Assets.Scripts.Game.Moudles.Activity
             base.OnShow();
             // Dates come from the FireKing activity info; a null result here throws when the dates
             // are formatted.
-            MActivityInfo activityInfo = ActivityManager.Singleton.GetActivityInfo((int)ActivityTypeEnums.FireKing);
+            MActivityInfo activityInfo = ActivityManager.Singleton.GetActivityInfo((int)ActivityManager.ActivityType.fireKing);
             contentLabel.text = Lang.GetValue(MoudleName.activity, "fireRule1") + "\n" + Lang.GetValue(MoudleName.activity, "fireRule2") + "\n"
                                        + Lang.GetValue(MoudleName.activity, "fireRule3") + "\n" + Lang.GetValue(MoudleName.activity, "fireRule4") + "\n"
                                        + Lang.GetValue(MoudleName.activity, "fireRule5", string.Format("{0}-{1}", TimeUtils.GET_Y_M_D_NEW(activityInfo.startTime), TimeUtils.GET_Y_M_D_NEW(activityInfo.prizeTime))) + "\n"
@@ -302,8 +301,8 @@ namespace Assets.Scripts.Game.Moudles.Activity
         {
             energyLabel.text = fireActivityRewardTemplete.energy.ToString();
             goldLabel.text = DataUtils.FormatRound(fireActivityRewardTemplete.gold, false);
-            energySprite.spriteName = RewardManager.Singleton.GetSpriteByMoneyType((int)MoneyTypeEnums.eAcctphyPower);
-            goldSprite.spriteName = RewardManager.Singleton.GetSpriteByMoneyType((int)MoneyTypeEnums.eGlamourScene);
+            energySprite.spriteName = RewardManager.Singleton.GetSpriteByMoneyType((int)RewardManager.MoneyType.energy);
+            goldSprite.spriteName = RewardManager.Singleton.GetSpriteByMoneyType((int)RewardManager.MoneyType.goldofgift);
             // Equal limits mean one exact rank, which may carry a title sprite; a range never
             // shows a title.
             if (fireActivityRewardTemplete.rankTopLimit == fireActivityRewardTemplete.rankBottomLimit)

@@ -153,13 +153,13 @@ namespace Assets.Scripts.Game.Moudles.Activity
             }
             else
             {
-                WindowManager.ShowWindow((int)UIWindowName.WindowFriend, null, null, 0);
+                WindowManager.ShowWindow((int)WindowEnum.WindowMultipleLoves, null, null, 0);
             }
         }
 
         private void OnRule(object sender, EventArgs e)
         {
-            WindowManager.ToggleView((int)UIWindowName.WindowFireKingRuleAndReward, null);
+            WindowManager.ToggleView((int)WindowEnum.WindowFireKingRule, null);
         }
 
         private void OnClose(object sender, EventArgs e)

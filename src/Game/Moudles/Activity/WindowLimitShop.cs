@@ -6,10 +6,8 @@ using Assets.Scripts.Game.Message;
 using Assets.Scripts.Game.Template;
 using Assets.Scripts.Game.UI;
 using Assets.Scripts.Game.Utils;
-using Game.Config;
 using Assets.Scripts.Game.Widget;
 using Assets.Scripts.Game.Net;
-using Assets.Scripts.UI;
 
 namespace Assets.Scripts.Game.Moudles.Activity
 {
@@ -56,7 +54,7 @@ namespace Assets.Scripts.Game.Moudles.Activity
             prePriceLabel.gameObject.SetActive(false);
             UIView.AddMouseClickEvent(buyBtn.gameObject, OnBuy);
             AddChildMouseClickEvent("IconButton_Close", OnClose);
-            activityType = (int)ActivityTypeEnums.LimitActivity;
+            activityType = (int)ActivityManager.ActivityType.limitShop;
         }
 
         protected override void OnShow()
@@ -110,7 +108,7 @@ namespace Assets.Scripts.Game.Moudles.Activity
 
             // para2 holds the main reward and para5 the bonus; which label gets which depends on
             // whether para1 is the energy currency.
-            if (mallTemplate.para1 == (int)MoneyTypeEnums.eAcctphyPower)
+            if (mallTemplate.para1 == (int)RewardManager.MoneyType.energy)
             {
                 energyRewardLabel.text = DataUtils.SplitNum(mallTemplate.para2);
                 goldRewardLabel.text = DataUtils.SplitNum(mallTemplate.para5);

@@ -11,9 +11,6 @@ using UnityEngine;
 
 namespace Assets.Scripts.Game.Moudles.Activity
 {
-    using com.game.consts;
-    using com.game.module.activity;
-    using com.game.module.vip;
     using Net;
 
     /// <summary>
@@ -178,7 +175,7 @@ namespace Assets.Scripts.Game.Moudles.Activity
                 else
                 {
                     bool isVip = friendData.vip;
-                    charImageItem.SetData((int)eShowFriendImageType.FRIEND, friendData.thridUUID, isVip);
+                    charImageItem.SetData(1, friendData.thridUUID, isVip);
                     playerName.text = RoleManager.Singleton.GetNameColorByVIP(isVip, friendData.name);
                     vipSprite.gameObject.SetActive(isVip);
                 }

@@ -50,7 +50,7 @@ namespace Assets.Scripts.Game.Moudles.Activity
         protected override void OnShow()
         {
             base.OnShow();
-            NetManager.SendMessage(new CSTreasureMessage());
+            Net.NetManager.SendMessage(new CSTreasureMessage());
             list.gameObject.SetActive(false);
             noHaveRoot.SetActive(false);
             normalRoot.SetActive(false);

@@ -8,8 +8,6 @@ using System;
 using UnityEngine;
 namespace Assets.Scripts.Game.Moudles.Activity
 {
-    using com.game.module.vip;
-    using com.game.vo;
     using Net;
 
     /// <summary>
@@ -88,17 +86,17 @@ namespace Assets.Scripts.Game.Moudles.Activity
             Assets.Scripts.Game.Template.PuzzlePieceRewardTemplete item_Item = Game.Manager.ActivityManager.Singleton.GetPuzzlePieceRewardTempleteByType(type_Item);
             string des = string.Empty;
             // A bonus type outside these three leaves des empty, so only the count is shown.
-            if (type_Item == (int)eBonusTypeCode.PIECE_LOVE)
+            if (type_Item == (int)RewardManager.MoneyType.Love)
             {            
                 des = Lang.GetValue(MoudleName.activity, "puzzleLove");
             }
-            if (type_Item == (int)eBonusTypeCode.PIECE_BLOCK)
+            if (type_Item == (int)RewardManager.MoneyType.PetSnacks)
             {
                 des = Lang.GetValue(MoudleName.activity, "puzzleLS");
 
             }
 
-            if (type_Item == (int)eBonusTypeCode.PIECE_DIAMOND)
+            if (type_Item == (int)RewardManager.MoneyType.Wanted)
             {
                 des = Lang.GetValue(MoudleName.activity, "puzzletjl");
 
@@ -107,7 +105,7 @@ namespace Assets.Scripts.Game.Moudles.Activity
             No4_Item.text = string.Format(des + "{0} ", item_Item.count);
 
 
-            MActivityInfo info= ActivityManager.Singleton.GetActivityInfo((int)eActiveType.PIECE);
+            MActivityInfo info= ActivityManager.Singleton.GetActivityInfo((int)ActivityManager.ActivityType.piecePuzzle);
             No4_Time.text = string.Format(Lang.GetValue(MoudleName.activity, "puzzleTime"),TimeUtils.GET_Y_M_D_NEW(info.startTime),TimeUtils.GET_Y_M_D_NEW(info.endTime));
         }
 

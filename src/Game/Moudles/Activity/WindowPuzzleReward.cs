@@ -14,7 +14,6 @@ using UnityEngine;
 
 namespace Assets.Scripts.Game.Moudles.Activity
 {
-    using com.game.vo;
     using Core.World.UI;
     using Net;
 
@@ -136,11 +135,11 @@ namespace Assets.Scripts.Game.Moudles.Activity
             int itemId = 0;
             // Coin and energy icons come from the piece config; every other type uses its reward
             // template, and an unknown type leaves the slot unchanged.
-            if(type==(int)eBonusTypeCode.COIN_BIND|| type == (int)eBonusTypeCode.COIN)
+            if(type==(int)RewardManager.MoneyType.goldofgift|| type == (int)RewardManager.MoneyType.goldofcharge)
             {
                 itemId = ActivityManager.Singleton.GetPieceConfigTemplete().iconCoin;
 
-            }else if(type == (int)eBonusTypeCode.ENERGY)
+            }else if(type == (int)RewardManager.MoneyType.energy)
             {
                 itemId = ActivityManager.Singleton.GetPieceConfigTemplete().iconEnergy;
             }

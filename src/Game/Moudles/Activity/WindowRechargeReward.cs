@@ -12,7 +12,6 @@ using UnityEngine;
 
 namespace Assets.Scripts.Game.Moudles.Activity
 {
-    using com.game.module.activity;
     using Core.World;
     using Net;
 
@@ -50,7 +49,7 @@ namespace Assets.Scripts.Game.Moudles.Activity
 
             AddChildMouseClickEvent("IconButton_Close", OnClose);
             AddChildMouseClickEvent("IconButton_Help", OnHelp);
-            activityType = (int)eActiveType.RECHARGE_NEW_PEOPLE;
+            activityType = (int)ActivityManager.ActivityType.chargeReward;
         }
 
         protected override void OnShow()
@@ -160,7 +159,7 @@ namespace Assets.Scripts.Game.Moudles.Activity
             if (data.result == false)
                 return;
 
-            RedTipsManager.Singleton.SendRedTipsMessage((int)eActiveType.RECHARGE_NEW_PEOPLE_DAY);
+            RedTipsManager.Singleton.SendRedTipsMessage(11);
             int count = list.Datas.Count;
             for (int i = 0; i < count; i++)
             {
@@ -187,7 +186,7 @@ namespace Assets.Scripts.Game.Moudles.Activity
 
         void OnHelp(object sender, EventArgs e)
         {
-            WindowManager.ToggleView(WindowID.WindowRechargeRewardHelp);
+            WindowManager.ToggleView((int)WindowEnum.WindowRechargeRule);
         }
 
         void OnClose(object sender, EventArgs e)

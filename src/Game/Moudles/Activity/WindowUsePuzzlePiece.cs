@@ -1,15 +1,12 @@
 using Assets.Scripts.Core.Manager;
 using Assets.Scripts.Core.World.UI;
 using Assets.Scripts.Game.Config;
-using Assets.Scripts.Game.Current;
 using Assets.Scripts.Game.Message;
 using Assets.Scripts.Game.Message.ModelLocator;
-using Assets.Scripts.Game.Message.Packet;
 using Assets.Scripts.Game.Net;
 using Assets.Scripts.Game.UI;
 using System;
 using UnityEngine;
-using Assets.Scripts.Game.Mask;
 using Assets.Scripts.Core.Utils;
 using Assets.Scripts.Game.Manager;
 
@@ -94,9 +91,9 @@ namespace Assets.Scripts.Game.Moudles.Activity
             Hide();
             // The piece id is stored on the activity model before the share window is toggled, so
             // that window can read it.
-            ModelLocator.ActivityModelLocator.Singleton.sharePieceId = pieceId;
+            Message.ModelLocator.ActivityModelLocator.Singleton.sharePieceId = pieceId;
             GameLogger.Log("sharePieceId=" + pieceId);
-            WindowManager.ToggleView((int)UIWindowID.ShareActivityWnd);
+            Core.World.WindowManager.ToggleView((int)Core.World.WindowEnum.WindowPuzzleFriendList);
         }
     }
 }

@@ -87,7 +87,7 @@ namespace Assets.Scripts.Game.Moudles.Activity
             }
 
             // Players who already have VIP cannot press buy again.
-            toggleBtn.isEnabled = !ModelLocator.PlayerModelLocator.Instance.vip;
+            toggleBtn.isEnabled = !Message.ModelLocator.PlayerModelLocator.Instance.vip;
         }
 
         void OnBuy(object sender, EventArgs e)

@@ -6,7 +6,6 @@ using Assets.Scripts.Game.UI;
 using Assets.Scripts.Game.Message;
 using Assets.Scripts.Game.Template;
 using Assets.Scripts.Game.Net;
-using Assets.Scripts.Core.App;
 
 namespace Assets.Scripts.Game.Moudles.Activitys
 {

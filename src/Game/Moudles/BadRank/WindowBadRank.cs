@@ -6,15 +6,11 @@ using Assets.Scripts.Core.World.UI;
 using Assets.Scripts.Core.World;
 using Assets.Scripts.Game.Widget;
 using Assets.Scripts.Game.Config;
-using Assets.Scripts.Game.Current;
 using Assets.Scripts.Game.Message;
 using Assets.Scripts.Game.Message.ModelLocator;
 using Assets.Scripts.Game.UI;
 using Assets.Scripts.Game.Net;
-using Assets.Scripts.Game.Mask;
-using Assets.Scripts.Game.Message.Packet;
 using Assets.Scripts.Core.Manager;
-using Assets.Scripts.Game.Core;
 using Assets.Scripts.Core.Utils;
 using Assets.Scripts.Game.Manager;
 
@@ -86,8 +82,8 @@ namespace Assets.Scripts.Game.Moudles.BadRank
             UpdateWanted();
 
             // The window forces the Play scene while it is open.
-            if (SceneManager.Instance.CurrentScene != SceneId.Play)
-                SceneManager.Instance.CurrentScene = SceneId.Play;
+            if (SceneManager.Instance.CurrentScene != SceneManager.SceneType.Home)
+                SceneManager.Instance.CurrentScene = SceneManager.SceneType.Home;
 
             // Both flags are reset before the request goes out, so a reply from an earlier opening
             // cannot count for this one.

@@ -64,7 +64,7 @@ public class WindowCollectStar : UIWindow {
 
     private void ShareHandler(object sender, EventArgs e)
     {
-        if (ModelLocator.PlayerModelLocator.Instance.wasConnectedFB)
+        if (Message.ModelLocator.PlayerModelLocator.Instance.wasConnectedFB)
         {
             ShareManager.Singleton.ShareContent(Lang.GetValue(MoudleName.island, "shareTitle"),
                string.Format(Lang.GetValue(MoudleName.island, "shareContent"), islandTemp.name)
@@ -88,8 +88,8 @@ public class WindowCollectStar : UIWindow {
         // The current island, the map id and the building list are switched before the notify, so
         // listeners see the new island's state.
         IsLandManager.Singleton.CurrentIsland = islandInfo.island;
-        ModelLocator.PlayerModelLocator.Instance.SetValue("mapId", islandInfo.island.id);
-        ModelLocator.PlayerModelLocator.Instance.listBuilding = islandInfo.island.buildings;
+        Message.ModelLocator.PlayerModelLocator.Instance.SetValue("mapId", islandInfo.island.id);
+        Message.ModelLocator.PlayerModelLocator.Instance.listBuilding = islandInfo.island.buildings;
         GuideManager.Singleton.OpenStageLock(true, 0);
 
         NotificationManager.Instance.Notify(NotificationType.CHANG_PLAYNEXTMAP, islandInfo);
@@ -125,14 +125,14 @@ public class WindowCollectStar : UIWindow {
         if (islandInfo == null) {
             return;
         }
-        starLabel.text = ModelLocator.PlayerModelLocator.Instance.starNum + "" ;
+        starLabel.text = Message.ModelLocator.PlayerModelLocator.Instance.starNum + "" ;
 
         // The finished island's template is taken at id - 1, which assumes this template list is
         // indexed one below the island id.
         islandTemp = IsLandManager.Singleton.GetBuildIslandTemplate(islandInfo.island.id - 1);
         titleLabel.text = string.Format(Lang.GetValue(MoudleName.island, "buildfinish"), islandTemp.name).Replace("@", "\n");
 
-        starTexture.Source = ResourcePath.GetStarBoxIcon(ModelLocator.PlayerModelLocator.Instance.mapId - 1);
+        starTexture.Source = ResourcePath.GetStarBoxIcon(Message.ModelLocator.PlayerModelLocator.Instance.mapId - 1);
 
         playBtn.gameObject.SetActive(false);
         shareBtn.gameObject.SetActive(false);

@@ -3,7 +3,6 @@ using Assets.Scripts.Core.World.UI;
 using Assets.Scripts.Game.Manager;
 using Assets.Scripts.Game.UI;
 using Assets.Scripts.Game.Widget;
-using Assets.Scripts.Game.Widget.WinStateManager;
 using UnityEngine;
 
 namespace Assets.Scripts.Game.Moudles.Common

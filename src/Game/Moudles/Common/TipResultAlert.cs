@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Assets.Scripts.Core.World;
-using Assets.Scripts.Core.World.LuaBehavior;
 using Assets.Scripts.Core.World.UI;
 using Assets.Scripts.Game.Manager;
 using Assets.Scripts.Game.UI;

@@ -1,11 +1,9 @@
-using Assets.Scripts.Core.Net;
 using Assets.Scripts.Core.Utils;
 using Assets.Scripts.Core.World.UI;
 using Assets.Scripts.Game.Manager;
 using Assets.Scripts.Game.Message;
 using Assets.Scripts.Game.Message.ModelLocator;
 using Assets.Scripts.Game.Moudles.Home;
-using Assets.Scripts.Game.Moudles.Main;
 using Assets.Scripts.Game.Net;
 using Assets.Scripts.Game.Template;
 using Assets.Scripts.Game.UI;
@@ -13,7 +11,6 @@ using Assets.Scripts.Game.Widget;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityTweenPlayable;
 
 namespace Assets.Scripts.Game.Moudles.Friend
 {

@@ -29,7 +29,7 @@ namespace Assets.Scripts.Game.Moudles.Friend
             nameLabel = FindChildComponent<UILabel>("Label_Name");
             selectBox = FindChildComponent<SelectBox>("SelectBox");
             vipSprite = FindChildComponent<UISprite>("Sprite_Vip");
-            UIView.AddMouseClickEvent(ViewRoot, OnItemClick);
+            AddMouseClickEvent(ViewRoot, OnItemClick);
         }
 
         protected override void OnItemClick(object sender, EventArgs e)

@@ -8,7 +8,6 @@ using Assets.Scripts.Game.Net;
 using Assets.Scripts.Game.Template;
 using Assets.Scripts.Game.UI;
 using Assets.Scripts.Game.Widget;
-using Game.Unity.TableLoader;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using Assets.Scripts.Game.Manager;
-using Assets.Scripts.Game.Moudles.LevelMoudle;
 using Assets.Scripts.Game.Template;
 using Assets.Scripts.Core.Manager;
 

@@ -7,7 +7,6 @@ using UnityEngine;
 using Assets.Scripts.Game.Widget;
 using Assets.Scripts.Game.Config;
 using Assets.Scripts.Game.Manager;
-using Assets.Scripts.Game.Chat;
 using Assets.Scripts.Core.Manager;
 using UIWindow = Assets.Scripts.Core.World.UI.UIWindow;
 
@@ -107,7 +106,7 @@ namespace Assets.Scripts.Game.Moudles.Home
             wantedSprite.gameObject.SetActive(false);
             // True when this rival is the target of the current attack event, which disables
             // whichever action button is shown.
-            bool b = mEnemy.enemyId == ModelLocator.WheelModelLocator.Instance.attackEventCharInfo.id;
+            bool b = mEnemy.enemyId == Message.ModelLocator.WheelModelLocator.Instance.attackEventCharInfo.id;
           
 
             // Range(int, int) excludes the upper bound, so this picks a tip key from revengeTip1

@@ -10,7 +10,6 @@ using Assets.Scripts.Game.Message;
 using Assets.Scripts.Game.Net;
 using Assets.Scripts.Game.Widget;
 using UnityEngine;
-using UnityEngine.EventSystems;
 
 namespace Assets.Scripts.Game.Moudles.Home
 {
@@ -178,7 +177,7 @@ namespace Assets.Scripts.Game.Moudles.Home
             int timeDailyTask = dicLocalTimeRedTips[13];
             int timePiecePuzzle = dicLocalTimeRedTips[15];
             //当天数据红点
-            List<MRedTipsInfo> listRedTipsInfo = ModelLocator.RedTipsModelLocator.Instance.mRedTipInfos;
+            List<MRedTipsInfo> listRedTipsInfo = Message.ModelLocator.RedTipsModelLocator.Instance.mRedTipInfos;
             List<MRedTipsInfo> offlineRedTipsInfoList = new List<MRedTipsInfo>();
             foreach (var mRedTipsInfo in listRedTipsInfo)
             {
@@ -316,7 +315,7 @@ namespace Assets.Scripts.Game.Moudles.Home
 
         private void UpdateState()
         {
-            foreach (MActivityInfo info in ModelLocator.ActivityModelLocator.Singleton.ActivityInfos)
+            foreach (MActivityInfo info in Message.ModelLocator.ActivityModelLocator.Singleton.ActivityInfos)
             {
                 // Shown only when enabled, joinable and the server time lies in [startTime,
                 // endTime]; times are in milliseconds.
@@ -343,7 +342,7 @@ namespace Assets.Scripts.Game.Moudles.Home
                 }
             }
             MRedTipsInfo mNoticeRedTipsInfo = RedTipsManager.Singleton.GetMRedTipsInfoByType(14);
-            bool isRed = ModelLocator.NoticeModelLocator.Singleton.HaveNotice || (mNoticeRedTipsInfo != null && mNoticeRedTipsInfo.times > 0);
+            bool isRed = Message.ModelLocator.NoticeModelLocator.Singleton.HaveNotice || (mNoticeRedTipsInfo != null && mNoticeRedTipsInfo.times > 0);
             // The notice icon shows when there is a notice or an unread notice red dot.
             stateDict[1003] = isRed;
 
@@ -497,12 +496,12 @@ namespace Assets.Scripts.Game.Moudles.Home
             {
                 return;
             }
-            if (ModelLocator.NoticeModelLocator.Singleton.HaveNotice)
+            if (Message.ModelLocator.NoticeModelLocator.Singleton.HaveNotice)
             {
                 WindowManager.ToggleView(3501, null);
             }
             CSNotice csNotice = new CSNotice();
-            csNotice.version = ModelLocator.NoticeModelLocator.Singleton.Version;
+            csNotice.version = Message.ModelLocator.NoticeModelLocator.Singleton.Version;
             NetManager.SendMessage(csNotice);
             HideButtons();
             //清除本地缓存时间戳，写入指定红点时间
@@ -633,11 +632,11 @@ namespace Assets.Scripts.Game.Moudles.Home
         protected override void OnHide()
         {
             base.OnHide();
-            if (ModelLocator.ActivityModelLocator.Singleton.ActivityInfos != null)
+            if (Message.ModelLocator.ActivityModelLocator.Singleton.ActivityInfos != null)
             {
                 // Stop the per-activity end clocks so they do not call UpdateState while the menu
                 // is hidden.
-                foreach (MActivityInfo info in ModelLocator.ActivityModelLocator.Singleton.ActivityInfos)
+                foreach (MActivityInfo info in Message.ModelLocator.ActivityModelLocator.Singleton.ActivityInfos)
                 {
                     string name = "Clock_Activity" + info.type;
                     TimerManager.Instance.Remove(name);

@@ -1,32 +1,15 @@
 using Assets.Scripts.Core.Load;
 using Assets.Scripts.Core.Manager;
 using Assets.Scripts.Core.World.UI;
-using Assets.Scripts.Core.World.UIFlow;
-using Assets.Scripts.Core.World.FX;
 using Assets.Scripts.Core.World.RenderUI;
-using Assets.Scripts.Game.Chat;
-using Assets.Scripts.Game.Combat;
-using Assets.Scripts.Game.Formula;
-using Assets.Scripts.Game.Group;
-using Assets.Scripts.Game.ImmediateTask;
-using Assets.Scripts.Game.Interaction;
 using Assets.Scripts.Game.Manager;
-using Assets.Scripts.Game.Map;
 using Assets.Scripts.Game.Message;
-using Assets.Scripts.Game.Model.CharBasic;
-using Assets.Scripts.Game.Model.MapObject;
-using Assets.Scripts.Game.Model.UI;
 using Assets.Scripts.Game.Net;
-using Assets.Scripts.Game.RenderModel.IK;
-using Assets.Scripts.Game.Task;
 using Assets.Scripts.Game.Template;
 using Assets.Scripts.Game.Widget;
-using AssetsHelper.Manager;
-using Common.Xml;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UIFlow.View;
 using Assets.Scripts.Core.World;
 
 namespace Assets.Scripts.Game.Moudles.Home
@@ -79,7 +62,7 @@ namespace Assets.Scripts.Game.Moudles.Home
             // own callback runs.
             UIMenuManager.Singleton.AddVerfiy("verify_pet", new VerifyData(ViewRoot, () => NetManager.SendMessage(new CSAllPetInfo()), (callback) =>
             {
-                List<MPetInfo> petInfoList = ModelLocator.PetModelLocator.Instance.petInfoList;
+                List<MPetInfo> petInfoList = Message.ModelLocator.PetModelLocator.Instance.petInfoList;
                 foreach (MPetInfo petInfo in petInfoList)
                 {
                     if (petInfo.curExp > 0 || petInfo.level > 1)
@@ -88,7 +71,7 @@ namespace Assets.Scripts.Game.Moudles.Home
                         return;
                     }
                 }
-                if (ModelLocator.PetModelLocator.Instance.currentChoosePetId != 0)
+                if (Message.ModelLocator.PetModelLocator.Instance.currentChoosePetId != 0)
                 {
                     GuideManager.Singleton.GotoVerifyNextStep();
                     return;
@@ -165,7 +148,7 @@ namespace Assets.Scripts.Game.Moudles.Home
                 return;
             }
             int eggIslandId = petConfigTemplate.eggIslandId;
-            int islandId = ModelLocator.PlayerModelLocator.Instance.mapId;
+            int islandId = Message.ModelLocator.PlayerModelLocator.Instance.mapId;
             PetTemplate petTemplate = PetManager.singleton.GetPetTemplateByIdAndLv(1, 1);
             if (petTemplate == null)
             {
@@ -191,7 +174,7 @@ namespace Assets.Scripts.Game.Moudles.Home
                 return;
             }
             int eggIslandId = petConfigTemplate.eggIslandId;
-            int islandId = ModelLocator.PlayerModelLocator.Instance.mapId;
+            int islandId = Message.ModelLocator.PlayerModelLocator.Instance.mapId;
             PetTemplate petTemplate = PetManager.singleton.GetPetTemplateByIdAndLv((int)Common.CommonEnum.PetType.PET_PANDA, 1);
             if (petTemplate == null)
             {
@@ -282,17 +265,17 @@ namespace Assets.Scripts.Game.Moudles.Home
                 return;
             }
             int borderOpenPetId = petTemplate.getPetIslandId;
-            int islandId = ModelLocator.PlayerModelLocator.Instance.mapId;
-            int hatchPetId = ModelLocator.PetModelLocator.Instance.hatchPetId;
+            int islandId = Message.ModelLocator.PlayerModelLocator.Instance.mapId;
+            int hatchPetId = Message.ModelLocator.PetModelLocator.Instance.hatchPetId;
             // When the pet's island is reached and nothing is hatching yet, the hatch window
             // opens; otherwise the hatch info window opens.
             if (islandId >= borderOpenPetId && hatchPetId == 0)
             {
-                WindowManager.ToggleView((int)ConstInterface.Windows.WIN_HATCH);
+                WindowManager.ToggleView((int)WindowEnum.WindowPetHatch);
             }
             else
             {
-                WindowManager.ToggleView((int)ConstInterface.Windows.WIN_HATCH_INFO);
+                WindowManager.ToggleView((int)WindowEnum.WindowPetNotice);
             }
         }
 

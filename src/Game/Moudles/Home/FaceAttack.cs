@@ -1,15 +1,13 @@
 namespace Assets.Scripts.Game.Moudles.Home
 {
     using Assets.Scripts.Core.Audio;
-    using Assets.Scripts.Core.Audio.EffectAudioDefine;
+    using static Assets.Scripts.Core.Audio.EffectAudioDefine;
     using Assets.Scripts.Core.Load;
     using Assets.Scripts.Core.Manager;
-    using Assets.Scripts.Core.Unity3D;
     using Assets.Scripts.Core.World;
     using Assets.Scripts.Core.World.RenderUI;
     using Assets.Scripts.Core.World.UI;
     using Assets.Scripts.Core.World.View;
-    using Assets.Scripts.Game.Http;
     using Assets.Scripts.Game.Manager;
     using Assets.Scripts.Game.Message;
     using Assets.Scripts.Game.Moudles.Friend;
@@ -265,7 +263,7 @@ namespace Assets.Scripts.Game.Moudles.Home
                     this.connectFaceBook.IsActive = false;
                     selectIndex = 0;
                     {
-                        this.list.SetDataProvider<AttackRevengeItem, MEnemyInfo>(ModelLocator.WheelModelLocator.Instance.attackMEnemyInfos, -1);
+                        this.list.SetDataProvider<AttackRevengeItem, MEnemyInfo>(Message.ModelLocator.WheelModelLocator.Instance.attackMEnemyInfos, -1);
                     }
                 });
             }
@@ -287,7 +285,7 @@ namespace Assets.Scripts.Game.Moudles.Home
                     // The friend list comes from the server. The list is filled only when
                     // SCWheelFriendList arrives. Without a social-network connection, the connect
                     // prompt is shown instead.
-                    if (ModelLocator.PlayerModelLocator.Instance.wasConnectedFB)
+                    if (Message.ModelLocator.PlayerModelLocator.Instance.wasConnectedFB)
                     {
                         NetManager.SendMessage(new CSWheelFriendList());
                     }

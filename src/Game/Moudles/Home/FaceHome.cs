@@ -1,5 +1,4 @@
 using Assets.Scripts.Core.Manager;
-using Assets.Scripts.Core.Manager.AudioManage;
 using Assets.Scripts.Core.World.UI;
 using Assets.Scripts.Game.Manager;
 using Assets.Scripts.Game.Utils;

@@ -1,5 +1,4 @@
 using Assets.Scripts.Core.Manager;
-using Assets.Scripts.Core.PromptBox;
 using Assets.Scripts.Core.Utils;
 using Assets.Scripts.Core.World;
 using Assets.Scripts.Core.World.UI;
@@ -105,7 +104,7 @@ namespace Assets.Scripts.Game.Moudles.Home
             redItems.Add(msg);
             redItems.Add(setting);
 
-            sceneHome = SceneManager.Instance.GetScene((int)SceneType.SceneHome) as SceneHome;
+            sceneHome = SceneManager.Instance.GetScene((int)SceneType.Scene_HOME) as SceneHome;
             UIView.AddMouseClickEvent(menuSprite.gameObject, ClickMenu);
             AddChildMouseClickEvent("Sprite_InfoBg", OnShowPlayerInfoWindow);
             UIView.AddMouseClickEvent(blockSprite.gameObject, OnClickBg);
@@ -119,13 +118,13 @@ namespace Assets.Scripts.Game.Moudles.Home
             NotificationManager.Instance.Subscribe("SwitchMenu", SwitchMenu);
             // Registers the menu button under a key so other code can point at it or click it. It
             // does not scroll into view.
-            UIPointData data = new UIPointData(menuSprite.gameObject, (o, e) => ClickMenu(), intoView: false);
+            UIPointData data = new UIPointData(menuSprite.gameObject, (o, e) => ClickMenu(), isUpdate: false);
             data.offset = new Vector3(50, 0);
             UIMenuManager.Singleton.AddUI("btn_menu", data);
 
             // The map entry is registered with intoView true, offset further right than the menu
             // button.
-            UIPointData data1 = new UIPointData(map.ViewRoot, (o, e) => OnMap(), intoView: true);
+            UIPointData data1 = new UIPointData(map.ViewRoot, (o, e) => OnMap(), isUpdate: true);
             data1.offset = new Vector3(150, 0);
             UIMenuManager.Singleton.AddUI("btn_menu_map", data1);
         }
@@ -359,8 +358,8 @@ namespace Assets.Scripts.Game.Moudles.Home
         {
             // Closes first, so the wheel animation plays before the scene or state switch.
             OnClose();
-            if (SceneManager.Instance.CurrentScene != (int)SceneType.SceneHome)
-                SceneManager.Instance.CurrentScene = (int)SceneType.SceneHome;
+            if (SceneManager.Instance.CurrentScene != (int)SceneType.Scene_HOME)
+                SceneManager.Instance.CurrentScene = (int)SceneType.Scene_HOME;
             // Running the state only when it differs avoids restarting the current state.
             if (HomeState.HomeState.CurrentType != HomeState.HomeState.HomeStateType.HOME_WHEEL)
             {
@@ -371,8 +370,8 @@ namespace Assets.Scripts.Game.Moudles.Home
         void OnBuild()
         {
             OnClose();
-            if (SceneManager.Instance.CurrentScene != (int)SceneType.SceneHome)
-                SceneManager.Instance.CurrentScene = (int)SceneType.SceneHome;
+            if (SceneManager.Instance.CurrentScene != (int)SceneType.Scene_HOME)
+                SceneManager.Instance.CurrentScene = (int)SceneType.Scene_HOME;
             if (HomeState.HomeState.CurrentType != HomeState.HomeState.HomeStateType.HOME_BUILD)
             {
                 // The extra argument 1 is passed to the build state. Its meaning is not shown
@@ -384,7 +383,7 @@ namespace Assets.Scripts.Game.Moudles.Home
         void OnMap()
         {
             FuncOpenManager.Singleton.OpenMap();
-            FaceHome faceHome = FaceUIManager.Instance.GetUIElement((int)FaceType.HomeFace) as FaceHome;
+            FaceHome faceHome = FaceUIManager.Instance.GetUIElement((int)FaceUIType.MAIN_FACE) as FaceHome;
             // Hides the home face's menu before closing this menu.
             faceHome.ShowMenu(false);
             OnClose();

@@ -4,7 +4,6 @@ using Assets.Scripts.Game.Constant;
 using Assets.Scripts.Game.Manager;
 using Assets.Scripts.Game.Message;
 using Assets.Scripts.Game.Message.ModelLocator;
-using Assets.Scripts.Game.Moudles.Wheel;
 using Assets.Scripts.Game.Utils;
 using Assets.Scripts.Game.Widget;
 using System.Collections.Generic;

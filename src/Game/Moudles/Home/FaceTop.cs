@@ -204,13 +204,13 @@ namespace Assets.Scripts.Game.Moudles.Home
         //打开星星面板
         private void OnClickStar(object sender, EventArgs e)
         {
-            WindowManager.ToggleView(WindowID.WINDOW_ID_STARREWARD, null);
+            WindowManager.ToggleView(WindowType.WINDOW_ABOUT_STAR, null);
         }
 
         //打开元宝针上界面
         private void OnBuyGold(object sender, EventArgs e)
         {
-            WindowManager.ToggleView(WindowID.WINDOW_ID_GOLD_DETAIL);
+            WindowManager.ToggleView(WindowType.WINDOW_SHOP);
         }
 
 

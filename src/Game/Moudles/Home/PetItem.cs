@@ -1,33 +1,15 @@
 using Assets.Scripts.Core.Load;
 using Assets.Scripts.Core.Manager;
 using Assets.Scripts.Core.World.UI;
-using Assets.Scripts.Core.World.UIFlow;
-using Assets.Scripts.Core.World.FX;
 using Assets.Scripts.Core.World.RenderUI;
-using Assets.Scripts.Game.Chat;
-using Assets.Scripts.Game.Combat;
-using Assets.Scripts.Game.Formula;
-using Assets.Scripts.Game.Group;
-using Assets.Scripts.Game.ImmediateTask;
-using Assets.Scripts.Game.Interaction;
 using Assets.Scripts.Game.Manager;
-using Assets.Scripts.Game.Map;
 using Assets.Scripts.Game.Message;
-using Assets.Scripts.Game.Model.CharBasic;
-using Assets.Scripts.Game.Model.MapObject;
-using Assets.Scripts.Game.Model.UI;
 using Assets.Scripts.Game.Net;
-using Assets.Scripts.Game.RenderModel.IK;
-using Assets.Scripts.Game.Task;
 using Assets.Scripts.Game.Template;
 using Assets.Scripts.Game.Widget;
-using AssetsHelper.Manager;
-using Common.Xml;
 using System;
 using UnityEngine;
-using UIFlow.View;
 using Assets.Scripts.Core.World;
-using Assets.Scripts.Game.Tool;
 
 namespace Assets.Scripts.Game.Moudles.Home
 {
@@ -215,7 +197,7 @@ namespace Assets.Scripts.Game.Moudles.Home
         {
             if (canClick)
             {
-                WindowManager.ToggleView((int)ConstInterface.Windows.WIN_MYPET);
+                WindowManager.ToggleView((int)WindowEnum.WindowPet);
             }
         }
 

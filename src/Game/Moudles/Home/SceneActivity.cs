@@ -1,12 +1,9 @@
 using Assets.Scripts.Core.Manager;
-using Assets.Scripts.Core.Timer;
 using Assets.Scripts.Core.World;
 using Assets.Scripts.Core.World.UI;
-using Assets.Scripts.Game.Battle.UI;
 using Assets.Scripts.Game.Config;
 using Assets.Scripts.Game.Manager;
 using Assets.Scripts.Game.Message;
-using Assets.Scripts.Game.Repository;
 using Assets.Scripts.Game.Template;
 using Assets.Scripts.Game.Widget;
 using UnityEngine;

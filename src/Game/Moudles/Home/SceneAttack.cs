@@ -50,10 +50,10 @@ namespace Assets.Scripts.Game.Moudles.Home
             }
             UIMenuManager.Singleton.AddAnimation("anim_firstattack", new AnimationData(ViewRoot, () =>
             {
-                FaceAttack faceAttack = FaceUIManager.Instance.GetUIElement((int)FaceType.FACETYPE_WHEEL_ATTACK) as FaceAttack;
+                FaceAttack faceAttack = FaceUIManager.Instance.GetUIElement((int)FaceUIManager.FaceUIType.FACE_ATTACK) as FaceAttack;
                 faceAttack.GuideFirstHideButton(true);
             }));
-            home = Assets.Scripts.Core.World.SceneManager.Instance.GetScene((int)SceneType.SceneType_Home) as SceneHome;
+            home = Assets.Scripts.Core.World.SceneManager.Instance.GetScene((int)SceneManager.SceneType.Home) as SceneHome;
             petItem = new PetItem(FindChild("PetParent"), false);
         }
 
@@ -110,10 +110,10 @@ namespace Assets.Scripts.Game.Moudles.Home
             SCAttackResult data = eb.MsgValue as SCAttackResult;
             mWheelCharInfo = data.charInfo;
             UpdateClickState(false, true, data.buildingType);
-            FaceUIManager.Instance.Show((int)FaceType.FACETYPE_HOME);
-            FaceHome faceHome = FaceUIManager.Instance.GetUIElement((int)FaceType.FACETYPE_HOME) as FaceHome;
+            FaceUIManager.Instance.Show((int)FaceUIManager.FaceUIType.FACE_HOME);
+            FaceHome faceHome = FaceUIManager.Instance.GetUIElement((int)FaceUIManager.FaceUIType.FACE_HOME) as FaceHome;
             faceHome.ShowMenu(false);
-            FaceAttack faceAttack = FaceUIManager.Instance.GetUIElement((int)FaceType.FACETYPE_WHEEL_ATTACK) as FaceAttack;
+            FaceAttack faceAttack = FaceUIManager.Instance.GetUIElement((int)FaceUIManager.FaceUIType.FACE_ATTACK) as FaceAttack;
             faceAttack.ShowTop(false);
             faceAttack.ShotAnim(data.effect, landItem, data.buildingType, () =>
             {
@@ -186,7 +186,7 @@ namespace Assets.Scripts.Game.Moudles.Home
                             });
                         else
                         {
-                            WindowManager.ToggleView((uint)ViewType.VIEW_ALERT_SHARE, ShareEndResult);
+                            WindowManager.ToggleView((int)WindowEnum.WindowMultipleLoves, ShareEndResult);
                         }
                     }
                     else

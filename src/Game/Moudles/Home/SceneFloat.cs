@@ -142,7 +142,7 @@ namespace Assets.Scripts.Game.Moudles.Home
 
         private void OnPaopaoHandler(object sender, EventArgs e)
         {
-            WindowManager.ShowWindow((uint)ViewType.VIEW_WIN_AD_REWARD);
+            WindowManager.ShowWindow((int)WindowEnum.WindowAdTips);
         }
     }
 }

@@ -8,20 +8,13 @@ using System;
 using Assets.Scripts.Core.Utils;
 using Assets.Scripts.Core.Manager;
 using Assets.Scripts.Game.Message.ModelLocator;
-using Assets.Scripts.Game.Bar.Widget;
 using Assets.Scripts.Game.Net;
 using Assets.Scripts.Game.Moudles.Home.HomeState;
 using Assets.Scripts.Game.Constant;
 using Assets.Scripts.Game.Message;
 using Assets.Scripts.Game.Manager;
 using Assets.Scripts.Core.Audio;
-using Assets.Scripts.Core.Data;
-using Assets.Scripts.Game.UI.Alert;
-using Assets.Scripts.Game.UI.Effect;
-using Assets.Scripts.Game.Widget.Carousel;
-using Assets.Scripts.Game.Alliance;
 using Assets.Scripts.Core.World.RenderUI;
-using Assets.Scripts.Core.Common;
 
 namespace Assets.Scripts.Game.Moudles.Home
 {

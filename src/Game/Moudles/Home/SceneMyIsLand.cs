@@ -6,7 +6,6 @@ using Assets.Scripts.Game.UI.Event;
 using Assets.Scripts.Core.World;
 using System;
 using Assets.Scripts.Game.Net;
-using Assets.Scripts.Game.UI.Alert;
 using Assets.Scripts.Game.Message.ModelLocator;
 using Assets.Scripts.Game.Manager;
 using Assets.Scripts.Core.Manager;

@@ -39,7 +39,7 @@ namespace Assets.Scripts.Game.Moudles.Home
                 LandItem item = new LandItem(FindChild("LandItem" + (i + 1)), i);
                 landItems.Add(item);
             }
-            home = SceneManager.Instance.GetScene(SceneType.SCENE_HOME) as SceneHome;
+            home = SceneManager.Instance.GetScene(SceneManager.SceneType.Home) as SceneHome;
             whoKingSprite = FindChildComponent<UISprite>("Sprite_WhoKing");
             stealSuccEffect = new UIEffect(FindChild("StealSuccEffect").transform);
             stealSuccRoot = FindChild("StealSuccRoot");
@@ -69,7 +69,7 @@ namespace Assets.Scripts.Game.Moudles.Home
             stealSuccRoot.transform.localPosition = Vector3.zero;
             stealSuccRoot.transform.localScale = Vector3.one;
             whoKingSprite.gameObject.SetActive(true);
-            var stealEventCharInfos = ModelLocator.WheelModelLocator.Instance.stealEventCharInfos;
+            var stealEventCharInfos = Message.ModelLocator.WheelModelLocator.Instance.stealEventCharInfos;
             // Three rivals are needed, one per slot; with fewer the slots keep their old data and
             // no buttons appear.
             if (stealEventCharInfos == null || stealEventCharInfos.Count < 3)
@@ -107,9 +107,9 @@ namespace Assets.Scripts.Game.Moudles.Home
                 int index = 0;
                 // If chId matches no entry, index stays 0 and the target is moved to the first
                 // slot.
-                for (int i = 0, count = ModelLocator.WheelModelLocator.Instance.stealEventCharInfos.Count; i < count; i++)
+                for (int i = 0, count = Message.ModelLocator.WheelModelLocator.Instance.stealEventCharInfos.Count; i < count; i++)
                 {
-                    var chInfo = ModelLocator.WheelModelLocator.Instance.stealEventCharInfos[i];
+                    var chInfo = Message.ModelLocator.WheelModelLocator.Instance.stealEventCharInfos[i];
                     if (chInfo.id == chId)
                     {
                         index = i;
@@ -118,21 +118,21 @@ namespace Assets.Scripts.Game.Moudles.Home
                 // While the guide is unfinished, the richest rival is moved into the clicked slot
                 // so the player always hits it. Example: target at 2 and slot 0 clicked:
                 // RemoveAt(2), Insert(0) and stealTargetIndex becomes 0.
-                var curChInfo = ModelLocator.WheelModelLocator.Instance.stealEventCharInfos[ModelLocator.WheelModelLocator.Instance.stealTargetIndex];
-                ModelLocator.WheelModelLocator.Instance.stealEventCharInfos.RemoveAt(ModelLocator.WheelModelLocator.Instance.stealTargetIndex);
-                ModelLocator.WheelModelLocator.Instance.stealEventCharInfos.Insert(index, curChInfo);
-                ModelLocator.WheelModelLocator.Instance.stealTargetIndex = index;
+                var curChInfo = Message.ModelLocator.WheelModelLocator.Instance.stealEventCharInfos[Message.ModelLocator.WheelModelLocator.Instance.stealTargetIndex];
+                Message.ModelLocator.WheelModelLocator.Instance.stealEventCharInfos.RemoveAt(Message.ModelLocator.WheelModelLocator.Instance.stealTargetIndex);
+                Message.ModelLocator.WheelModelLocator.Instance.stealEventCharInfos.Insert(index, curChInfo);
+                Message.ModelLocator.WheelModelLocator.Instance.stealTargetIndex = index;
                 // Slots are refreshed from the reordered list; updateLand false keeps the islands
                 // as they are and only swaps names, icons and amounts.
                 for (int i = 0; i < landItems.Count; i++)
                 {
                     var landItem = landItems[i];
-                    var charInfo = ModelLocator.WheelModelLocator.Instance.stealEventCharInfos[i];
+                    var charInfo = Message.ModelLocator.WheelModelLocator.Instance.stealEventCharInfos[i];
                     landItem.SetData(OnSteal, charInfo, false);
                 }
                 // The request must name the rival now sitting in the clicked slot, which is the
                 // target after the reorder.
-                chId = ModelLocator.WheelModelLocator.Instance.stealEventCharInfos[index].id;
+                chId = Message.ModelLocator.WheelModelLocator.Instance.stealEventCharInfos[index].id;
             }
 
             var msg = new CSSteal();
@@ -169,7 +169,7 @@ namespace Assets.Scripts.Game.Moudles.Home
                 {
                     DelayManager.Instance.Destroy(stealTimer);
                 }
-                var stealEventCharInfos = ModelLocator.WheelModelLocator.Instance.stealEventCharInfos;
+                var stealEventCharInfos = Message.ModelLocator.WheelModelLocator.Instance.stealEventCharInfos;
                 // The chosen slot goes first so its button hides with no delay and the others
                 // follow at 0.2 s steps. Example: choosing slot 2 gives [2, 0, 1], so slot 0 hides
                 // after 0.2 s and slot 1 after 0.4 s.
@@ -203,12 +203,12 @@ namespace Assets.Scripts.Game.Moudles.Home
                         // badge; the chosen one is revealed later in CommitAlert.
                         if (selectIndex != i)
                         {
-                            bool isKing = ModelLocator.WheelModelLocator.Instance.stealTargetIndex == i;
+                            bool isKing = Message.ModelLocator.WheelModelLocator.Instance.stealTargetIndex == i;
                             item.ShowSelect(isKing);
                         }
                     }
                     // The steal counts as right only when the chosen slot holds stealTargetIndex.
-                    isSelectRight = (ModelLocator.WheelModelLocator.Instance.stealTargetIndex == selectIndex);
+                    isSelectRight = (Message.ModelLocator.WheelModelLocator.Instance.stealTargetIndex == selectIndex);
                     GameUtils.DelayExcute(1.5f, PlayOnlyOneAnim);
                     GuideManager.Singleton.OpenStageLock(false);
                 });
@@ -260,7 +260,7 @@ namespace Assets.Scripts.Game.Moudles.Home
                     {
                         // The brag button shares when a social account is connected and otherwise
                         // opens the cash window, which calls back to close the scene.
-                        if (ModelLocator.PlayerModelLocator.Instance.wasConnectedFB)
+                        if (Message.ModelLocator.PlayerModelLocator.Instance.wasConnectedFB)
                         {
                             ShareManager.Singleton.ShareContent(Lang.GetValue(MoudleName.wheel, "stealShareTitle"), Lang.GetValue(MoudleName.wheel, "stealShareContent", new object[] { DataUtils.FormatRound(moneyBonus) }), "4", (result) =>
                             {
@@ -269,7 +269,7 @@ namespace Assets.Scripts.Game.Moudles.Home
                         }
                         else
                         {
-                            WindowManager.ToggleView(WindowType.WINDOW_CASH, callback);
+                            WindowManager.ToggleView((int)WindowEnum.WindowMultipleLoves, callback);
                         }
                     }
                     else

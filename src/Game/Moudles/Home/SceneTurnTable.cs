@@ -9,7 +9,6 @@ using Assets.Scripts.Game.Constant;
 using Assets.Scripts.Game.Manager;
 using Assets.Scripts.Game.Message;
 using Assets.Scripts.Game.Message.ModelLocator;
-using Assets.Scripts.Game.Message.ModelLocator.Model;
 using Assets.Scripts.Game.Moudles.Home.HomeState;
 using Assets.Scripts.Game.Net;
 using Assets.Scripts.Game.Template;
@@ -291,7 +290,7 @@ namespace Assets.Scripts.Game.Moudles.Home
 				{
 					SetPlayButtonState(PlayButtonState.normal);
 				});
-			}, seconds, 0, clickClose: true, null, delegate
+			}, seconds, 0, isUpdate: true, null, delegate
 			{
 			});
 			uIPointData.offset = new Vector3(0f, 110f);
@@ -299,7 +298,7 @@ namespace Assets.Scripts.Game.Moudles.Home
 			UIMenuManager.Singleton.AddUI("btn_wheel_to_build", new UIPointData(wheelRoot, delegate
 			{
 				WheelMoveMyIsLand();
-			}, 0f, -1, clickClose: true, null, delegate
+			}, 0f, -1, isUpdate: true, null, delegate
 			{
 			}));
 			UIMenuManager.Singleton.AddAnimation("anim_wheel_open", new AnimationData(ViewRoot, delegate
@@ -496,7 +495,7 @@ namespace Assets.Scripts.Game.Moudles.Home
 				Action ChangeStealTarget = delegate
 				{
 					bool isVip = theSimpleInfo.isVip;
-					charImageItem.SetData(theSimpleInfo.icon, theSimpleInfo.channelUserId, isVip, play_effect: false);
+					charImageItem.SetData(theSimpleInfo.icon, theSimpleInfo.channelUserId, isVip, isMySelf: false);
 					string nameByLength = RoleManager.Singleton.GetNameByLength(theSimpleInfo.name);
 					nameLabel.text = nameByLength;
 					vipNameLabel.text = nameByLength;
@@ -835,7 +834,7 @@ namespace Assets.Scripts.Game.Moudles.Home
 				};
 				// In long-press mode, any click is caught and turns the mode off. multiple: false
 				// keeps the handler to one registration.
-				UIEventInterceptor.AddMouseClick("guide_wheel_play_click", OnPlayHandler, multiple: false);
+				UIEventInterceptor.AddMouseClick("guide_wheel_play_click", OnPlayHandler, isInsertStart: false);
 				break;
 			}
 		}
@@ -867,7 +866,7 @@ namespace Assets.Scripts.Game.Moudles.Home
 				if (!WheelManager.Singleton.UseEngery())
 				{
 					SetPlayButtonState(PlayButtonState.normal);
-					UIEventInterceptor.RunMouseClick();
+					UIEventInterceptor.RunMouseClick(null);
 				}
 				else
 				{
@@ -888,7 +887,7 @@ namespace Assets.Scripts.Game.Moudles.Home
 			{
 				EndRotate(needGuideCheck: true, needSwitchScene: false);
 			}
-			WheelManager.Singleton.RefreshHomeGold();
+			WheelManager.Singleton.RefreshHomeGold(true);
 			EffectAudioDefine.AudioEffectSoundType audioEffectSoundType = EffectAudioDefine.AudioEffectSoundType.wheel_gold_great;
 			string effectName = string.Empty;
 			// Maps goldEffect tiers to a sound and an effect: 5–6 is great, 3–4 is large, 2 is
@@ -951,7 +950,7 @@ namespace Assets.Scripts.Game.Moudles.Home
 						{
 							addGoldLabel.gameObject.SetActive(false);
 							EndRotate(needGuideCheck: true, needSwitchScene: false);
-							WheelManager.Singleton.RefreshHomeGold();
+							WheelManager.Singleton.RefreshHomeGold(true);
 						});
 					});
 				}, WrapMode.Once, play_immediately: true);
@@ -1151,7 +1150,7 @@ namespace Assets.Scripts.Game.Moudles.Home
 			// The display is first lowered by the unlock energy, with no effect, so that the
 			// energy effect played next can show it being added back.
 			DeductionOnceEnergy(unlockEnergy, effect: false);
-			WheelManager.Singleton.RefreshHomeGold();
+			WheelManager.Singleton.RefreshHomeGold(true);
 			goldEffect.Load("eff_002_zhuanpan_storage");
 			goldEffect.SetShaderRenderQueue(goldEffect.ParnetRenderQueue + 1);
 			GameUtils.DelayExcute(1.5f, delegate

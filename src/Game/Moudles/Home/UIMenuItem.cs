@@ -1,4 +1,3 @@
-using Assets.Scripts.Core.Manager.DelayManager;
 using Assets.Scripts.Game.UI.Event;
 using System;
 using UnityEngine;

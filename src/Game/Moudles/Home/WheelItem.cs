@@ -53,7 +53,7 @@ namespace Assets.Scripts.Game.Moudles.Home
             }
 
             // 显示设置
-            var isStar = wheelTemplate.eventType == Message.WheelEventType.WET_STAR;
+            var isStar = wheelTemplate.eventType == (int)Manager.WheelManager.WheelEventType.get_starGold;
             // Star and name labels are mutually exclusive, so the text goes to whichever one is
             // visible.
             starSprite.gameObject.SetActive(isStar);

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Assets.Scripts.Core.Base;
 using Assets.Scripts.Core.Load;
 using Assets.Scripts.Core.Manager;
-using Assets.Scripts.Core.Manager.DelayManager;
 using Assets.Scripts.Core.World;
 using Assets.Scripts.Core.World.RenderUI;
 using Assets.Scripts.Game.Config.Platform;
@@ -13,7 +12,6 @@ using Assets.Scripts.Game.State;
 using Assets.Scripts.Game.Template;
 using Assets.Scripts.Game.UI;
 using Assets.Scripts.Game.UI.Event;
-using Assets.Scripts.Game.WorldMachines;
 using Assets.Scripts.Core.Audio;
 
 namespace Assets.Scripts.Game.Moudles.Login
@@ -321,7 +319,7 @@ namespace Assets.Scripts.Game.Moudles.Login
             // 重连重置
             RestoreManager.Instance.Reset();
             // 主城重置
-            HomeState.Reset();
+            Home.HomeState.HomeState.Reset();
 
             // 活动重置
             Message.ModelLocator.WheelModelLocator.Instance.Reset();

@@ -9,7 +9,6 @@ using Assets.Scripts.Game.Config.App;
 using Assets.Scripts.Game.Config.Platform;
 using Assets.Scripts.Game.Manager;
 using Assets.Scripts.Game.Message.ModelLocator;
-using Assets.Scripts.Game.Moudles.Login.ServiceRequest;
 using Assets.Scripts.Game.Template;
 using Assets.Scripts.Game.UI;
 using Assets.Scripts.Game.Widget;

@@ -168,7 +168,7 @@ namespace Assets.Scripts.Game.Moudles.Msg
         {
             // Reward messages claim straight away; the other reward types first show a reward
             // popup and only claim once it is confirmed.
-            if (messageInfo.messageType == MessageType.RECEIVE_REWARD)
+            if (messageInfo.messageType == MessageManager.RECEIVE_REWARD)
             {
                 CSGetBonusInfo msg = new CSGetBonusInfo();
                 msg.messageId = messageInfo.messageId;
@@ -185,11 +185,11 @@ namespace Assets.Scripts.Game.Moudles.Msg
             }
 
             RewardData rewardData = null;
-            if (messageInfo.messageType == MessageType.ACCEPT_FRIEND_REQUEST)
+            if (messageInfo.messageType == MessageManager.ACCEPT_FRIEND_REQUEST)
             {
                 rewardData = new RewardData(4, template.requestSuccess, "1005");
             }
-            else if (messageInfo.messageType == MessageType.ACCEPT_RECALL_REQUEST)
+            else if (messageInfo.messageType == MessageManager.ACCEPT_RECALL_REQUEST)
             {
                 rewardData = new RewardData(4, template.recallSuccess, "1005");
             }

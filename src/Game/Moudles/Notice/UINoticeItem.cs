@@ -3,7 +3,6 @@ using Assets.Scripts.Core.World.UI;
 using Assets.Scripts.Game.Message;
 using Assets.Scripts.Game.UI;
 using Assets.Scripts.Game.Widget;
-using Assets.Scripts.Game.Widget.ImageLoad;
 
 namespace Assets.Scripts.Game.Moudles.Notice
 {
@@ -52,7 +51,7 @@ namespace Assets.Scripts.Game.Moudles.Notice
         protected override void OnItemClick(object sender, System.EventArgs e)
         {
             // The row's notice is passed on as the detail window's data.
-            WindowManager.ToggleView(WindowID.WindowNoticeDetail, noticeInfo);
+            WindowManager.ToggleView((int)WindowEnum.WindowNoticeDetail, noticeInfo);
         }
     }
 }

@@ -3,7 +3,6 @@ using Assets.Scripts.Core.World.UI;
 using Assets.Scripts.Game.Message.ModelLocator;
 using Assets.Scripts.Game.UI;
 using Assets.Scripts.Game.Widget;
-using Assets.Scripts.Game.Widget.ImageLoad;
 
 namespace Assets.Scripts.Game.Moudles.Notice
 {

@@ -11,7 +11,6 @@ using Assets.Scripts.Game.UI;
 using Assets.Scripts.Game.UI.Event;
 using Assets.Scripts.Game.Widget;
 using System;
-using Tip;
 using UnityEngine;
 
 namespace Assets.Scripts.Game.Moudles.Pet

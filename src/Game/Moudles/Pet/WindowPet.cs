@@ -42,7 +42,7 @@ namespace Assets.Scripts.Game.Moudles.Pet
         }
         private void OnHome(object sender, EventArgs e)
         {
-            WindowManager.ToggleView(WindowID.WindowPetBagView);
+            WindowManager.ToggleView((int)WindowEnum.WindowPetHome);
         }
         protected override void OnShow()
         {
@@ -86,7 +86,7 @@ namespace Assets.Scripts.Game.Moudles.Pet
         }
         private void OnHelp(object sender, System.EventArgs e) 
         {
-            WindowManager.ToggleView(WindowID.PetDescWindow);
+            WindowManager.ToggleView((int)WindowEnum.WindowPetHelp);
         }
 
         /// <summary>

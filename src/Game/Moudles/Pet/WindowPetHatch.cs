@@ -7,7 +7,6 @@ using Assets.Scripts.Game.Net;
 using Assets.Scripts.Game.UI;
 using Assets.Scripts.Game.Widget;
 using System;
-using Tip;
 
 namespace Assets.Scripts.Game.Moudles.Pet
 {
@@ -71,7 +70,7 @@ namespace Assets.Scripts.Game.Moudles.Pet
             {
                 return;
             }
-            SCHatchPet msg = eb.MsgValue as SCHatchPet;
+            Message.SCHatchPet msg = eb.MsgValue as Message.SCHatchPet;
             // msg is not null-checked; a message that is not SCHatchPet throws here.
             bool result = msg.result;
             if (result == true)

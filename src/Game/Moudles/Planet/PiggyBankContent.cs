@@ -84,7 +84,7 @@ namespace Assets.Scripts.Game.Moudles.Planet
         /// <summary>
         /// 主ui界面
         /// </summary>
-        private FaceHome faceHome;
+        private Home.FaceHome faceHome;
 
         /// <summary>
         /// 只加载一次
@@ -132,7 +132,7 @@ namespace Assets.Scripts.Game.Moudles.Planet
             // panel is gone.
             NotificationManager.Instance.Subscribe(NotificationType.SCCollectGoldSucceed, SCCollectGoldSucceed);
 
-            faceHome = FaceUIManager.Instance.GetUIElement((int)FaceUIType.FACE_HOME) as FaceHome;
+            faceHome = Core.World.FaceUIManager.Instance.GetUIElement((int)FaceUIType.MAIN_FACE) as Home.FaceHome;
             UIMenuManager.Singleton.AddUI("btn_map_collect_money", new UIPointData(btn_SwtichAnim.gameObject, new Action<object, System.EventArgs>(OnCollect), 0, 0, true));
         }
 

@@ -1,15 +1,11 @@
 using System;
 using System.Linq;
 using Assets.Scripts.Core.Audio;
-using Assets.Scripts.Core.Audio.EffectAudioDefine;
-using Assets.Scripts.Core.AudioManager;
+using static Assets.Scripts.Core.Audio.EffectAudioDefine;
 using Assets.Scripts.Core.Manager;
-using Assets.Scripts.Core.Resource.Command;
-using Assets.Scripts.Core.ResourceManager;
 using Assets.Scripts.Core.World;
 using Assets.Scripts.Core.World.UI;
 using Assets.Scripts.Game.Constant;
-using Assets.Scripts.Game.Map;
 using Assets.Scripts.Game.Manager;
 using Assets.Scripts.Game.Message;
 using Assets.Scripts.Game.Message.ModelLocator;
@@ -19,7 +15,6 @@ using Assets.Scripts.Game.UI;
 using Assets.Scripts.Game.UI.Event;
 using Assets.Scripts.Game.Utils;
 using Assets.Scripts.Game.Widget;
-using PureMVC.Interfaces;
 using UnityEngine;
 
 namespace Assets.Scripts.Game.Moudles.Planet
@@ -96,7 +91,7 @@ namespace Assets.Scripts.Game.Moudles.Planet
 
         private void OnStarBox(object sender, EventArgs e)
         {
-            WindowManager.ToggleView(WindowType.WindowPlanetBox);
+            WindowManager.ToggleView(WindowType.WINDOW_STARBOX);
         }
 
         protected override void OnDestroy()
@@ -172,7 +167,7 @@ namespace Assets.Scripts.Game.Moudles.Planet
             if (eb == null) { return; }
             // Any dig mine update closes the migrate window, even when MsgValue is not a
             // SCUpdateDigMineInfo.
-            WindowManager.HideWindow(WindowType.WindowMigrate);
+            WindowManager.HideWindow(WindowType.WINDOW_BUYMINER);
 
             var msg = eb.MsgValue as SCUpdateDigMineInfo;
             if (msg != null)
@@ -248,10 +243,10 @@ namespace Assets.Scripts.Game.Moudles.Planet
         private void OnBack(object sender, EventArgs e)
         {
             Hide();
-            FaceHome homeWindow = FaceUIManager.Instance.GetUIElement((int) FaceUIType.Home) as FaceHome;
-            homeWindow.ShowMenu();
+            FaceHome homeWindow = FaceUIManager.Instance.GetUIElement((int) FaceUIType.MAIN_FACE) as FaceHome;
+            homeWindow.ShowMenu(true);
             // Switching the scene back comes after the home menu is shown again.
-            SceneManager.Instance.CurrentScene = SceneType.Sence_Home;
+            SceneManager.Instance.CurrentScene = SceneType.Scene_HOME;
         }
 
         private void OnBgDrag(object sender, EventArgs e)

@@ -1,5 +1,5 @@
 using Assets.Scripts.Core.Audio;
-using Assets.Scripts.Core.Audio.EffectAudioDefine;
+using static Assets.Scripts.Core.Audio.EffectAudioDefine;
 using Assets.Scripts.Core.Manager;
 using Assets.Scripts.Core.Utils;
 using Assets.Scripts.Core.World;
@@ -94,17 +94,17 @@ namespace Assets.Scripts.Game.Moudles.Planet
         {
             MIsland island = (MIsland)Data;
             int islandId = island.id;
-            bool currentIsland = ModelLocator.PlayerModelLocator.Instance.mapId == islandId;
+            bool currentIsland = Message.ModelLocator.PlayerModelLocator.Instance.mapId == islandId;
             // Only the player's own current map, shown in the centre, opens the home build menu;
             // the scene and state are switched only if not already set, so repeat double-clicks do
             // not restart them.
             if (currentIsland && Pos == 1)
             {
-                FaceHome faceHome = FaceUIManager.Instance.GetUIElement((int)FaceUIType.FACE_HOME) as FaceHome;
+                FaceHome faceHome = FaceUIManager.Instance.GetUIElement((int)FaceUIType.MAIN_FACE) as FaceHome;
                 faceHome.ShowMenu(true);
-                if (SceneManager.Instance.CurrentScene != (int)SCENE.HOME)
+                if (SceneManager.Instance.CurrentScene != (int)SceneType.Scene_HOME)
                 {
-                    SceneManager.Instance.CurrentScene = (int)SCENE.HOME;
+                    SceneManager.Instance.CurrentScene = (int)SceneType.Scene_HOME;
                 }
                 if (HomeState.CurrentType != HomeState.HomeStateType.HOME_BUILD)
                 {

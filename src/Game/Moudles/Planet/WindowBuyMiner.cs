@@ -225,7 +225,7 @@ namespace Assets.Scripts.Game.Moudles.Planet
                 {
                     // Not enough gold opens the recharge window on the coin tab instead of sending
                     // a request.
-                    WindowManager.ToggleView((int)WindowName.recharge, MallType.Coin);
+                    WindowManager.ToggleView((int)WindowEnum.WindowShop, MallType.Coin);
                 }
 
                 return;

@@ -190,7 +190,7 @@ namespace Assets.Scripts.Game.Moudles.Planet
             // When no template exists for the next miner, the red dot keeps its last state.
             if (digMineTemplate != null)
             {
-                if (ModelLocator.PlayerModelLocator.Instance.totalGold >= digMineTemplate.costCoin)
+                if (Message.ModelLocator.PlayerModelLocator.Instance.totalGold >= digMineTemplate.costCoin)
                 {
                     sprite_Red.gameObject.SetActive(true);
                 }

@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using Assets.Scripts.Core.Manager;
 using Assets.Scripts.Core.World;
-using Assets.Scripts.Core.World.Display;
 using Assets.Scripts.Core.World.UI;
 using Assets.Scripts.Game.Config;
 using Assets.Scripts.Game.Manager;
-using Assets.Scripts.Game.MapEntity;
 using Assets.Scripts.Game.Message;
 using Assets.Scripts.Game.Message.ModelLocator;
 using Assets.Scripts.Game.Moudles.Home;
@@ -15,7 +13,7 @@ using Assets.Scripts.Game.Net;
 using Assets.Scripts.Game.Template;
 using Assets.Scripts.Game.UI;
 using Assets.Scripts.Game.Widget;
-using CSS;
+using static CSS;
 using UnityEngine;
 
 namespace Assets.Scripts.Game.Moudles.Player

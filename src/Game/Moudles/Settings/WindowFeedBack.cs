@@ -8,8 +8,6 @@ using Assets.Scripts.Game.Net;
 using Assets.Scripts.Game.Widget;
 using Facebook.Unity;
 using UnityEngine;
-using Assets.Scripts.Core.Render;
-using Assets.Scripts.Core.World.Assets;
 using System.Net;
 using System.IO;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using Assets.Scripts.Core.Audio;
 using Assets.Scripts.Core.Manager;
 using Assets.Scripts.Core.World;
 using Assets.Scripts.Core.World.UI;
-using Assets.Scripts.Game.Broadcast;
 using Assets.Scripts.Game.Config.Platform;
 using Assets.Scripts.Game.Manager;
 using Assets.Scripts.Game.Message.ModelLocator;
@@ -14,7 +13,6 @@ using Assets.Scripts.Game.Moudles.Login;
 using Assets.Scripts.Game.Net;
 using System;
 using System.Collections.Generic;
-using Assets.Scripts.Game.Update;
 using Assets.Scripts.Game.Config;
 using Assets.Scripts.Game.Message;
 

@@ -4,7 +4,6 @@ using System.Text;
 using Assets.Scripts.Core.Manager;
 using Assets.Scripts.Game;
 using Assets.Scripts.Game.Net;
-using Assets.Scripts.GameData;
 using UnityEngine;
 
 namespace Assets.Scripts.Game.World.UI

@@ -18,7 +18,7 @@ namespace Assets.Scripts.Game.Moudles.Home.HomeState
         {
             base.Enter(previousType);
 
-            sceneHome = SceneManager.Instance.GetScene(SceneType.SCENE_HOME) as SceneHome;
+            sceneHome = SceneManager.Instance.GetScene(SceneManager.SceneType.Home) as SceneHome;
             faceHome = FaceUIManager.Instance.GetUIElement(FaceUIManager.FaceUIType.FaceUI_HOME) as FaceHome;
 
             if (previousType == HomeStateType.NOTHING)

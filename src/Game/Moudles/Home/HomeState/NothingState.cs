@@ -15,7 +15,7 @@ namespace Assets.Scripts.Game.Moudles.Home.HomeState
         {
             base.Enter(previousType);
 
-            SceneManager.Instance.HideScene(SceneType.SCENE_HOME);
+            SceneManager.Instance.HideScene(SceneManager.SceneType.Home);
         }
 
         protected override void Exit(HomeStateType nextType)

@@ -17,7 +17,7 @@ namespace Assets.Scripts.Game.Moudles.Home.HomeState
         {
             base.Enter(previousType);
 
-            sceneHome = SceneManager.Instance.GetScene(SceneType.SCENE_HOME) as SceneHome;
+            sceneHome = SceneManager.Instance.GetScene(SceneManager.SceneType.Home) as SceneHome;
 
             if (previousType == HomeStateType.HOME_WHEEL)
             {

@@ -17,7 +17,7 @@ namespace Assets.Scripts.Game.Moudles.Home.HomeState
         {
             base.Enter(previousType);
 
-            sceneHome = SceneManager.Instance.GetScene(SceneType.SCENE_HOME) as SceneHome;
+            sceneHome = SceneManager.Instance.GetScene(SceneManager.SceneType.Home) as SceneHome;
             faceHome = FaceUIManager.Instance.GetUIElement(FaceUIManager.FaceUIType.FaceUI_HOME) as FaceHome;
             // Build mode is switched off on every entry, whatever the previous state.
             sceneHome.sceneMyIsLand.SetBuild(false);

@@ -1,0 +1,38 @@
+// Part of the replacement for the NGUI widget kit: tweens an object's rotation.
+using UnityEngine;
+
+/// <summary>Turns the object between two sets of Euler angles, angle by angle (so 0 to 720 turns twice).</summary>
+public class TweenRotation : UITweener
+{
+    public Vector3 from;
+    public Vector3 to;
+
+    /// <summary>The local rotation the tween drives.</summary>
+    public Quaternion value
+    {
+        get { return transform.localRotation; }
+        set { transform.localRotation = value; }
+    }
+
+    protected override void OnUpdate(float factor, bool isFinished)
+    {
+        value = Quaternion.Euler(new Vector3(
+            Mathf.Lerp(from.x, to.x, factor),
+            Mathf.Lerp(from.y, to.y, factor),
+            Mathf.Lerp(from.z, to.z, factor)));
+    }
+
+    /// <summary>Turns the object from its current rotation to rot over duration.</summary>
+    public static TweenRotation Begin(GameObject go, float duration, Quaternion rot)
+    {
+        TweenRotation comp = UITweener.Begin<TweenRotation>(go, duration);
+        comp.from = comp.value.eulerAngles;
+        comp.to = rot.eulerAngles;
+        if (duration <= 0f)
+        {
+            comp.Sample(1f, true);
+            comp.enabled = false;
+        }
+        return comp;
+    }
+}

@@ -1,0 +1,116 @@
+// Stand-in for the Facebook SDK for Unity (Facebook.Unity.FB): sign-in, Graph, app requests and feed share, with no network.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Facebook.Unity
+{
+    /// <summary>
+    /// The Facebook entry points the game calls. Init answers at once; a login signs in the user id
+    /// given in TestUserId (none given: the login is cancelled); Graph calls answer empty lists;
+    /// app requests and shares answer cancelled.
+    /// </summary>
+    public static class FB
+    {
+        /// <summary>
+        /// The Facebook user id the player signs in as; set by whoever starts the player (or a
+        /// test). Empty: every login is cancelled.
+        /// </summary>
+        public static string TestUserId = string.Empty;
+
+        public static bool IsInitialized { get; private set; }
+
+        public static bool IsLoggedIn
+        {
+            get { return AccessToken.CurrentAccessToken != null; }
+        }
+
+        /// <summary>
+        /// Marks the SDK initialised and calls onInitComplete at once.
+        /// </summary>
+        public static void Init(InitDelegate onInitComplete = null, HideUnityDelegate onHideUnity = null, string authResponse = null)
+        {
+            IsInitialized = true;
+            Debug.Log("[FB] init");
+            if (onInitComplete != null)
+            {
+                onInitComplete();
+            }
+        }
+
+        /// <summary>
+        /// Signs in as TestUserId with an access token made from that id, or answers cancelled when
+        /// no user id is given.
+        /// </summary>
+        public static void LogInWithReadPermissions(IEnumerable<string> permissions = null, FacebookDelegate<ILoginResult> callback = null)
+        {
+            FacebookResult result;
+            if (string.IsNullOrEmpty(TestUserId))
+            {
+                AccessToken.CurrentAccessToken = null;
+                result = FacebookResult.MakeCancelled();
+                Debug.Log("[FB] login cancelled: no user id given");
+            }
+            else
+            {
+                AccessToken.CurrentAccessToken = new AccessToken("fbtoken-" + TestUserId, TestUserId);
+                var dict = new Dictionary<string, object>();
+                dict["user_id"] = TestUserId;
+                dict["access_token"] = AccessToken.CurrentAccessToken.TokenString;
+                result = new FacebookResult(null, "{\"user_id\":\"" + TestUserId + "\",\"access_token\":\"" + AccessToken.CurrentAccessToken.TokenString + "\"}", dict, false);
+                Debug.Log("[FB] logged in as " + TestUserId);
+            }
+            if (callback != null)
+            {
+                callback(result);
+            }
+        }
+
+        /// <summary>
+        /// Drops the signed-in access token.
+        /// </summary>
+        public static void LogOut()
+        {
+            AccessToken.CurrentAccessToken = null;
+            Debug.Log("[FB] logged out");
+        }
+
+        /// <summary>
+        /// A Graph query: answers an empty list ("data": []) and no picture.
+        /// </summary>
+        public static void API(string query, HttpMethod method, FacebookDelegate<IGraphResult> callback = null, IDictionary<string, string> formData = null)
+        {
+            Debug.Log("[FB] graph " + method + " " + query);
+            var dict = new Dictionary<string, object>();
+            dict["data"] = new List<object>();
+            if (callback != null)
+            {
+                callback(new FacebookResult(null, "{\"data\":[]}", dict, false));
+            }
+        }
+
+        /// <summary>
+        /// An app request (invite) to friends: answers cancelled.
+        /// </summary>
+        public static void AppRequest(string message, IEnumerable<string> to = null, IEnumerable<object> filters = null, IEnumerable<string> excludeIds = null, int? maxRecipients = null, string data = "", string title = "", FacebookDelegate<IAppRequestResult> callback = null)
+        {
+            Debug.Log("[FB] app request cancelled: " + title);
+            if (callback != null)
+            {
+                callback(FacebookResult.MakeCancelled());
+            }
+        }
+
+        /// <summary>
+        /// A feed share: answers cancelled.
+        /// </summary>
+        public static void FeedShare(string toId = "", Uri link = null, string linkName = "", string linkCaption = "", string linkDescription = "", Uri picture = null, string mediaSource = "", FacebookDelegate<IShareResult> callback = null)
+        {
+            Debug.Log("[FB] share cancelled: " + linkName);
+            if (callback != null)
+            {
+                callback(FacebookResult.MakeCancelled());
+            }
+        }
+    }
+}
