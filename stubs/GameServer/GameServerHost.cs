@@ -169,6 +169,16 @@ namespace GameServer
             {
                 error = "no facebook token";
             }
+            string sign = context.Request.QueryString["sign"];
+            if (error == null && sign != null && world.Data.LoginKey != null)
+            {
+                string loginKey = world.Data.LoginKey;
+                string expected = ServerData.Md5(loginKey + context.Request.QueryString["f"] + context.Request.QueryString["t"] + loginKey);
+                if (!string.Equals(sign, expected, StringComparison.OrdinalIgnoreCase))
+                {
+                    error = "bad sign";
+                }
+            }
             if (error != null)
             {
                 Log("login refused: " + error);

@@ -54,6 +54,12 @@ namespace GameServer
         public bool InviteTaskRewardTaken;
         public bool VipRewardTakenToday;
 
+        /// <summary>
+        /// An attack slot was spun and not yet used; the islands a steal slot offered.
+        /// </summary>
+        public bool AttackOpen;
+        public List<string> StealOffered;
+
         public Dictionary<string, EnemyRecord> Enemies = new Dictionary<string, EnemyRecord>();
         public long WantedUntil;
         public string WantedBy = string.Empty;
@@ -65,7 +71,11 @@ namespace GameServer
         public Dictionary<int, int> TaskProgress = new Dictionary<int, int>();
         public HashSet<int> TasksClaimed = new HashSet<int>();
 
-        public int GuideId = 1;
+        /// <summary>
+        /// The guide running and its step (0 and 0 before the first: the client then plays the
+        /// opening), the guides finished, and the spins made while guides remain.
+        /// </summary>
+        public int GuideId;
         public int GuideStep;
         public List<int> GuidesFinished = new List<int>();
         public int GuideSpins;

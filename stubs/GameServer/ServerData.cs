@@ -2,6 +2,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.RegularExpressions;
 using Assets.Scripts.Game.Template;
 using ProtoBuf;
 
@@ -26,6 +29,7 @@ namespace GameServer
         public LoginBonus LoginBonus;
         public Evaluation Evaluation;
         public DailyTask DailyTask;
+        public Newbie Newbie;
 
         /// <summary>
         /// Gift codes this server honours: code -> (reward type, count). Each account may use a
@@ -56,9 +60,21 @@ namespace GameServer
         /// <summary>
         /// Loads every table from the folder holding Wheel.bytes and the others.
         /// </summary>
+        /// <summary>
+        /// The login key of the client's service settings (Configs/ios_service.json beside the
+        /// templates' Data folder), which signs logins and ad rewards; null when not found.
+        /// </summary>
+        public string LoginKey;
+
         public static ServerData Load(string templateDir)
         {
             ServerData data = new ServerData();
+            string service = Path.Combine(templateDir, "..", "..", "Configs", "ios_service.json");
+            if (File.Exists(service))
+            {
+                Match key = Regex.Match(File.ReadAllText(service), "\"loginKey\"\\s*:\\s*\"([^\"]*)\"");
+                data.LoginKey = key.Success ? key.Groups[1].Value : null;
+            }
             data.Wheel = Read<Wheel>(templateDir, "Wheel");
             data.Island = Read<Island>(templateDir, "Island");
             data.InitRole = Read<InitRole>(templateDir, "InitRole");
@@ -72,6 +88,7 @@ namespace GameServer
             data.LoginBonus = Read<LoginBonus>(templateDir, "LoginBonus");
             data.Evaluation = Read<Evaluation>(templateDir, "Evaluation");
             data.DailyTask = Read<DailyTask>(templateDir, "DailyTask");
+            data.Newbie = Read<Newbie>(templateDir, "Newbie");
             return data;
         }
 
@@ -99,6 +116,20 @@ namespace GameServer
                 up = up.Parent;
             }
             throw new DirectoryNotFoundException("template tables (Wheel.bytes ...) not found beside " + dir + " nor in a src/Resources above it");
+        }
+
+        /// <summary>
+        /// Lower-case hex md5 of the text, as the client signs.
+        /// </summary>
+        public static string Md5(string text)
+        {
+            byte[] hash = MD5.HashData(Encoding.UTF8.GetBytes(text ?? string.Empty));
+            StringBuilder sb = new StringBuilder();
+            foreach (byte b in hash)
+            {
+                sb.Append(b.ToString("x2"));
+            }
+            return sb.ToString();
         }
 
         private static T Read<T>(string dir, string name)

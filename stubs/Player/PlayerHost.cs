@@ -212,7 +212,7 @@ namespace UnityPlayer
             RunFrame();
             Send(target, "OnPress", false);
             Send(target, "OnClick", null);
-            bool isDouble = ReferenceEquals(lastClicked, target) && Time.unscaledTime - lastClickTime <= DoubleClickTime;
+            bool isDouble = ReferenceEquals(lastClicked, target) && Time.realtimeSinceStartup - lastClickTime <= DoubleClickTime;
             if (isDouble)
             {
                 Send(target, "OnDoubleClick", null);
@@ -221,7 +221,7 @@ namespace UnityPlayer
             else
             {
                 lastClicked = target;
-                lastClickTime = Time.unscaledTime;
+                lastClickTime = Time.realtimeSinceStartup;
             }
             RunFrame();
             return "clicked " + SceneQuery.PathOf(target) + (isDouble ? " (double click)" : string.Empty)

@@ -50,28 +50,6 @@ namespace UnityEngine
             return default(T);
         }
 
-        public T Get<T>(string fieldName)
-        {
-            Debug.Log("AndroidJava: get " + className + "." + fieldName);
-            return default(T);
-        }
-
-        public void Set<T>(string fieldName, T val)
-        {
-            Debug.Log("AndroidJava: set " + className + "." + fieldName + " = " + val);
-        }
-
-        public T GetStatic<T>(string fieldName)
-        {
-            Debug.Log("AndroidJava: get " + className + "." + fieldName + " (static)");
-            return default(T);
-        }
-
-        public void SetStatic<T>(string fieldName, T val)
-        {
-            Debug.Log("AndroidJava: set " + className + "." + fieldName + " = " + val + " (static)");
-        }
-
         public void Dispose()
         {
         }

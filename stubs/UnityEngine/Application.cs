@@ -42,41 +42,12 @@ namespace UnityEngine
             get { return RuntimePlatform.WindowsEditor; }
         }
 
-        public static bool isEditor
-        {
-            get { return true; }
-        }
-
         public static bool isPlaying
         {
             get { return true; }
         }
 
-        public static bool isMobilePlatform
-        {
-            get { return false; }
-        }
-
-        public static bool isFocused
-        {
-            get { return true; }
-        }
-
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
-
-        public static int targetFrameRate { get; set; } = -1;
-
-        public static bool runInBackground { get; set; }
-
-        public static string version { get; set; } = "1.0";
-
-        public static string productName { get; set; } = "Game";
-
-        public static string companyName { get; set; } = "Company";
-
-        public static string identifier { get; set; } = "com.company.game";
-
-        public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
 
         /// <summary>Saved files' folder: "PersistentData" under the working folder (tests may set another).</summary>
         public static string persistentDataPath
@@ -97,26 +68,10 @@ namespace UnityEngine
             }
         }
 
-        public static string temporaryCachePath
-        {
-            get
-            {
-                string p = Path.Combine(persistentDataPath, "Cache");
-                Directory.CreateDirectory(p);
-                return p;
-            }
-        }
-
-        /// <summary>The game's data folder: the folder of the running program.</summary>
-        public static string dataPath
-        {
-            get { return AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar); }
-        }
-
         /// <summary>Shipped raw files: "StreamingAssets" beside the resources folder.</summary>
         public static string streamingAssetsPath
         {
-            get { return Path.Combine(Path.GetDirectoryName(Resources.RootPath.TrimEnd('/', '\\')) ?? dataPath, "StreamingAssets"); }
+            get { return Path.Combine(Path.GetDirectoryName(Resources.RootPath.TrimEnd('/', '\\')), "StreamingAssets"); }
         }
 
         /// <summary>Every address OpenURL was asked to open, oldest first.</summary>
@@ -130,11 +85,6 @@ namespace UnityEngine
 
         /// <summary>Raised when Quit is called; the player program ends its run on it.</summary>
         public static event Action quitting;
-
-        /// <summary>Raised for every log message (text, stack trace, kind).</summary>
-        public static event LogCallback logMessageReceived;
-
-        public delegate void LogCallback(string condition, string stackTrace, LogType type);
 
         /// <summary>Opens an address: logged and recorded in LastOpenedUrls (no browser here).</summary>
         public static void OpenURL(string url)
@@ -162,20 +112,6 @@ namespace UnityEngine
             }
         }
 
-        public static void Quit(int exitCode)
-        {
-            Quit();
-        }
-
-        internal static void RaiseLog(string text, string stackTrace, LogType type)
-        {
-            LogCallback handler = logMessageReceived;
-            if (handler != null)
-            {
-                handler(text, stackTrace, type);
-            }
-        }
-
         internal static void ResetState()
         {
             QuitRequested = false;
@@ -185,29 +121,5 @@ namespace UnityEngine
             }
             internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         }
-    }
-
-    /// <summary>The device's language.</summary>
-    public enum SystemLanguage
-    {
-        Afrikaans = 0,
-        Arabic = 1,
-        Chinese = 6,
-        Dutch = 9,
-        English = 10,
-        French = 14,
-        German = 15,
-        Italian = 21,
-        Japanese = 22,
-        Korean = 23,
-        Portuguese = 28,
-        Russian = 30,
-        Spanish = 34,
-        Thai = 36,
-        Turkish = 37,
-        Vietnamese = 39,
-        ChineseSimplified = 40,
-        ChineseTraditional = 41,
-        Unknown = 42
     }
 }

@@ -4,17 +4,8 @@ namespace UnityEngine
     /// <summary>A sound: its length in samples at a frequency (no sound data is kept).</summary>
     public sealed class AudioClip : Object
     {
-        public AudioClip()
-        {
-            frequency = 44100;
-            channels = 1;
-        }
-
-        public int samples { get; private set; }
-
-        public int channels { get; private set; }
-
-        public int frequency { get; private set; }
+        private int samples;
+        private int frequency;
 
         /// <summary>Length in seconds.</summary>
         public float length
@@ -27,7 +18,6 @@ namespace UnityEngine
             AudioClip clip = new AudioClip();
             clip.name = name;
             clip.samples = lengthSamples;
-            clip.channels = channels;
             clip.frequency = frequency;
             return clip;
         }
@@ -37,9 +27,7 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         private bool playing;
-        private bool paused;
         private float startTime;
-        private float pausedAt;
 
         public AudioClip clip { get; set; }
 
@@ -47,26 +35,12 @@ namespace UnityEngine
 
         public bool mute { get; set; }
 
-        public float volume { get; set; } = 1f;
-
-        public float pitch { get; set; } = 1f;
-
-        public bool playOnAwake { get; set; } = true;
-
         /// <summary>True from Play until the clip's length has passed (or Stop).</summary>
         public bool isPlaying
         {
             get
             {
-                if (!playing || paused || clip == null)
-                {
-                    return false;
-                }
-                if (loop)
-                {
-                    return true;
-                }
-                if (Time.time - startTime >= clip.length / System.Math.Max(0.01f, System.Math.Abs(pitch)))
+                if (playing && !loop && (clip == null || Time.time - startTime >= clip.length))
                 {
                     playing = false;
                 }
@@ -74,72 +48,20 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Seconds played of the current clip.</summary>
-        public float time
-        {
-            get
-            {
-                if (!playing || clip == null)
-                {
-                    return 0f;
-                }
-                float t = (paused ? pausedAt : Time.time) - startTime;
-                return loop && clip.length > 0f ? t % clip.length : Mathf.Min(t, clip.length);
-            }
-            set { startTime = Time.time - value; }
-        }
-
         public void Play()
         {
             playing = clip != null;
-            paused = false;
             startTime = Time.time;
-        }
-
-        public void Play(ulong delay)
-        {
-            Play();
         }
 
         public void Stop()
         {
             playing = false;
-            paused = false;
         }
 
-        public void Pause()
-        {
-            if (playing && !paused)
-            {
-                paused = true;
-                pausedAt = Time.time;
-            }
-        }
-
-        public void UnPause()
-        {
-            if (paused)
-            {
-                paused = false;
-                startTime += Time.time - pausedAt;
-            }
-        }
-
-        /// <summary>Plays a clip once over whatever plays (nothing is heard; nothing else changes).</summary>
+        /// <summary>Plays a clip once over whatever plays (nothing is heard; the source's state does not change).</summary>
         public void PlayOneShot(AudioClip oneShot)
         {
         }
-
-        public void PlayOneShot(AudioClip oneShot, float volumeScale)
-        {
-        }
-    }
-
-    /// <summary>The ear of the scene (one per scene; kept only as a component).</summary>
-    public sealed class AudioListener : Behaviour
-    {
-        public static float volume { get; set; } = 1f;
-
-        public static bool pause { get; set; }
     }
 }

@@ -17,7 +17,7 @@ namespace UnityEngine
         private const BindingFlags Declared = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         private static readonly Assembly EngineAssembly = typeof(Object).Assembly;
 
-        internal static Object Clone(Object original, Transform parent, bool worldStays, Vector3 pos, Quaternion rot, bool setPos)
+        internal static Object Clone(Object original, Vector3 pos, Quaternion rot, bool setPos)
         {
             if (ReferenceEquals(original, null) || original.destroyed)
             {
@@ -49,18 +49,11 @@ namespace UnityEngine
             clone.name = srcGo.name + "(Clone)";
 
             List<KeyValuePair<GameObject, bool>> before = Lifecycle.SnapshotAsNew(clone);
-            Vector3 worldPos = srcGo.transform.position;
-            Quaternion worldRot = srcGo.transform.rotation;
-            clone.transform.SetParentSilently(parent);
+            clone.transform.SetParentSilently(null);
             if (setPos)
             {
                 clone.transform.position = pos;
                 clone.transform.rotation = rot;
-            }
-            else if (parent != null && worldStays)
-            {
-                clone.transform.position = worldPos;
-                clone.transform.rotation = worldRot;
             }
             Lifecycle.ApplyActiveChanges(before);
 

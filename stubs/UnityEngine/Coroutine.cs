@@ -67,7 +67,6 @@ namespace UnityEngine
     {
         internal readonly MonoBehaviour owner;
         internal readonly IEnumerator root;
-        internal readonly string methodName;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal bool finished;
         internal int resumeFrame;
@@ -75,11 +74,10 @@ namespace UnityEngine
         internal bool endOfFrame;
         internal object waitingOn;
 
-        internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+        internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             this.owner = owner;
             root = routine;
-            this.methodName = methodName;
             stack.Push(routine);
         }
 

@@ -1,12 +1,11 @@
 // Part of the stand-in for the Unity engine: the frame driver the player program and the tests call.
 using System;
 using System.Collections.Generic;
-using System.Threading;
 
 namespace UnityEngine
 {
     /// <summary>
-    /// Runs the engine's frames on the calling thread: Start, Update, coroutines, Invoke timers,
+    /// Runs the engine's frames on the calling thread: Start, Update, coroutines,
     /// LateUpdate, OnGUI, end-of-frame coroutines and pending Destroy. Reset clears everything (tests).
     /// </summary>
     public static class EngineLoop
@@ -15,9 +14,6 @@ namespace UnityEngine
         private static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         private static readonly List<KeyValuePair<Object, float>> pendingDestroy = new List<KeyValuePair<Object, float>>();
         private static readonly List<Exception> errors = new List<Exception>();
-
-        /// <summary>The thread that runs frames (the first caller of RunFrame).</summary>
-        public static int MainThreadId { get; private set; } = -1;
 
         /// <summary>The root GameObjects of the scene, in creation order.</summary>
         public static IEnumerable<GameObject> Roots
@@ -31,16 +27,9 @@ namespace UnityEngine
             get { return errors; }
         }
 
-        /// <summary>Raised after each frame.</summary>
-        public static event Action FrameEnded;
-
         /// <summary>Runs one frame of deltaTime seconds.</summary>
         public static void RunFrame(float deltaTime)
         {
-            if (MainThreadId < 0)
-            {
-                MainThreadId = Thread.CurrentThread.ManagedThreadId;
-            }
             Time.Advance(deltaTime);
             Input.BeginFrame();
 
@@ -66,7 +55,6 @@ namespace UnityEngine
                 }
             }
             CoroutineRunner.Run(false);
-            InvokeTimers.Run();
             list = LiveBehaviours();
             foreach (MonoBehaviour mb in list)
             {
@@ -85,14 +73,9 @@ namespace UnityEngine
             CoroutineRunner.Run(true);
             RunPendingDestroys();
             Input.EndFrame();
-            Action ended = FrameEnded;
-            if (ended != null)
-            {
-                ended();
-            }
         }
 
-        /// <summary>Destroys every object and clears time, input, timers, coroutines and Application flags.</summary>
+        /// <summary>Destroys every object and clears time, input, coroutines and Application flags.</summary>
         public static void Reset()
         {
             foreach (GameObject go in roots.ToArray())
@@ -103,7 +86,6 @@ namespace UnityEngine
             behaviours.Clear();
             pendingDestroy.Clear();
             CoroutineRunner.Clear();
-            InvokeTimers.Clear();
             errors.Clear();
             Time.ResetClock();
             Input.ResetState();
@@ -304,7 +286,6 @@ namespace UnityEngine
             {
                 Lifecycle.Disable(mb);
                 CoroutineRunner.Stop(mb, co => true);
-                InvokeTimers.Cancel(mb, null);
                 if (mb.awakened)
                 {
                     Lifecycle.Call(mb, "OnDestroy");

@@ -31,37 +31,14 @@ namespace UnityEngine
         {
             get { return EventType.Layout; }
         }
-
-        public Vector2 mousePosition
-        {
-            get { return (Vector2)Input.mousePosition; }
-        }
-
-        public KeyCode keyCode
-        {
-            get { return KeyCode.None; }
-        }
-
-        public void Use()
-        {
-        }
     }
 
     /// <summary>Automatic-layout GUI controls: nothing is shown, so no button is ever clicked.</summary>
     public static class GUILayout
     {
-        public static bool Button(string text, params GUILayoutOption[] options)
+        public static bool Button(string text)
         {
             return false;
         }
-
-        public static void Label(string text, params GUILayoutOption[] options)
-        {
-        }
-    }
-
-    /// <summary>A layout option of a GUILayout control.</summary>
-    public sealed class GUILayoutOption
-    {
     }
 }

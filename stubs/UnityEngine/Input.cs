@@ -9,25 +9,9 @@ namespace UnityEngine
         None = 0,
         Backspace = 8,
         Tab = 9,
-        Clear = 12,
         Return = 13,
-        Pause = 19,
         Escape = 27,
         Space = 32,
-        Exclaim = 33,
-        DoubleQuote = 34,
-        Hash = 35,
-        Dollar = 36,
-        Ampersand = 38,
-        Quote = 39,
-        LeftParen = 40,
-        RightParen = 41,
-        Asterisk = 42,
-        Plus = 43,
-        Comma = 44,
-        Minus = 45,
-        Period = 46,
-        Slash = 47,
         Alpha0 = 48,
         Alpha1 = 49,
         Alpha2 = 50,
@@ -38,19 +22,6 @@ namespace UnityEngine
         Alpha7 = 55,
         Alpha8 = 56,
         Alpha9 = 57,
-        Colon = 58,
-        Semicolon = 59,
-        Less = 60,
-        Equals = 61,
-        Greater = 62,
-        Question = 63,
-        At = 64,
-        LeftBracket = 91,
-        Backslash = 92,
-        RightBracket = 93,
-        Caret = 94,
-        Underscore = 95,
-        BackQuote = 96,
         A = 97,
         B = 98,
         C = 99,
@@ -78,28 +49,11 @@ namespace UnityEngine
         Y = 121,
         Z = 122,
         Delete = 127,
-        Keypad0 = 256,
-        Keypad1 = 257,
-        Keypad2 = 258,
-        Keypad3 = 259,
-        Keypad4 = 260,
-        Keypad5 = 261,
-        Keypad6 = 262,
-        Keypad7 = 263,
-        Keypad8 = 264,
-        Keypad9 = 265,
-        KeypadPeriod = 266,
-        KeypadDivide = 267,
-        KeypadMultiply = 268,
-        KeypadMinus = 269,
-        KeypadPlus = 270,
         KeypadEnter = 271,
-        KeypadEquals = 272,
         UpArrow = 273,
         DownArrow = 274,
         RightArrow = 275,
         LeftArrow = 276,
-        Insert = 277,
         Home = 278,
         End = 279,
         PageUp = 280,
@@ -116,25 +70,15 @@ namespace UnityEngine
         F10 = 291,
         F11 = 292,
         F12 = 293,
-        Numlock = 300,
-        CapsLock = 301,
-        ScrollLock = 302,
         RightShift = 303,
         LeftShift = 304,
         RightControl = 305,
         LeftControl = 306,
         RightAlt = 307,
         LeftAlt = 308,
-        RightCommand = 309,
-        LeftCommand = 310,
-        Menu = 319,
         Mouse0 = 323,
         Mouse1 = 324,
-        Mouse2 = 325,
-        Mouse3 = 326,
-        Mouse4 = 327,
-        Mouse5 = 328,
-        Mouse6 = 329
+        Mouse2 = 325
     }
 
     /// <summary>
@@ -155,36 +99,6 @@ namespace UnityEngine
         public static Vector3 mousePosition { get; private set; }
 
         public static Vector3 acceleration { get; private set; }
-
-        public static bool multiTouchEnabled { get; set; } = true;
-
-        public static bool simulateMouseWithTouches { get; set; } = true;
-
-        /// <summary>No touch screen here: touches are not fed.</summary>
-        public static int touchCount
-        {
-            get { return 0; }
-        }
-
-        public static bool touchSupported
-        {
-            get { return false; }
-        }
-
-        public static bool mousePresent
-        {
-            get { return true; }
-        }
-
-        public static bool anyKey
-        {
-            get { return held.Count > 0; }
-        }
-
-        public static bool anyKeyDown
-        {
-            get { return down.Count > 0; }
-        }
 
         /// <summary>Text typed this frame (fed with TypeText).</summary>
         public static string inputString { get; private set; } = string.Empty;
@@ -253,6 +167,38 @@ namespace UnityEngine
             return held.Contains(key);
         }
 
+        /// <summary>GetKey by the engine's key name ("left", "right", "up", "down", "a", "1", "escape", "return", "space" ...).</summary>
+        public static bool GetKey(string name)
+        {
+            return GetKey(KeyByName(name));
+        }
+
+        private static KeyCode KeyByName(string name)
+        {
+            switch (name)
+            {
+                case "left": return KeyCode.LeftArrow;
+                case "right": return KeyCode.RightArrow;
+                case "up": return KeyCode.UpArrow;
+                case "down": return KeyCode.DownArrow;
+                case "escape": return KeyCode.Escape;
+                case "return": return KeyCode.Return;
+                case "enter": return KeyCode.KeypadEnter;
+                case "space": return KeyCode.Space;
+                case "backspace": return KeyCode.Backspace;
+                case "tab": return KeyCode.Tab;
+            }
+            if (name != null && name.Length == 1 && char.IsLetter(name[0]))
+            {
+                return KeyCode.A + (char.ToLowerInvariant(name[0]) - 'a');
+            }
+            if (name != null && name.Length == 1 && char.IsDigit(name[0]))
+            {
+                return KeyCode.Alpha0 + (name[0] - '0');
+            }
+            return KeyCode.None;
+        }
+
         public static bool GetKeyDown(KeyCode key)
         {
             return down.Contains(key);
@@ -263,34 +209,9 @@ namespace UnityEngine
             return up.Contains(key);
         }
 
-        public static bool GetKey(string name)
-        {
-            return GetKey(ParseKey(name));
-        }
-
-        public static bool GetKeyDown(string name)
-        {
-            return GetKeyDown(ParseKey(name));
-        }
-
-        public static bool GetKeyUp(string name)
-        {
-            return GetKeyUp(ParseKey(name));
-        }
-
         public static bool GetMouseButton(int button)
         {
             return GetKey(KeyCode.Mouse0 + button);
-        }
-
-        public static bool GetMouseButtonDown(int button)
-        {
-            return GetKeyDown(KeyCode.Mouse0 + button);
-        }
-
-        public static bool GetMouseButtonUp(int button)
-        {
-            return GetKeyUp(KeyCode.Mouse0 + button);
         }
 
         public static float GetAxis(string axisName)
@@ -300,42 +221,6 @@ namespace UnityEngine
             {
                 return axes.TryGetValue(axisName, out v) ? v : 0f;
             }
-        }
-
-        public static float GetAxisRaw(string axisName)
-        {
-            return GetAxis(axisName);
-        }
-
-        public static bool GetButton(string buttonName)
-        {
-            return GetAxis(buttonName) != 0f;
-        }
-
-        private static KeyCode ParseKey(string name)
-        {
-            switch (name)
-            {
-                case "escape": return KeyCode.Escape;
-                case "return": case "enter": return KeyCode.Return;
-                case "space": return KeyCode.Space;
-                case "backspace": return KeyCode.Backspace;
-                case "tab": return KeyCode.Tab;
-                case "up": return KeyCode.UpArrow;
-                case "down": return KeyCode.DownArrow;
-                case "left": return KeyCode.LeftArrow;
-                case "right": return KeyCode.RightArrow;
-            }
-            if (name != null && name.Length == 1)
-            {
-                char c = char.ToLowerInvariant(name[0]);
-                if ((c >= 'a' && c <= 'z') || (c >= '0' && c <= '9'))
-                {
-                    return (KeyCode)c;
-                }
-            }
-            KeyCode k;
-            return System.Enum.TryParse(name, true, out k) ? k : KeyCode.None;
         }
 
         // ---- frame (EngineLoop) ----

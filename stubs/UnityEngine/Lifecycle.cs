@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: script life calls, messages and timed calls by reflection.
+// Part of the stand-in for the Unity engine: script life calls and messages, by reflection.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -295,94 +295,6 @@ namespace UnityEngine
                 }
             }
             return received;
-        }
-    }
-
-    /// <summary>Invoke/InvokeRepeating timers, run on the frames by game time.</summary>
-    internal static class InvokeTimers
-    {
-        private sealed class Entry
-        {
-            internal MonoBehaviour owner;
-            internal string method;
-            internal float due;
-            internal float repeat;
-            internal bool cancelled;
-        }
-
-        private static readonly List<Entry> entries = new List<Entry>();
-
-        internal static void Add(MonoBehaviour owner, string method, float time, float repeat)
-        {
-            if (Lifecycle.FindNoArg(owner.GetType(), method) == null)
-            {
-                Debug.LogError("Trying to Invoke method: " + owner.GetType().Name + "." + method + " couldn't be called.");
-                return;
-            }
-            entries.Add(new Entry { owner = owner, method = method, due = Time.time + Math.Max(0f, time), repeat = repeat });
-        }
-
-        internal static void Cancel(MonoBehaviour owner, string method)
-        {
-            foreach (Entry e in entries.ToArray())
-            {
-                if (e.owner == (object)owner && (method == null || e.method == method))
-                {
-                    e.cancelled = true;
-                    entries.Remove(e);
-                }
-            }
-        }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            foreach (Entry e in entries)
-            {
-                if (e.owner == (object)owner && (method == null || e.method == method))
-                {
-                    return true;
-                }
-            }
-            return false;
-        }
-
-        /// <summary>Calls every timer that is due.</summary>
-        internal static void Run()
-        {
-            foreach (Entry e in entries.ToArray())
-            {
-                if (e.cancelled)
-                {
-                    continue;
-                }
-                if (e.owner.destroyed)
-                {
-                    entries.Remove(e);
-                    continue;
-                }
-                if (Time.time < e.due)
-                {
-                    continue;
-                }
-                if (e.repeat > 0f)
-                {
-                    e.due += e.repeat;
-                    if (e.due < Time.time)
-                    {
-                        e.due = Time.time + e.repeat;
-                    }
-                }
-                else
-                {
-                    entries.Remove(e);
-                }
-                Lifecycle.Call(e.owner, e.method);
-            }
-        }
-
-        internal static void Clear()
-        {
-            entries.Clear();
         }
     }
 }

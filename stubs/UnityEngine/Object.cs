@@ -152,12 +152,12 @@ namespace UnityEngine
         /// <summary>Copies a GameObject (with its whole hierarchy) or a component's GameObject; returns the copy.</summary>
         public static Object Instantiate(Object original)
         {
-            return Cloner.Clone(original, null, false, Vector3.zero, Quaternion.identity, false);
+            return Cloner.Clone(original, Vector3.zero, Quaternion.identity, false);
         }
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            return Cloner.Clone(original, null, false, position, rotation, true);
+            return Cloner.Clone(original, position, rotation, true);
         }
 
         public static T Instantiate<T>(T original) where T : Object

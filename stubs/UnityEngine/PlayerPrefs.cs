@@ -8,7 +8,7 @@ using System.Text.Json;
 namespace UnityEngine
 {
     /// <summary>
-    /// Small saved settings (int, float, string by key), kept in PlayerPrefs.json under
+    /// Small saved settings (int and string by key), kept in PlayerPrefs.json under
     /// Application.persistentDataPath: read on first use, written on every change and on Save.
     /// </summary>
     public static class PlayerPrefs
@@ -83,11 +83,6 @@ namespace UnityEngine
             Set(key, "i:" + value.ToString(CultureInfo.InvariantCulture));
         }
 
-        public static void SetFloat(string key, float value)
-        {
-            Set(key, "f:" + value.ToString("R", CultureInfo.InvariantCulture));
-        }
-
         public static void SetString(string key, string value)
         {
             Set(key, "s:" + (value ?? string.Empty));
@@ -105,18 +100,6 @@ namespace UnityEngine
             return GetInt(key, 0);
         }
 
-        public static float GetFloat(string key, float defaultValue)
-        {
-            string s;
-            float v;
-            return TryGet(key, 'f', out s) && float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : defaultValue;
-        }
-
-        public static float GetFloat(string key)
-        {
-            return GetFloat(key, 0f);
-        }
-
         public static string GetString(string key, string defaultValue)
         {
             string s;
@@ -126,34 +109,6 @@ namespace UnityEngine
         public static string GetString(string key)
         {
             return GetString(key, string.Empty);
-        }
-
-        public static bool HasKey(string key)
-        {
-            lock (sync)
-            {
-                return key != null && Values.ContainsKey(key);
-            }
-        }
-
-        public static void DeleteKey(string key)
-        {
-            lock (sync)
-            {
-                if (key != null && Values.Remove(key))
-                {
-                    Write();
-                }
-            }
-        }
-
-        public static void DeleteAll()
-        {
-            lock (sync)
-            {
-                Values.Clear();
-                Write();
-            }
         }
 
         /// <summary>Writes the settings to their file.</summary>

@@ -34,11 +34,6 @@ namespace UnityEngine
             get { return "Desktop"; }
         }
 
-        public static string deviceName
-        {
-            get { return Environment.MachineName; }
-        }
-
         /// <summary>A stable id of this machine and user (hex of a hash of their names).</summary>
         public static string deviceUniqueIdentifier
         {
@@ -58,29 +53,9 @@ namespace UnityEngine
             get { return false; }
         }
 
-        public static bool supportsVibration
-        {
-            get { return false; }
-        }
-
         public static int systemMemorySize
         {
             get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024)); }
-        }
-
-        public static int processorCount
-        {
-            get { return Environment.ProcessorCount; }
-        }
-
-        public static string graphicsDeviceName
-        {
-            get { return "None"; }
-        }
-
-        public static int graphicsMemorySize
-        {
-            get { return 0; }
         }
     }
 }

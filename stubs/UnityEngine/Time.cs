@@ -14,26 +14,10 @@ namespace UnityEngine
 
         public static float unscaledDeltaTime { get; private set; }
 
-        public static float unscaledTime { get; private set; }
-
-        public static float smoothDeltaTime
-        {
-            get { return deltaTime; }
-        }
-
         /// <summary>Seconds of frames run since the start, whatever the time scale.</summary>
         public static float realtimeSinceStartup { get; private set; }
 
-        public static float timeSinceLevelLoad
-        {
-            get { return time; }
-        }
-
         public static int frameCount { get; private set; }
-
-        public static float fixedDeltaTime { get; set; } = 0.02f;
-
-        public static float maximumDeltaTime { get; set; } = 0.3333333f;
 
         public static float timeScale
         {
@@ -49,7 +33,6 @@ namespace UnityEngine
             }
             frameCount++;
             unscaledDeltaTime = dt;
-            unscaledTime += dt;
             realtimeSinceStartup += dt;
             deltaTime = dt * scale;
             time += deltaTime;
@@ -61,7 +44,6 @@ namespace UnityEngine
             time = 0f;
             deltaTime = 0f;
             unscaledDeltaTime = 0f;
-            unscaledTime = 0f;
             realtimeSinceStartup = 0f;
             frameCount = 0;
         }

@@ -29,14 +29,6 @@ namespace UnityEngine
         {
         }
 
-        public WWW(string url, byte[] postData) : this(url, postData, null)
-        {
-        }
-
-        public WWW(string url, WWWForm form) : this(url, form.data, form.headers)
-        {
-        }
-
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
             this.url = url;
@@ -45,11 +37,6 @@ namespace UnityEngine
 
         /// <summary>Same as new WWW(url): there is no bundle cache here.</summary>
         public static WWW LoadFromCacheOrDownload(string url, int version)
-        {
-            return new WWW(url);
-        }
-
-        public static WWW LoadFromCacheOrDownload(string url, int version, uint crc)
         {
             return new WWW(url);
         }
@@ -69,16 +56,6 @@ namespace UnityEngine
         public float progress
         {
             get { return done ? 1f : 0f; }
-        }
-
-        public float uploadProgress
-        {
-            get { return done ? 1f : 0f; }
-        }
-
-        public int bytesDownloaded
-        {
-            get { return done ? data.Length : 0; }
         }
 
         /// <summary>Null on success, else what went wrong (e.g. "404 Not Found").</summary>
@@ -103,11 +80,6 @@ namespace UnityEngine
                 int start = data.Length >= 3 && data[0] == 0xEF && data[1] == 0xBB && data[2] == 0xBF ? 3 : 0;
                 return Encoding.UTF8.GetString(data, start, data.Length - start);
             }
-        }
-
-        public Dictionary<string, string> responseHeaders
-        {
-            get { return done ? headers : new Dictionary<string, string>(); }
         }
 
         /// <summary>A blank texture of the fetched image's size.</summary>
@@ -142,14 +114,6 @@ namespace UnityEngine
                     bundle.name = Path.GetFileName(url);
                 }
                 return bundle;
-            }
-        }
-
-        public void LoadImageIntoTexture(Texture2D target)
-        {
-            if (done && target != null)
-            {
-                target.LoadImage(data);
             }
         }
 
@@ -255,59 +219,6 @@ namespace UnityEngine
         {
             return s == null ? null : WebUtility.UrlEncode(s);
         }
-
-        public static string EscapeURL(string s, Encoding e)
-        {
-            return EscapeURL(s);
-        }
-
-        public static string UnEscapeURL(string s)
-        {
-            return s == null ? null : WebUtility.UrlDecode(s);
-        }
-    }
-
-    /// <summary>Form fields for a WWW POST (sent url-encoded).</summary>
-    public class WWWForm
-    {
-        private readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
-
-        public void AddField(string fieldName, string value)
-        {
-            fields.Add(new KeyValuePair<string, string>(fieldName, value ?? string.Empty));
-        }
-
-        public void AddField(string fieldName, int i)
-        {
-            AddField(fieldName, i.ToString(System.Globalization.CultureInfo.InvariantCulture));
-        }
-
-        public Dictionary<string, string> headers
-        {
-            get
-            {
-                Dictionary<string, string> h = new Dictionary<string, string>();
-                h["Content-Type"] = "application/x-www-form-urlencoded";
-                return h;
-            }
-        }
-
-        public byte[] data
-        {
-            get
-            {
-                StringBuilder sb = new StringBuilder();
-                foreach (KeyValuePair<string, string> f in fields)
-                {
-                    if (sb.Length > 0)
-                    {
-                        sb.Append('&');
-                    }
-                    sb.Append(WebUtility.UrlEncode(f.Key)).Append('=').Append(WebUtility.UrlEncode(f.Value));
-                }
-                return Encoding.UTF8.GetBytes(sb.ToString());
-            }
-        }
     }
 
     /// <summary>
@@ -325,21 +236,6 @@ namespace UnityEngine
         public Object LoadAsset(string name)
         {
             return Resources.Load(name);
-        }
-
-        public Object LoadAsset(string name, Type type)
-        {
-            return Resources.Load(name, type);
-        }
-
-        public T LoadAsset<T>(string name) where T : Object
-        {
-            return Resources.Load<T>(name);
-        }
-
-        public void Unload(bool unloadAllLoadedObjects)
-        {
-            destroyed = true;
         }
     }
 }

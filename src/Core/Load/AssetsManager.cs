@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Assets.Scripts.Core.Base;
-using Assets.Scripts.Core.Manager;
 using UnityEngine;
 
 namespace Assets.Scripts.Core.Load

@@ -1,6 +1,3 @@
-using Assets.Scripts.Core.Config;
-using Assets.Scripts.Core.Res;
-
 namespace Assets.Scripts.Game.Constant
 {
     public class FaceUIType

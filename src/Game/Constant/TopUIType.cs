@@ -1,6 +1,4 @@
 using Assets.Scripts.Common;
-using Assets.Scripts.Game.Configs;
-using Assets.Scripts.Game.Configs.EliteStageTable;
 using Assets.Scripts.Game.UI;
 
 namespace Assets.Scripts.Game.Constant

@@ -58,7 +58,7 @@ namespace Assets.Scripts.Game.Manager
             }
             if (ActivityModelLocator.Singleton.GeTreasureHuntFragmentInfos != null && ActivityModelLocator.Singleton.GeTreasureHuntFragmentInfos.Count > 0)
             {
-                WindowManager.ToggleView((int)WindowIds.itemSelect, ActivityModelLocator.Singleton.GeTreasureHuntFragmentInfos[0]);
+                WindowManager.ToggleView((int)WindowEnum.WindowGePuzzlePieces, ActivityModelLocator.Singleton.GeTreasureHuntFragmentInfos[0]);
             }
         }
 

@@ -57,7 +57,7 @@ namespace Assets.Scripts.Game.Manager
             //判断通关财富值
             if (!openState&&!hasCommite && PlayerModelLocator.Instance.starNum >= GetEvaluationTemplate().star)
             {
-                WindowManager.ToggleView((int)WindowIds.eValuationAppStore, null);
+                WindowManager.ToggleView((int)WindowEnum.WindowFiveStar, null);
             }
         }
 

@@ -142,7 +142,7 @@ namespace Assets.Scripts.Game.Manager
                 }
 
                 //Facebook绑定
-                WindowManager.ShowWindow((int)WindowIds.bindNtfView,null);
+                WindowManager.ShowWindow((int)WindowEnum.WindowConnectSuccess,null);
             }
             else if (resType != null && resType.flag == 2)
             {

@@ -368,7 +368,7 @@ namespace Assets.Scripts.Game.Manager
                         };
                         if (!GuideModelLocator.Singleton.isReceivedEnergy)
                         {
-                            WindowManager.ToggleView(WindowID.UI_NEWBIE_GUIDE_1, onResume);
+                            WindowManager.ToggleView((int)WindowEnum.WindowEngeryReward, onResume);
                         }
                         else
                         {
@@ -527,7 +527,7 @@ namespace Assets.Scripts.Game.Manager
             {
                 return;
             }
-            if (!WindowManager.IsActive(WindowID.LANDBUILD_WINDOW))
+            if (!WindowManager.IsActive((int)WindowEnum.WindowBuilding))
             {
                 return;
             }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Assets.Scripts.Game.Message.ModelLocator;
 using Assets.Scripts.Game.Template;
 using Assets.Scripts.Game.Message;
-using Assets.Scripts.Core.Manager;
 using UnityEngine;
 using Assets.Scripts.Core.World;
 

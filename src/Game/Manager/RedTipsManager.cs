@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Assets.Scripts.Core.Manager;
 using Assets.Scripts.Game.Config.Platform;
 using Assets.Scripts.Game.Message;
 using Assets.Scripts.Game.Message.ModelLocator;

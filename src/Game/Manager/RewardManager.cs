@@ -113,7 +113,7 @@ namespace Assets.Scripts.Game.Manager
         /// </summary>
         public void OpenGetReward(List<RewardData> rewards, String activityName)
         {
-            WindowManager.ToggleView(WindowID.WindowID_DailyRewardTip, rewards, activityName);
+            WindowManager.ToggleView((int)WindowEnum.WindowGetReward, rewards, activityName);
         }
 
         /// <summary>

@@ -168,7 +168,7 @@ namespace Assets.Scripts.Game.Manager
             {
                 if (PlayerModelLocator.Instance.wasConnectedFB == false)
                 {
-                    WindowManager.ToggleView(WindowID.WindowID_EnergyShortage, new Action(OpenEnergyShort));
+                    WindowManager.ToggleView((int)WindowEnum.WindowMultipleLoves, new Action(OpenEnergyShort));
                 }
                 else 
                 {
@@ -188,11 +188,11 @@ namespace Assets.Scripts.Game.Manager
             // of the red packet window.
             if (mRInfo != null && mRInfo.times != -1)
             {
-                WindowManager.ShowWindow(WindowID.WindowID_RockRedPacket, null);
+                WindowManager.ShowWindow((int)WindowEnum.WindowLimitShopActivity, null);
             }
             else
             {
-                WindowManager.ToggleView(WindowID.WindowID_BuyHelpMall, MallType.Energy);
+                WindowManager.ToggleView((int)WindowEnum.WindowLack, MallType.Energy);
             }
         }
 

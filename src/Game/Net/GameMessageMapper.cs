@@ -4,7 +4,6 @@ using Assets.Scripts.Game.Moudles.Activity;
 using Assets.Scripts.Game.Moudles.BadRank;
 using Assets.Scripts.Game.Moudles.Building;
 using Assets.Scripts.Game.Moudles.Friend;
-using Assets.Scripts.Game.Moudles.Gift;
 using Assets.Scripts.Game.Moudles.Guide;
 using Assets.Scripts.Game.Moudles.Home;
 using Assets.Scripts.Game.Moudles.Login;
@@ -13,7 +12,6 @@ using Assets.Scripts.Game.Moudles.Planet;
 using Assets.Scripts.Game.Moudles.Rank;
 using Assets.Scripts.Game.Moudles.Reward;
 using Assets.Scripts.Game.Moudles.Shop;
-using Assets.Scripts.Game.Moudles.Photon;
 using Assets.Scripts.Game.Moudles.Pet;
 
 using System;

@@ -3,7 +3,6 @@ using UnityEngine;
 using Assets.Scripts.Game.Moudles.Login;
 using Assets.Scripts.Game.Message.ModelLocator;
 using Assets.Scripts.Core.World;
-using Assets.Scripts.Core.Manager;
 
 namespace Assets.Scripts.Game.State
 {

@@ -28,7 +28,7 @@ namespace Assets.Scripts.Core.World.Scene
 
             SceneManager.Instance.CurMain3DScene.ResetLight();
             // Runs last, after the scene objects are released.
-            Manager.GameUtils.ClearResource();
+            GameUtils.ClearResource();
         }
 
         public override void LoadScene(string _name,   System.Action<UnityEngine.GameObject> callBack, bool isAsync = false) 

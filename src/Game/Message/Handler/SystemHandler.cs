@@ -35,7 +35,7 @@ namespace Assets.Scripts.Game.Message.Handler
                     // The waiting view is hidden first so the tip is not left behind it before the
                     // state change back to login.
                     SceneManager.Instance.HideWaiting();
-                    TopManager.Instance.ToggleView((int)ViewStackManager.ViewID.V_TIP, 1, gameExceptionMsg.reason);
+                    TopManager.Instance.ToggleView(TopManager.TopType.MESSAGE, 1, gameExceptionMsg.reason);
                     StateMachine.Instance.SetActiveState(GameStateType.GT_LOGIN, GameStateType.GT_BOOT, new LoginStateParam());
                     break;
                 case SystemHandlerType.SERVER_ERROR:
@@ -47,10 +47,10 @@ namespace Assets.Scripts.Game.Message.Handler
                     BubbleManager.Instance.ShowBubble(gameExceptionMsg.reason);
                     break;
                 case SystemHandlerType.TIP_MESSAGE:
-                    TopManager.Instance.ToggleView((int)ViewStackManager.ViewID.V_TIP, 1, gameExceptionMsg.reason);
+                    TopManager.Instance.ToggleView(TopManager.TopType.MESSAGE, 1, gameExceptionMsg.reason);
                     break;
                 default:
-                    TopManager.Instance.ToggleView((int)ViewStackManager.ViewID.V_TIP, 1, gameExceptionMsg.reason);
+                    TopManager.Instance.ToggleView(TopManager.TopType.MESSAGE, 1, gameExceptionMsg.reason);
                     break;
             }
             GameLogger.Log("errorcode :" + gameExceptionMsg.resultCode + "errorReason" + gameExceptionMsg.reason);

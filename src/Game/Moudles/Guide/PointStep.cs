@@ -39,6 +39,14 @@ namespace Assets.Scripts.Game.Moudles.Guide
             onEnd = End;
         }
 
+        /// <summary>
+        /// An optional pointer at a named UI outside the guide: not modal, and its end does not
+        /// advance the guide.
+        /// </summary>
+        public PointStep(string uiName) : this(uiName, 0, null, false, false)
+        {
+        }
+
         //自行调用
         public PointStep(string uiName, int pos, string tipMsg = null, bool hasModel = true, bool isGuide = true, Action onEnd = null, int messageType = 0, float delay = 0f)
         {

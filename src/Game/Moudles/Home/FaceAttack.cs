@@ -137,7 +137,7 @@ namespace Assets.Scripts.Game.Moudles.Home
             // These registrations let the tutorial flow point at the revenge button, which selects
             // it when used, and trigger the second guide step, which disables the friend button.
             UIMenuManager.Singleton.AddUI("btn_attack_revenge", new UIPointData(this.revengeBtn.gameObject, (o, e) => { this.revengeBtn.IsSelected = true; }));
-            UIMenuManager.Singleton.AddAnimation("anim_secondattack", new AnimationData(this.ViewRoot, () => { this.GuideSecondHideButton(true); }));
+            UIMenuManager.Singleton.AddAnimation("anim_secondattack", new AnimationData(this.ViewRoot, () => { this.GuideSecondHideButton(true); }, 0));
         }
 
         protected override void OnShow()

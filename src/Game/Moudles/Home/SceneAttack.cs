@@ -52,7 +52,7 @@ namespace Assets.Scripts.Game.Moudles.Home
             {
                 FaceAttack faceAttack = FaceUIManager.Instance.GetUIElement((int)FaceUIManager.FaceUIType.FACE_ATTACK) as FaceAttack;
                 faceAttack.GuideFirstHideButton(true);
-            }));
+            }, 0));
             home = Assets.Scripts.Core.World.SceneManager.Instance.GetScene((int)SceneManager.SceneType.Home) as SceneHome;
             petItem = new PetItem(FindChild("PetParent"), false);
         }

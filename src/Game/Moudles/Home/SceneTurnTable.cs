@@ -987,7 +987,7 @@ namespace Assets.Scripts.Game.Moudles.Home
 						MoveManager.Singleton.PlayAnimation(defenseSprite.gameObject, "Defense_Add" + PlayerModelLocator.Instance.shield, play: false, delegate
 						{
 							defenseSprite.gameObject.SetActive(false);
-							WheelManager.Singleton.RefreshHomeShield();
+							WheelManager.Singleton.RefreshHomeShield(true);
 							EndRotate(needGuideCheck: true, needSwitchScene: false);
 						}, WrapMode.Once, play_immediately: true);
 					});

@@ -63,7 +63,7 @@ namespace Assets.Scripts.Game.Moudles.Home.HomeState
                     // any other value is cast to int and throws if it is not one.
                     if(parameters != null && parameters.Length > 0 && ((int)parameters[0]) == 1)
                     {
-                        WindowManager.ToggleView(WindowID.WINDOW_ID_PLAY_MODE);
+                        WindowManager.ToggleView((int)WindowEnum.WindowBuilding);
                     }
                     GuideManager.Singleton.CheckPlayOrBuildGuide();
                 });
