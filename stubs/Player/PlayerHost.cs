@@ -40,7 +40,7 @@ namespace UnityPlayer
 
         private readonly Stopwatch clock = new Stopwatch();
         private double nextFrameAt;
-        private bool quitCommand;
+        private volatile bool quitCommand;
         private GameObject selected;
         private GameObject lastClicked;
         private float lastClickTime = float.NegativeInfinity;
@@ -58,6 +58,12 @@ namespace UnityPlayer
         public bool QuitRequested
         {
             get { return quitCommand || Application.QuitRequested; }
+        }
+
+        /// <summary>Ends the run as the quit command does (callable from any thread, e.g. on Ctrl+C); frames stop at once.</summary>
+        public void RequestQuit()
+        {
+            quitCommand = true;
         }
 
         /// <summary>
@@ -207,6 +213,7 @@ namespace UnityPlayer
                 return "click: " + SceneQuery.PathOf(target) + " takes no touch (its hit area is switched off)";
             }
             bool listened = SceneQuery.Listens(target, "OnClick") || SceneQuery.Listens(target, "OnPress");
+            string path = SceneQuery.PathOf(target);
             Select(target);
             Send(target, "OnPress", true);
             RunFrame();
@@ -224,7 +231,7 @@ namespace UnityPlayer
                 lastClickTime = Time.realtimeSinceStartup;
             }
             RunFrame();
-            return "clicked " + SceneQuery.PathOf(target) + (isDouble ? " (double click)" : string.Empty)
+            return "clicked " + path + (isDouble ? " (double click)" : string.Empty)
                 + (listened ? string.Empty : " (nothing listens to it)");
         }
 
@@ -253,6 +260,7 @@ namespace UnityPlayer
                 return "drag: " + SceneQuery.PathOf(target) + " takes no touch (its hit area is switched off)";
             }
             bool listened = SceneQuery.Listens(target, "OnDrag");
+            string path = SceneQuery.PathOf(target);
             Select(target);
             Send(target, "OnPress", true);
             RunFrame();
@@ -263,7 +271,7 @@ namespace UnityPlayer
             Send(target, "OnPress", false);
             RunFrame();
             lastClicked = null;
-            return "dragged " + SceneQuery.PathOf(target) + " by (" + Format(dx) + ", " + Format(dy) + ")"
+            return "dragged " + path + " by (" + Format(dx) + ", " + Format(dy) + ")"
                 + (listened ? string.Empty : " (nothing listens to drags on it)");
         }
 
@@ -295,6 +303,7 @@ namespace UnityPlayer
                 return "type: " + SceneQuery.PathOf(go) + " has no input field";
             }
             GameObject field = input.gameObject;
+            string path = SceneQuery.PathOf(field);
             Select(field);
             RunFrame();
             string old = input.value ?? string.Empty;
@@ -303,7 +312,7 @@ namespace UnityPlayer
             Input.PressKey(KeyCode.Return);
             RunFrame();
             RunFrame();
-            return "typed \"" + text + "\" into " + SceneQuery.PathOf(field);
+            return "typed \"" + text + "\" into " + path;
         }
 
         /// <summary>key: presses the key for one frame (down, then up on the next frame).</summary>

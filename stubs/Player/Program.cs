@@ -9,8 +9,9 @@ namespace UnityPlayer
     /// Runs the game: starts Main, then keeps running frames in real time while it reads commands
     /// from standard input, one a line, and carries each out between frames. The log and each
     /// command's output go to standard output. Ends when the game calls Application.Quit, on
-    /// "quit", or at the end of the input.
-    /// Options: --fb-user &lt;id&gt; (the Facebook user the sign-in stand-in logs in as).
+    /// "quit", Ctrl+C, or at the end of the input.
+    /// Options: --fb-user &lt;id&gt; (the Facebook user the sign-in stand-in logs in as),
+    /// --resources &lt;dir&gt; (the game's data folder, when not the one beside the program).
     /// </summary>
     public static class Program
     {
@@ -28,14 +29,18 @@ namespace UnityPlayer
                 {
                     fbUser = a.Substring("--fb-user=".Length);
                 }
+                else if (a == "--resources" && i + 1 < args.Length)
+                {
+                    UnityEngine.Resources.RootPath = args[++i];
+                }
                 else if (a == "--help" || a == "-h")
                 {
-                    Console.Out.WriteLine("usage: Player [--fb-user <id>]   then type commands on standard input\n" + PlayerHost.Help);
+                    Console.Out.WriteLine("usage: Player [--fb-user <id>] [--resources <dir>]   then type commands on standard input\n" + PlayerHost.Help);
                     return 0;
                 }
                 else
                 {
-                    Console.Error.WriteLine("unknown option: " + a + " (usage: Player [--fb-user <id>])");
+                    Console.Error.WriteLine("unknown option: " + a + " (usage: Player [--fb-user <id>] [--resources <dir>])");
                     return 2;
                 }
             }
@@ -59,6 +64,12 @@ namespace UnityPlayer
             {
                 host.FacebookUserId = fbUser;
             }
+            // Ctrl+C ends the run the same way as quit (the game is torn down), not abruptly.
+            Console.CancelKeyPress += (sender, e) =>
+            {
+                e.Cancel = true;
+                host.RequestQuit();
+            };
             bool echo = Console.IsInputRedirected;
             reader.Start();
             host.Start();

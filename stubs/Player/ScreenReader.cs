@@ -8,11 +8,12 @@ namespace UnityPlayer
     /// <summary>
     /// Writes what is shown as indented text. It walks the active objects under each UI root (a
     /// root holding NGUI widgets or panels): the root, its layers that hold something (scene,
-    /// faces, windows, tips, tops ...) and every view in them, each view's active labels with
-    /// their text (NGUI markup removed, empty ones left out), and the objects that take touches,
-    /// marked [button], [drag] or [input] ("off" when their hit area is switched off). An object
-    /// printed below another that is not its direct child shows the path between them, so the
-    /// line can be used as it reads in a click command.
+    /// faces, windows, tips, tops ...) and every view in them (a root that holds no layers is
+    /// itself a view); in each view, its active labels with their text (NGUI markup removed,
+    /// empty ones left out) and the objects that take touches, marked [button], [drag] or
+    /// [input] ("off" when their hit area is switched off; a field without a label shows its
+    /// typed text). An object printed below another that is not its direct child shows the path
+    /// between them, so the line can be used as it reads in a click command.
     /// </summary>
     public static class ScreenReader
     {
@@ -24,6 +25,13 @@ namespace UnityPlayer
             {
                 if (root == null || !root.activeInHierarchy || !IsUiRoot(root))
                 {
+                    continue;
+                }
+                if (!IsLayered(root))
+                {
+                    // A view standing on its own (not under the layers): its name, then what it shows.
+                    sb.Append(Describe(root, root.name) ?? root.name).Append('\n');
+                    WriteContent(root, 1, string.Empty, sb);
                     continue;
                 }
                 sb.Append(root.name).Append('\n');
@@ -82,6 +90,27 @@ namespace UnityPlayer
             return root.GetComponentsInChildren<UIPanel>(true).Length > 0 || root.GetComponentsInChildren<UIWidget>(true).Length > 0;
         }
 
+        /// <summary>
+        /// A root holding layers (the UI root): no widget or panel of its own, and at least two
+        /// children that are panels (the layer containers).
+        /// </summary>
+        private static bool IsLayered(GameObject root)
+        {
+            if (SceneQuery.Own<UIPanel>(root) != null || SceneQuery.Own<UIWidget>(root) != null)
+            {
+                return false;
+            }
+            int panels = 0;
+            for (int i = 0; i < root.transform.childCount; i++)
+            {
+                if (SceneQuery.Own<UIPanel>(root.transform.GetChild(i).gameObject) != null)
+                {
+                    panels++;
+                }
+            }
+            return panels >= 2;
+        }
+
         /// <summary>Writes the shown labels and touchable objects below go, indented by printed depth.</summary>
         private static void WriteContent(GameObject go, int depth, string skipped, StringBuilder sb)
         {
@@ -125,6 +154,12 @@ namespace UnityPlayer
                 marks.Add("off");
             }
             string text = LabelText(go);
+            UIInput input = SceneQuery.Own<UIInput>(go);
+            if (text == null && input != null && input.label == null && !string.IsNullOrEmpty(input.value))
+            {
+                // A field without a label of its own: its typed text.
+                text = StripMarkup(input.value);
+            }
             if (marks.Count == 0 && text == null)
             {
                 return null;

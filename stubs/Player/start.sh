@@ -12,7 +12,9 @@ if [ -z "$port" ]; then
 fi
 dotnet build "$root/stubs/GameServer/GameServer.csproj" -nologo -v q -clp:ErrorsOnly
 dotnet build "$root/stubs/Player/Player.csproj" -nologo -v q -clp:ErrorsOnly
-dotnet "$root/stubs/GameServer/bin/Debug/net10.0/GameServer.dll" --port "$port" &
+rundir="$root/stubs/Player/bin/Debug/net10.0"
+# The server's own log goes to GameServer.log in the player's folder, so the terminal shows the player only.
+dotnet "$root/stubs/GameServer/bin/Debug/net10.0/GameServer.dll" "$port" > "$rundir/GameServer.log" 2>&1 &
 server=$!
 trap 'kill "$server" 2>/dev/null; wait "$server" 2>/dev/null || true' EXIT
 # The player starts once the server takes connections (at most 10 s).
@@ -27,5 +29,5 @@ for i in $(seq 1 100); do
     sleep 0.1
 done
 # The player's working folder (its saved files, PersistentData/) is its build folder.
-cd "$root/stubs/Player/bin/Debug/net10.0"
+cd "$rundir"
 dotnet Player.dll "$@"
