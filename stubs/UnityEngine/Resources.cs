@@ -2,7 +2,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Text;
+using System.Text.Json;
 
 namespace UnityEngine
 {
@@ -49,8 +51,9 @@ namespace UnityEngine
 
     /// <summary>
     /// Loads the game's resources from RootPath (the "Resources" folder beside the program). A file of
-    /// the path with any extension is a TextAsset; a prefab (GameObject) the game does not ship is a blank
-    /// placeholder GameObject; missing art (textures and other assets) is a blank object of its type.
+    /// the path with any extension is a TextAsset, but a ".prefab" file is a view (see BuildPrefab);
+    /// a prefab (GameObject) the game does not ship is a blank placeholder GameObject; missing art
+    /// (textures and other assets) is a blank object of its type.
     /// </summary>
     public static class Resources
     {
@@ -110,6 +113,15 @@ namespace UnityEngine
 
         private static Object LoadUncached(string path, Type type)
         {
+            if (type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
+            {
+                string view = FindFile(path);
+                if (view != null && view.EndsWith(".prefab", StringComparison.OrdinalIgnoreCase))
+                {
+                    GameObject built = BuildPrefab(path, view);
+                    return type == typeof(Object) || type == typeof(GameObject) ? built : built.GetComponent(type);
+                }
+            }
             if (type == typeof(TextAsset) || type == typeof(Object))
             {
                 string file = FindFile(path);
@@ -156,6 +168,73 @@ namespace UnityEngine
             go.isPlaceholder = true;
             cache[key] = go;
             return go;
+        }
+
+        /// <summary>
+        /// A view whose code needs more than a blank placeholder gives (components it counts,
+        /// children it lists), in its plainest form: a ".prefab" file of JSON
+        /// {"components": [type names], "children": [{"name": ..., "components": [...], "children": [...]}]}.
+        /// It stays a placeholder for everything else.
+        /// </summary>
+        private static GameObject BuildPrefab(string path, string file)
+        {
+            string key = "prefab|" + path.ToLowerInvariant();
+            Object found;
+            if (cache.TryGetValue(key, out found) && found)
+            {
+                return (GameObject)found;
+            }
+            using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(file)))
+            {
+                GameObject go = BuildNode(LastPart(path), doc.RootElement, null);
+                cache[key] = go;
+                return go;
+            }
+        }
+
+        private static GameObject BuildNode(string name, JsonElement node, Transform parent)
+        {
+            GameObject go = new GameObject(name, true);
+            go.isPlaceholder = true;
+            if (parent != null)
+            {
+                go.transform.SetParentSilently(parent);
+            }
+            JsonElement list;
+            if (node.TryGetProperty("components", out list))
+            {
+                foreach (JsonElement component in list.EnumerateArray())
+                {
+                    go.AddComponent(ComponentType(component.GetString()));
+                }
+            }
+            if (node.TryGetProperty("children", out list))
+            {
+                foreach (JsonElement child in list.EnumerateArray())
+                {
+                    BuildNode(child.GetProperty("name").GetString(), child, go.transform);
+                }
+            }
+            return go;
+        }
+
+        private static Type ComponentType(string name)
+        {
+            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                if (assembly.IsDynamic)
+                {
+                    continue;
+                }
+                foreach (Type type in assembly.GetExportedTypes())
+                {
+                    if ((type.Name == name || type.FullName == name) && typeof(Component).IsAssignableFrom(type))
+                    {
+                        return type;
+                    }
+                }
+            }
+            throw new InvalidOperationException("a prefab names an unknown component: " + name);
         }
 
         private static string LastPart(string path)
