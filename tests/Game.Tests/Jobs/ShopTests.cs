@@ -87,7 +87,7 @@ namespace Game.Tests.Jobs
                 run.WaitFor("Input_RegAccount");
                 run.Do("type Input_RegAccount olga");
                 run.Do("click StartButton");
-                run.WaitFor("Face_Menus");
+                run.WaitFor("IconButton_Play");
 
                 run.Do("click Scene_TurnTable/IconButton_Play");
                 run.WaitFor("Window_ConnectFacebook");
