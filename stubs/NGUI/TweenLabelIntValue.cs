@@ -3,9 +3,9 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Counts a whole number from one value to another over the duration. Each time the number
-/// changes OnChangeValue runs (when none is set, the object's label shows the number); at the end
-/// OnComplete runs.
+/// Counts a whole number from one value to another over the duration. On its first frame and
+/// each time the number changes OnChangeValue runs (when none is set, the object's label shows
+/// the number); at the end OnComplete runs.
 /// </summary>
 public class TweenLabelIntValue : UITweener
 {
@@ -18,6 +18,7 @@ public class TweenLabelIntValue : UITweener
     public Action OnComplete;
 
     private int mValue;
+    private bool mShown;
     private UILabel mLabel;
 
     /// <summary>The number reached so far.</summary>
@@ -29,14 +30,11 @@ public class TweenLabelIntValue : UITweener
     protected override void OnUpdate(float factor, bool isFinished)
     {
         int v = Mathf.RoundToInt(from + (to - from) * factor);
-        if (v != mValue || isFinished)
+        if (v != mValue || isFinished || !mShown)
         {
-            bool changed = v != mValue;
             mValue = v;
-            if (changed || isFinished)
-            {
-                ShowValue();
-            }
+            mShown = true;
+            ShowValue();
         }
         if (isFinished && OnComplete != null)
         {
@@ -68,6 +66,7 @@ public class TweenLabelIntValue : UITweener
         comp.from = from;
         comp.to = to;
         comp.mValue = from;
+        comp.mShown = false;
         comp.OnChangeValue = null;
         comp.OnComplete = null;
         return comp;

@@ -211,8 +211,21 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>The first component of the type on this object or below (active objects only unless includeInactive).</summary>
+        /// <summary>
+        /// The first component of the type on this object or below (active objects only unless
+        /// includeInactive); on a placeholder that has none below, as GetComponent, one added to itself.
+        /// </summary>
         public Component GetComponentInChildren(Type type, bool includeInactive)
+        {
+            Component c = FindInChildren(type, includeInactive);
+            if (c == null && isPlaceholder && (includeInactive || activeInHierarchy))
+            {
+                c = GetComponent(type);
+            }
+            return c;
+        }
+
+        private Component FindInChildren(Type type, bool includeInactive)
         {
             if (!includeInactive && !activeInHierarchy)
             {
@@ -225,7 +238,7 @@ namespace UnityEngine
             }
             foreach (Transform child in ownTransform.children)
             {
-                c = child.gameObject.GetComponentInChildren(type, includeInactive);
+                c = child.gameObject.FindInChildren(type, includeInactive);
                 if (c != null)
                 {
                     return c;
