@@ -122,6 +122,8 @@ namespace Game.Tests.Jobs
             server.Start(0);
             string folder = Path.Combine(Path.GetTempPath(), "shop-run-" + Guid.NewGuid().ToString("N"));
             PlayerHost host = new PlayerHost();
+            string shippedResources = Resources.RootPath;
+            string shippedData = Application.persistentDataPath;
             try
             {
                 PlayerState p = Returning(server, "pete");
@@ -172,6 +174,8 @@ namespace Game.Tests.Jobs
                 DevPlatform.PayAnswersPaid = false;
                 host.Stop();
                 server.Stop();
+                Resources.RootPath = shippedResources;
+                Application.persistentDataPath = shippedData;
                 try
                 {
                     Directory.Delete(folder, true);
