@@ -24,7 +24,8 @@ namespace Game.Tests.Jobs
 
         public GameServerHost Server { get; private set; }
 
-        public GameRun(string fbUser = null, GameServerHost server = null)
+        /// <param name="editData">Changes the run's own copy of the game's data (given its Resources folder) before the player starts.</param>
+        public GameRun(string fbUser = null, GameServerHost server = null, Action<string> editData = null)
         {
             if (server == null)
             {
@@ -37,6 +38,10 @@ namespace Game.Tests.Jobs
             CopyFolder(Path.Combine(AppContext.BaseDirectory, "Resources"), resources);
             string serverList = Path.Combine(resources, "Configs", "ios_service.json");
             File.WriteAllText(serverList, Regex.Replace(File.ReadAllText(serverList), @"http://127\.0\.0\.1:\d+", server.Url));
+            if (editData != null)
+            {
+                editData(resources);
+            }
 
             ProcessStartInfo start = new ProcessStartInfo("dotnet");
             start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));

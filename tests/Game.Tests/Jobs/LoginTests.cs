@@ -1,3 +1,7 @@
+using System;
+using System.IO;
+using System.Text.RegularExpressions;
+using GameServer;
 using Xunit;
 
 namespace Game.Tests.Jobs
@@ -5,18 +9,284 @@ namespace Game.Tests.Jobs
     [Collection("Jobs")]
     public class LoginTests
     {
+        /// <summary>
+        /// A server on a free port where the account has played before: its guides are done, so
+        /// home shows the menu straight away, and its coins and energy are the given ones.
+        /// </summary>
+        private static GameServerHost ReturningPlayer(string account, int coins = 12345, int energy = 37)
+        {
+            GameServerHost server = new GameServerHost();
+            server.Start(0);
+            lock (server.World)
+            {
+                bool first;
+                PlayerState p = server.World.SignIn(account, account.StartsWith("fb:"), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), out first);
+                p.Name = "Old" + account.Substring(account.IndexOf(':') + 1);
+                p.GoldGift = coins;
+                p.EnergyCount = energy;
+                p.GuideId = 3;
+                p.GuideStep = 301;
+                p.GuidesFinished.AddRange(new[] { 1, 2, 3 });
+            }
+            return server;
+        }
+
+        private static string LoginReturning(GameRun run, string account)
+        {
+            run.WaitFor("Input_RegAccount");
+            run.Do("type Input_RegAccount " + account);
+            run.Do("click StartButton");
+            return run.WaitFor("Face_Home");
+        }
+
         [Fact]
-        public void BootShowsTheLoginSceneAndAnAccountLoginReachesHome()
+        public void BootShowsTheLoginSceneAndAFirstLoginPlaysTheOpeningThenHome()
         {
             using (GameRun run = new GameRun())
             {
                 string login = run.WaitFor("Scene_Login");
                 Assert.Contains("StartButton", login);
 
-                string home = run.LoginAs("alice");
+                run.Do("type Input_RegAccount alice");
+                run.Do("click StartButton");
+                string opening = run.WaitFor("Once upon a time");
+                Assert.Contains("Window_OpenAnim", opening);
+
+                string home = run.ThroughOpeningToHome();
 
                 Assert.Contains("Face_Home", home);
                 Assert.Contains("10,000", home);
+                lock (run.Server.World)
+                {
+                    Assert.True(run.Server.World.Accounts.ContainsKey("dev:alice"));
+                }
+            }
+        }
+
+        [Fact]
+        public void AnEmptyNameIsRefusedAndEachNameIsItsOwnPlayer()
+        {
+            GameServerHost server = ReturningPlayer("dev:bob");
+            using (GameRun run = new GameRun(server: server))
+            {
+                run.WaitFor("Input_RegAccount");
+                run.Do("type Input_RegAccount \"\"");
+                run.Do("click StartButton");
+                string refused = run.WaitFor("Please enter your email.");
+                Assert.Contains("Scene_Login", refused);
+
+                // The coins and energy on the top face came back from the server in SCCharacterInfo.
+                string home = LoginReturning(run, "bob");
+                Assert.Contains("12,345", home);
+                Assert.Contains("\"37\"", home);
+                Assert.Contains("Oldbob", home);
+                Assert.DoesNotContain("Window_OpenAnim", run.Log);
+            }
+            server.Start(server.Port);
+            using (GameRun run = new GameRun(server: server))
+            {
+                run.WaitFor("Input_RegAccount");
+                run.Do("type Input_RegAccount carol");
+                run.Do("click StartButton");
+                string home = run.ThroughOpeningToHome();
+                Assert.Contains("10,000", home);
+                Assert.DoesNotContain("12,345", home);
+                lock (server.World)
+                {
+                    Assert.NotSame(server.World.Accounts["dev:bob"], server.World.Accounts["dev:carol"]);
+                }
+            }
+        }
+
+        [Fact]
+        public void FacebookLoginSignsInTheUserGivenToThePlayer()
+        {
+            using (GameRun run = new GameRun(fbUser: "5551234"))
+            {
+                run.WaitFor("FaceBookButton");
+                run.Do("click FaceBookButton");
+                string home = run.ThroughOpeningToHome();
+                Assert.Contains("Face_Home", home);
+                lock (run.Server.World)
+                {
+                    Assert.True(run.Server.World.Accounts["fb:5551234"].IsFacebook);
+                }
+            }
+        }
+
+        [Fact]
+        public void WithoutAFacebookUserTheLoginIsCancelledAndQuickLoginPlays()
+        {
+            using (GameRun run = new GameRun())
+            {
+                run.WaitFor("FaceBookButton");
+                run.Do("click FaceBookButton");
+                string cancelled = run.WaitFor("Could not connect to Facebook.");
+                Assert.Contains("Scene_Login", cancelled);
+
+                run.Do("wait 1");
+                run.Do("click QuickButton");
+                string commit = run.WaitFor("Window_QuickCommit");
+                Assert.Contains("Never lose your progress", commit);
+                run.Do("click IconButton_Close");
+                string home = run.ThroughOpeningToHome();
+                Assert.Contains("Face_Home", home);
+                lock (run.Server.World)
+                {
+                    Assert.Contains(run.Server.World.Accounts.Keys, k => k.StartsWith("dev:") && k.Length > 20);
+                }
+            }
+        }
+
+        [Fact]
+        public void ADebugBuildListsTheServersAndLogsInToTheSelectedOne()
+        {
+            Action<string> debugData = resources =>
+            {
+                string app = Path.Combine(resources, "Configs", "AppConfig.json");
+                File.WriteAllText(app, File.ReadAllText(app).Replace("\"isDebug\": false", "\"isDebug\": true"));
+                string list = Path.Combine(resources, "Configs", "ios_service.json");
+                string text = File.ReadAllText(list);
+                Match local = Regex.Match(text, "\\{ *\"serverName\"[^}]*\\}");
+                File.WriteAllText(list, text.Replace(local.Value, local.Value + ",\n    { \"serverName\": \"Elsewhere\", \"url\": \"http://127.0.0.1:9\" }"));
+            };
+            using (GameRun run = new GameRun(editData: debugData))
+            {
+                string login = run.WaitFor("SelectBox2");
+                Assert.Contains("\"Local\"", login);
+                Assert.Contains("\"Elsewhere\"", login);
+
+                run.Do("type Input_RegAccount dora");
+                run.Do("click StartButton");
+                string home = run.ThroughOpeningToHome();
+                Assert.Contains("Face_Home", home);
+                lock (run.Server.World)
+                {
+                    Assert.True(run.Server.World.Accounts.ContainsKey("dev:dora"));
+                }
+            }
+        }
+
+        [Fact]
+        public void LogOutFromSettingsReturnsToTheLoginScene()
+        {
+            GameServerHost server = ReturningPlayer("fb:777");
+            using (GameRun run = new GameRun(fbUser: "777", server: server))
+            {
+                run.WaitFor("FaceBookButton");
+                run.Do("click FaceBookButton");
+                run.WaitFor("Face_Home");
+                run.Do("click IconButton_Menu");
+                run.Do("click Face_Menus/Grid/UIMenuItem#10/Background");
+                run.WaitFor("SimpleButtonExit");
+                run.Do("click SimpleButtonExit");
+                string login = run.WaitFor("FaceBookButton");
+                Assert.DoesNotContain("Face_Home", login);
+                lock (server.World)
+                {
+                    Assert.Empty(server.World.Sessions);
+                }
+            }
+        }
+
+        [Fact]
+        public void EscapeAsksBeforeQuittingCancelPlaysOnAndOkEndsTheRun()
+        {
+            GameServerHost server = ReturningPlayer("dev:erin");
+            using (GameRun run = new GameRun(server: server))
+            {
+                LoginReturning(run, "erin");
+                run.Do("key Escape");
+                run.WaitFor("Leave the island for now?");
+                run.Do("click Btn_Cancle");
+                string playing = run.Do("screen");
+                Assert.DoesNotContain("Leave the island for now?", playing);
+                Assert.Contains("Face_Home", playing);
+
+                run.Do("key Escape");
+                run.WaitFor("Leave the island for now?");
+                try
+                {
+                    run.Do("click Btn_Submit");
+                }
+                catch (Xunit.Sdk.XunitException)
+                {
+                    // The run ended before it could answer the command.
+                }
+                Assert.True(run.Exited);
+            }
+        }
+
+        /// <summary>Runs the game half a second at a time until its log holds the text.</summary>
+        private static void WaitForLog(GameRun run, string text)
+        {
+            for (int i = 0; !run.Log.Contains(text); i++)
+            {
+                Assert.True(i < 40, "the log never showed \"" + text + "\":\n" + run.Log);
+                run.Do("wait 0.5");
+            }
+        }
+
+        [Fact]
+        public void ALostConnectionIsReportedAndPlayGoesOnOnceTheServerIsBack()
+        {
+            GameServerHost server = ReturningPlayer("dev:finn");
+            using (GameRun run = new GameRun(server: server))
+            {
+                LoginReturning(run, "finn");
+                server.Stop();
+                run.Do("click IconButton_Menu");
+                run.Do("click Face_Menus/Grid/UIMenuItem#9/Background");
+                // The code's notice for it (TopMessage "Could not connect...") hides when its slide
+                // clip ends, and the placeholder's clip is empty: the log tells the reason.
+                WaitForLog(run, "PING_TIMEOUT");
+
+                server.Start(server.Port);
+                long back = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                run.Do("click IconButton_Menu");
+                run.Do("click Face_Menus/Grid/UIMenuItem#9/Background");
+                // The same session is served again: the server saw the mail request after it came back.
+                WaitForLog(run, "SCShowMessage");
+                Assert.Contains("Face_Home", run.Do("screen"));
+                lock (server.World)
+                {
+                    Assert.True(server.World.Accounts["dev:finn"].LastSeen >= back);
+                }
+            }
+        }
+
+        [Fact]
+        public void AServerThatLostTheSessionSaysSoAndTheLoginSceneLogsInAgain()
+        {
+            GameServerHost server = ReturningPlayer("dev:gus");
+            int port = server.Port;
+            using (GameRun run = new GameRun(server: server))
+            {
+                LoginReturning(run, "gus");
+                server.Stop();
+                GameServerHost restarted = new GameServerHost();
+                restarted.Start(port);
+                try
+                {
+                    run.Do("click IconButton_Menu");
+                    run.Do("click Face_Menus/Grid/UIMenuItem#9/Background");
+                    // SCGameExceptionMsg LOGIN_ERROR: its reason goes to the message top, and the
+                    // game goes back to the login scene.
+                    WaitForLog(run, "errorcode :1errorReasonYour session has ended. Please log in again.");
+                    run.WaitFor("StartButton");
+                    run.Do("type Input_RegAccount gus");
+                    run.Do("click StartButton");
+                    run.ThroughOpeningToHome();
+                    lock (restarted.World)
+                    {
+                        Assert.Single(restarted.World.Sessions);
+                        Assert.True(restarted.World.Accounts.ContainsKey("dev:gus"));
+                    }
+                }
+                finally
+                {
+                    restarted.Stop();
+                }
             }
         }
     }
