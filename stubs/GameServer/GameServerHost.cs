@@ -47,14 +47,6 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Every player and session (tests read and seed it; lock it while the server runs).
-        /// </summary>
-        public ServerWorld World
-        {
-            get { return world; }
-        }
-
-        /// <summary>
         /// A server with the template tables found beside the build or in the repository's src.
         /// </summary>
         public GameServerHost()
