@@ -26,6 +26,14 @@ namespace GameServer
         private readonly HandlerTable handlers = new HandlerTable();
 
         /// <summary>
+        /// The players' state (lock it while touching it: requests are served under that lock).
+        /// </summary>
+        public ServerWorld World
+        {
+            get { return world; }
+        }
+
+        /// <summary>
         /// The port it listens on, known after Start.
         /// </summary>
         public int Port { get; private set; }

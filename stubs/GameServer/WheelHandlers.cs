@@ -80,7 +80,7 @@ namespace GameServer
         }
 
         /// <summary>
-        /// One spin: costs one energy (none left: SCStartWheelFailed), feeds the pet's experience
+        /// One spin: costs one energy (none left: the character as it is and SCStartWheelFailed), feeds the pet's experience
         /// and the luck wheel counter, then applies the slot drawn.
         /// </summary>
         private static void StartWheel(GameRequest r, CSStartWheel m)
@@ -89,6 +89,7 @@ namespace GameServer
             WheelTemplate slot = p.EnergyCount > 0 ? Draw(r) : null;
             if (slot == null)
             {
+                r.ReplyCharacter();
                 r.Reply(new SCStartWheelFailed());
                 return;
             }
