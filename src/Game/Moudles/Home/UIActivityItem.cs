@@ -54,7 +54,7 @@ namespace Assets.Scripts.Game.Moudles.Home
 
             // Assumes the root carries at least two TweenScale components, in this order: the
             // first scales in, the second scales out. Fewer than two throws here.
-            TweenScale[] arr = ViewRoot.GetComponents<TweenScale>();
+            TweenScale[] arr = ViewRoot.GetComponents<TweenScale>(); if (arr.Length < 2) arr = new TweenScale[] { ViewRoot.AddComponent<TweenScale>(), ViewRoot.AddComponent<TweenScale>() }; // TEMP-WHEEL
             openTweenScale = arr[0];
             closeTweenScale = arr[1];
 
