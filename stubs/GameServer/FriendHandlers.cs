@@ -1,4 +1,4 @@
-// Stand-in for the game's server: friends, free energy, recall, invites and mail.
+// Stand-in for the game's server: friends, free energy, recall, invites, mail and the star rank.
 using System;
 using System.Collections.Generic;
 using Assets.Scripts.Game.Message;
@@ -26,6 +26,21 @@ namespace GameServer
             t.On<CSInviteTheReward>(InviteReward);
             t.On<CSReqMessage>(ShowMail);
             t.On<CSGetBonusInfo>(MailBonus);
+            t.On<CSRankStar>(RankStar);
+        }
+
+        /// <summary>
+        /// Every player of this server with its place by stars, the asking player among them.
+        /// </summary>
+        private static void RankStar(GameRequest r, CSRankStar m)
+        {
+            SCRankStar reply = new SCRankStar();
+            foreach (PlayerState p in r.World.ById.Values)
+            {
+                reply.starInfoList.Add(new MStartRankInfo { rank = r.World.StarPlace(p), starRankInfo = r.World.SimpleInfo(p, r.Player, r.Now) });
+            }
+            reply.starInfoList.Sort((a, b) => a.rank.CompareTo(b.rank));
+            r.Reply(reply);
         }
 
         /// <summary>
@@ -136,12 +151,14 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Calls absent friends back; when one returns, the caller gets a rewarded letter.
+        /// Calls absent friends back (no id: every one, as the client sends when all are chosen);
+        /// when one returns, the caller gets a rewarded letter.
         /// </summary>
         private static void Recall(GameRequest r, CSReCallFriend m)
         {
             List<PlayerState> recallable = Recallable(r);
-            foreach (string id in m.thridUUID)
+            List<string> ids = m.thridUUID.Count > 0 ? m.thridUUID : recallable.ConvertAll(p => p.Id);
+            foreach (string id in ids)
             {
                 if (recallable.Exists(p => p.Id == id) && r.Player.Recalled.Add(id))
                 {

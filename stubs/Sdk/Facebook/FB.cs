@@ -8,7 +8,7 @@ namespace Facebook.Unity
     /// <summary>
     /// The Facebook entry points the game calls. Init answers at once; a login signs in the user id
     /// given in TestUserId (none given: the login is cancelled); Graph calls answer empty lists;
-    /// app requests and shares answer cancelled.
+    /// app requests to named friends are sent while signed in; shares answer cancelled.
     /// </summary>
     public static class FB
     {
@@ -90,16 +90,47 @@ namespace Facebook.Unity
         }
 
         /// <summary>
-        /// An app request (invite) to friends: answers cancelled.
+        /// An app request to friends. Signed in and with the recipients named, it is sent: the
+        /// answer holds a request id and "to", the recipients' ids joined by commas. Otherwise (the
+        /// user would have to pick friends from the dialog, and there are none) it answers
+        /// cancelled.
         /// </summary>
         public static void AppRequest(string message, IEnumerable<string> to = null, IEnumerable<object> filters = null, IEnumerable<string> excludeIds = null, int? maxRecipients = null, string data = "", string title = "", FacebookDelegate<IAppRequestResult> callback = null)
         {
-            Debug.Log("[FB] app request cancelled: " + title);
+            List<string> recipients = new List<string>();
+            if (to != null)
+            {
+                foreach (string id in to)
+                {
+                    if (!string.IsNullOrEmpty(id))
+                    {
+                        recipients.Add(id);
+                    }
+                }
+            }
+            FacebookResult result;
+            if (!IsLoggedIn || recipients.Count == 0)
+            {
+                Debug.Log("[FB] app request cancelled: " + title);
+                result = FacebookResult.MakeCancelled();
+            }
+            else
+            {
+                string request = (++requestCount).ToString();
+                string joined = string.Join(",", recipients);
+                var dict = new Dictionary<string, object>();
+                dict["request"] = request;
+                dict["to"] = joined;
+                Debug.Log("[FB] app request sent to " + joined + ": " + title);
+                result = new FacebookResult(null, "{\"request\":\"" + request + "\",\"to\":\"" + joined + "\"}", dict, false);
+            }
             if (callback != null)
             {
-                callback(FacebookResult.MakeCancelled());
+                callback(result);
             }
         }
+
+        private static int requestCount;
 
         /// <summary>
         /// A feed share: answers cancelled.

@@ -29,7 +29,7 @@ namespace Assets.Scripts.Game.Moudles.Rank
 
             list = FindChildComponent<UIMoveList>("List");
             noHaveRoot = FindChild("NoHaveRoot");
-            noHaveLabel = FindChildComponent<UILabel>("Label_Tip1");
+            noHaveLabel = FindChildComponentByPath<UILabel>("NoHaveRoot/Label_Tip1");
             noHaveLabel.text = Lang.GetValue(MoudleName.rank, "noHaveRank");
 
             AddChildMouseClickEvent("IconButton_Close", OnClose);

@@ -1,0 +1,244 @@
+using System;
+using System.Text.RegularExpressions;
+using GameServer;
+using Xunit;
+
+namespace Game.Tests.Jobs
+{
+    /// <summary>
+    /// Friends and ranks: free energy, invites, recall, the Facebook link, the star and bad ranks,
+    /// wanted posters and the newbie energy.
+    /// </summary>
+    [Collection("Jobs")]
+    public class FriendTests
+    {
+        private const string Menu = "Face_Menus/Grid/UIMenuItem#{0}/Background";
+        private const int FreeEnergyItem = 5, InviteItem = 6, BadRankItem = 7, RankItem = 8;
+
+        /// <summary>
+        /// A server where the account ("fb:1001" or "dev:bob") has played before: its guides are
+        /// done, so home shows the menu. Zoe has been away ten days; Captain R attacked 3 times and
+        /// Lady Luna once.
+        /// </summary>
+        private static GameServerHost ReturningPlayer(string account, Action<PlayerState> seed = null)
+        {
+            GameServerHost server = new GameServerHost();
+            server.Start(0);
+            lock (server.World)
+            {
+                long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                bool first;
+                PlayerState p = server.World.SignIn(account, account.StartsWith("fb:"), now, out first);
+                p.GuideId = 3;
+                p.GuideStep = 301;
+                p.GuidesFinished.AddRange(new[] { 1, 2, 3 });
+                PlayerState zoe = server.World.SignIn("dev:zoe", false, now - 10 * 86400000L, out first);
+                zoe.Name = "Zoe";
+                zoe.LastSeen = now - 10 * 86400000L;
+                p.Enemies["10001"] = new PlayerState.EnemyRecord { AttackTimes = 3, LastAttackTime = now };
+                p.Enemies["10002"] = new PlayerState.EnemyRecord { AttackTimes = 1, LastAttackTime = now };
+                if (seed != null)
+                {
+                    seed(p);
+                }
+            }
+            return server;
+        }
+
+        private static PlayerState Player(GameRun run, string account)
+        {
+            lock (run.Server.World)
+            {
+                return run.Server.World.Accounts[account];
+            }
+        }
+
+        /// <summary>Signs in through the Facebook button (the player runs with --fb-user 1001).</summary>
+        private static string LoginWithFacebook(GameRun run)
+        {
+            run.WaitFor("FaceBookButton");
+            run.Do("click FaceBookButton");
+            run.ThroughOpeningToHome();
+            return CloseNotice(run);
+        }
+
+        /// <summary>The game's notices open over home after a login; the user closes them.</summary>
+        private static string CloseNotice(GameRun run)
+        {
+            run.WaitFor("Window_Notice");
+            run.Do("click Window_Notice/IconButton_Close");
+            return run.Do("screen");
+        }
+
+        private static string Open(GameRun run, int item, string window)
+        {
+            run.Do("click " + string.Format(Menu, item));
+            return run.WaitFor(window);
+        }
+
+        /// <summary>The row of the named friend shows this button.</summary>
+        private static bool RowShows(string screen, string name, string button)
+        {
+            return Regex.IsMatch(screen, "\"" + name + "\"\\s*\\n\\s*\\[button\\] " + button + "\\b");
+        }
+
+        [Fact]
+        public void FreeEnergyIsTakenFromAFriendAndGivenOnceADay()
+        {
+            using (GameRun run = new GameRun("1001", ReturningPlayer("fb:1001")))
+            {
+                string home = LoginWithFacebook(run);
+                Assert.Contains("Item_Engery/Label \"50\"", home);
+                string list = Open(run, FreeEnergyItem, "Captain R");
+                Assert.True(RowShows(list, "Captain R", "Sprite_Get"), list);
+
+                run.Do("click List/UIFreeEngeryItem#1/Sprite_Get");
+                string taken = run.WaitFor("Item_Engery/Label \"55\"");
+                Assert.True(RowShows(taken, "Captain R", "Sprite_Send"), taken);
+
+                string captainRow = "List/UIFreeEngeryItem#" + (Regex.Matches(taken.Substring(0, taken.IndexOf("\"Captain R\"")), "UIFreeEngeryItem").Count) + "/Sprite_Send";
+                run.Do("click " + captainRow);
+                run.Do("wait 1");
+                string given = run.Do("screen");
+                Assert.Contains("app request sent to 10001", run.Log);
+                Assert.True(Player(run, "fb:1001").EnergySentToday.Contains("10001"));
+                // Captain R sends its gift back; once taken, this day is done with him.
+                Assert.True(RowShows(given, "Captain R", "Sprite_Get"), given);
+                run.Do("click List/UIFreeEngeryItem#1/Sprite_Get");
+                string done = run.WaitFor("Item_Engery/Label \"60\"");
+                Assert.False(RowShows(done, "Captain R", "Sprite_Send") || RowShows(done, "Captain R", "Sprite_Get"), done);
+            }
+        }
+
+        [Fact]
+        public void InviteWindowShowsTheRewardsAndTheFacebookFriendsToInvite()
+        {
+            using (GameRun run = new GameRun("1001", ReturningPlayer("fb:1001")))
+            {
+                LoginWithFacebook(run);
+                string window = Open(run, InviteItem, "Window_RequestReward");
+                Assert.Contains("Invite all your friends for 50 energy, plus 5 for each friend who joins!", window);
+
+                // The sign-in stand-in's Graph answers no Facebook friends: nobody to invite.
+                run.Do("click Window_RequestReward/ToggleButton_Request");
+                run.WaitFor("No friends to invite right now.");
+            }
+        }
+
+        [Fact]
+        public void RecallCallsBackAFriendAwayForAWeek()
+        {
+            using (GameRun run = new GameRun("1001", ReturningPlayer("fb:1001")))
+            {
+                LoginWithFacebook(run);
+                // The activity bar: open it unless it shows; its third item is the daily tasks.
+                if (!run.Do("screen").Contains("TopRight/Grid/UIActivityItem"))
+                {
+                    run.Do("wait 1");
+                    run.Do("click IconButton_GiftBox");
+                }
+                run.WaitFor("TopRight/Grid/UIActivityItem");
+                run.Do("wait 1.5");
+                run.Do("click TopRight/Grid/UIActivityItem#3");
+                run.WaitFor("Call a friend back");
+                run.Do("click List/UITaskItem#2/SimpleButton_Go");
+                run.WaitFor("Window_RecallFriends");
+                run.WaitFor("Label_Name \"Zoe\"");
+
+                run.Do("click Window_RecallFriends/ToggleButton_Request");
+                run.Do("wait 0.5");
+                string after = run.Do("screen");
+                Assert.DoesNotContain("Window_RecallFriends", after);
+                Assert.Contains("app request sent to 10005", run.Log);
+                Assert.Contains("10005", Player(run, "fb:1001").Recalled);
+            }
+        }
+
+        [Fact]
+        public void APlayerNotLinkedMeetsTheNeedFacebookWindowAndLinksThere()
+        {
+            using (GameRun run = new GameRun("1001", ReturningPlayer("dev:bob")))
+            {
+                run.LoginAs("bob");
+                CloseNotice(run);
+                Open(run, BadRankItem, "Captain R");
+                run.Do("click List/UIBadRankItem#1");
+                string need = run.WaitFor("Window_WantedNeedFB");
+                Assert.Contains("Log in with Facebook to ask friends for help.", need);
+
+                run.Do("click Window_WantedNeedFB/IconButton_Facebook");
+                run.WaitFor("Window_SuccessCon");
+                PlayerState bob = Player(run, "dev:bob");
+                Assert.True(bob.IsFacebook);
+                Assert.Same(bob, Player(run, "fb:1001"));
+            }
+        }
+
+        [Fact]
+        public void StarRankListsThePlayersByStars()
+        {
+            using (GameRun run = new GameRun("1001", ReturningPlayer("fb:1001")))
+            {
+                LoginWithFacebook(run);
+                string rank = Open(run, RankItem, "Window_Rank");
+                rank = run.WaitFor("Old Tom");
+                int tom = rank.IndexOf("\"Old Tom\""), luna = rank.IndexOf("\"Lady Luna\""), captain = rank.IndexOf("\"Captain R\"");
+                Assert.True(tom < luna && luna < captain, rank);
+                Assert.DoesNotContain("Not ranked yet", rank);
+            }
+        }
+
+        [Fact]
+        public void BadRankListsTheRivalsWhoAttackedMostFirst()
+        {
+            using (GameRun run = new GameRun("1001", ReturningPlayer("fb:1001")))
+            {
+                LoginWithFacebook(run);
+                string rank = Open(run, BadRankItem, "Captain R");
+                Assert.Matches("\"Captain R\"[\\s\\S]*Label_AttackNum \"3\"[\\s\\S]*\"Lady Luna\"[\\s\\S]*Label_AttackNum \"1\"", rank);
+                Assert.Contains("Wanted Posters：0", rank);
+
+                // With no poster left, picking a rival explains what a poster does.
+                run.Do("click List/UIBadRankItem#1");
+                string intro = run.WaitFor("Window_WantedIntroduce");
+                Assert.Contains("Put a bounty on a rival who attacked you.", intro);
+            }
+        }
+
+        [Fact]
+        public void WantedFromTheBadRankNeedsFriendsToAskForHelp()
+        {
+            using (GameRun run = new GameRun("1001", ReturningPlayer("fb:1001", p => p.WantedTokens = 1)))
+            {
+                LoginWithFacebook(run);
+                Assert.Contains("Wanted Posters：1", Open(run, BadRankItem, "Captain R"));
+                run.Do("click List/UIBadRankItem#1");
+                // The sign-in stand-in's Graph answers no Facebook friends to ask for help.
+                string screen = run.WaitFor("You have no friends to ask yet.");
+                Assert.DoesNotContain("Window_RequestWanted", screen);
+            }
+        }
+
+        [Fact]
+        public void ANewPlayerCollectsTheNewbieEnergyOnTheGuide()
+        {
+            using (GameRun run = new GameRun())
+            {
+                run.LoginAs("amy");
+                // The build guide starts after three spins, and first hands out the newbie energy.
+                string screen = run.Do("screen");
+                for (int spins = 0; !screen.Contains("Window_EngeryReward") && spins < 6; spins++)
+                {
+                    run.Do("click IconButton_Play");
+                    run.Do("wait 4");
+                    screen = run.Do("screen");
+                }
+                Assert.Contains("Out of energy?", screen);
+                run.Do("click Window_EngeryReward/ToggleButton_Get");
+                run.Do("wait 1");
+                Assert.True(Player(run, "dev:amy").GuideEnergyTaken);
+                Assert.DoesNotContain("Window_EngeryReward", run.Do("screen"));
+            }
+        }
+    }
+}
