@@ -141,6 +141,8 @@ namespace Game.Tests.Jobs
         [Fact]
         public void ADebugBuildListsTheServersAndLogsInToTheSelectedOne()
         {
+            GameServerHost elsewhere = new GameServerHost();
+            elsewhere.Start(0);
             Action<string> debugData = resources =>
             {
                 string app = Path.Combine(resources, "Configs", "AppConfig.json");
@@ -148,22 +150,34 @@ namespace Game.Tests.Jobs
                 string list = Path.Combine(resources, "Configs", "ios_service.json");
                 string text = File.ReadAllText(list);
                 Match local = Regex.Match(text, "\\{ *\"serverName\"[^}]*\\}");
-                File.WriteAllText(list, text.Replace(local.Value, local.Value + ",\n    { \"serverName\": \"Elsewhere\", \"url\": \"http://127.0.0.1:9\" }"));
+                File.WriteAllText(list, text.Replace(local.Value, local.Value + ",\n    { \"serverName\": \"Elsewhere\", \"url\": \"" + elsewhere.Url + "\" }"));
             };
-            using (GameRun run = new GameRun(editData: debugData))
+            try
             {
-                string login = run.WaitFor("SelectBox2");
-                Assert.Contains("\"Local\"", login);
-                Assert.Contains("\"Elsewhere\"", login);
-
-                run.Do("type Input_RegAccount dora");
-                run.Do("click StartButton");
-                string home = run.ThroughOpeningToHome();
-                Assert.Contains("Face_Home", home);
-                lock (run.Server.World)
+                using (GameRun run = new GameRun(editData: debugData))
                 {
-                    Assert.True(run.Server.World.Accounts.ContainsKey("dev:dora"));
+                    string login = run.WaitFor("SelectBox2");
+                    Assert.Contains("\"Local\"", login);
+                    Assert.Contains("\"Elsewhere\"", login);
+
+                    run.Do("click SelectBox2");
+                    run.Do("type Input_RegAccount dora");
+                    run.Do("click StartButton");
+                    string home = run.ThroughOpeningToHome();
+                    Assert.Contains("Face_Home", home);
+                    lock (elsewhere.World)
+                    {
+                        Assert.True(elsewhere.World.Accounts.ContainsKey("dev:dora"));
+                    }
+                    lock (run.Server.World)
+                    {
+                        Assert.False(run.Server.World.Accounts.ContainsKey("dev:dora"));
+                    }
                 }
+            }
+            finally
+            {
+                elsewhere.Stop();
             }
         }
 
