@@ -62,7 +62,7 @@ namespace Game.Tests.Jobs
                 }
 
                 run.Do("click SimpleButton_Get");
-                string home = run.WaitFor("Claimed!");
+                string home = run.WaitFor("Item_Engery/Label \"" + (energy + 100 + 20) + "\"");
 
                 Assert.DoesNotContain("Window_GetMonthCard", home);
                 lock (run.Server.World)
