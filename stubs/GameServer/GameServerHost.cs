@@ -26,6 +26,14 @@ namespace GameServer
         private readonly HandlerTable handlers = new HandlerTable();
 
         /// <summary>
+        /// Every account and its state; a test may set a player's state here (lock it while doing so).
+        /// </summary>
+        public ServerWorld World
+        {
+            get { return world; }
+        }
+
+        /// <summary>
         /// The port it listens on, known after Start.
         /// </summary>
         public int Port { get; private set; }
@@ -129,6 +137,10 @@ namespace GameServer
                     {
                         body = Request(context);
                     }
+                    else if (path == "/webUrl" || path == "/feedback")
+                    {
+                        body = WebPage(context, path);
+                    }
                     else
                     {
                         context.Response.StatusCode = 404;
@@ -200,6 +212,32 @@ namespace GameServer
                 + ",\"error\":\"" + error.Replace("\\", "\\\\").Replace("\"", "\\\"")
                 + "\",\"firstLogin\":" + (firstLogin ? "true" : "false") + "}}";
             return Encoding.UTF8.GetBytes(json);
+        }
+
+        /// <summary>
+        /// GET /webUrl?urltype=4 answers the signed-in player's feedback page address (JSON, as
+        /// the feedback window reads it; success false for another type or no session); GET
+        /// /feedback?uid= is that page.
+        /// </summary>
+        private byte[] WebPage(HttpListenerContext context, string path)
+        {
+            string token = SessionOf(context);
+            PlayerState player = null;
+            if (token != null)
+            {
+                world.Sessions.TryGetValue(token, out player);
+            }
+            if (path == "/feedback")
+            {
+                PlayerState asker = world.Find(context.Request.QueryString["uid"]);
+                context.Response.ContentType = "text/html";
+                return Encoding.UTF8.GetBytes("<html><body><h1>Feedback</h1><p>" + (asker == null ? "Unknown player." : "Tell us what you think, " + WebUtility.HtmlEncode(asker.Name) + ".") + "</p></body></html>");
+            }
+            if (player == null || context.Request.QueryString["urltype"] != "4")
+            {
+                return Encoding.UTF8.GetBytes("{\"data\":{\"success\":false}}");
+            }
+            return Encoding.UTF8.GetBytes("{\"data\":{\"success\":true,\"url\":\"" + Url + "/feedback?uid=" + player.Id + "\"}}");
         }
 
         private byte[] Logout(HttpListenerContext context)

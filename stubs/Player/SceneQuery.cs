@@ -21,7 +21,8 @@ namespace UnityPlayer
         /// The object named by a path from a root ("UIRoot/WindowLayer/WindowSettings/BtnClose"; a
         /// leading "/" allows only that), a path starting at any object ("WindowSettings/BtnClose"),
         /// or a bare name: the first active object of that name, depth first from the roots.
-        /// Null when nothing active matches.
+        /// Null when nothing active matches. A part after the first may be "name#n": the n-th (from 1)
+        /// active child of that name, for repeated items ("Face_Menus/Grid/UIMenuItem#3/Background").
         /// </summary>
         public static GameObject Find(string nameOrPath)
         {
@@ -205,9 +206,21 @@ namespace UnityPlayer
             {
                 return from;
             }
+            string name = parts[index];
+            int nth;
+            int hash = name.LastIndexOf('#');
+            if (hash > 0 && int.TryParse(name.Substring(hash + 1), out nth))
+            {
+                name = name.Substring(0, hash);
+            }
+            else
+            {
+                nth = 0;
+            }
+            int seen = 0;
             foreach (GameObject child in ActiveChildren(from.transform))
             {
-                if (child.name == parts[index])
+                if (child.name == name && (nth == 0 || ++seen == nth))
                 {
                     GameObject found = Descend(child, parts, index + 1);
                     if (found != null)

@@ -33,7 +33,21 @@ namespace UnityEngine
 
         public bool loop { get; set; }
 
-        public bool mute { get; set; }
+        private bool muted;
+
+        /// <summary>Muted or not; a change is logged ("[Audio] muted/unmuted" with the clip), as it is heard.</summary>
+        public bool mute
+        {
+            get { return muted; }
+            set
+            {
+                if (muted != value)
+                {
+                    muted = value;
+                    Debug.Log("[Audio] " + (value ? "muted " : "unmuted ") + (clip == null ? name : clip.name));
+                }
+            }
+        }
 
         /// <summary>True from Play until the clip's length has passed (or Stop).</summary>
         public bool isPlaying

@@ -211,8 +211,21 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>The first component of the type on this object or below (active objects only unless includeInactive).</summary>
+        /// <summary>
+        /// The first component of the type on this object or below (active objects only unless
+        /// includeInactive); when none is there, a placeholder adds it to itself, as GetComponent does.
+        /// </summary>
         public Component GetComponentInChildren(Type type, bool includeInactive)
+        {
+            Component c = InChildrenNoAdd(type, includeInactive);
+            if (c == null && isPlaceholder && (includeInactive || activeInHierarchy))
+            {
+                c = GetComponent(type);
+            }
+            return c;
+        }
+
+        private Component InChildrenNoAdd(Type type, bool includeInactive)
         {
             if (!includeInactive && !activeInHierarchy)
             {
@@ -225,7 +238,7 @@ namespace UnityEngine
             }
             foreach (Transform child in ownTransform.children)
             {
-                c = child.gameObject.GetComponentInChildren(type, includeInactive);
+                c = child.gameObject.InChildrenNoAdd(type, includeInactive);
                 if (c != null)
                 {
                     return c;

@@ -18,13 +18,18 @@ namespace Game.Tests.Jobs
     {
         private readonly Process player;
         private readonly string folder;
+        private readonly bool ownFolder;
         private readonly BlockingCollection<string> lines = new BlockingCollection<string>();
         private readonly StringBuilder log = new StringBuilder();
         private int sync;
 
         public GameServerHost Server { get; private set; }
 
-        public GameRun(string fbUser = null, GameServerHost server = null)
+        /// <summary>
+        /// Starts a run; with folder, the player runs in that folder and it is kept afterwards, so a
+        /// second run there is a restart of the player on the same device (its saved settings stay).
+        /// </summary>
+        public GameRun(string fbUser = null, GameServerHost server = null, string folder = null)
         {
             if (server == null)
             {
@@ -32,9 +37,13 @@ namespace Game.Tests.Jobs
                 server.Start(0);
             }
             Server = server;
-            folder = Path.Combine(Path.GetTempPath(), "game-run-" + Guid.NewGuid().ToString("N"));
-            string resources = Path.Combine(folder, "Resources");
-            CopyFolder(Path.Combine(AppContext.BaseDirectory, "Resources"), resources);
+            ownFolder = folder == null;
+            this.folder = folder ?? Path.Combine(Path.GetTempPath(), "game-run-" + Guid.NewGuid().ToString("N"));
+            string resources = Path.Combine(this.folder, "Resources");
+            if (!Directory.Exists(resources))
+            {
+                CopyFolder(Path.Combine(AppContext.BaseDirectory, "Resources"), resources);
+            }
             string serverList = Path.Combine(resources, "Configs", "ios_service.json");
             File.WriteAllText(serverList, Regex.Replace(File.ReadAllText(serverList), @"http://127\.0\.0\.1:\d+", server.Url));
 
@@ -47,7 +56,7 @@ namespace Game.Tests.Jobs
                 start.ArgumentList.Add("--fb-user");
                 start.ArgumentList.Add(fbUser);
             }
-            start.WorkingDirectory = folder;
+            start.WorkingDirectory = this.folder;
             start.RedirectStandardInput = true;
             start.RedirectStandardOutput = true;
             start.UseShellExecute = false;
@@ -174,7 +183,10 @@ namespace Game.Tests.Jobs
             Server.Stop();
             try
             {
-                Directory.Delete(folder, true);
+                if (ownFolder)
+                {
+                    Directory.Delete(folder, true);
+                }
             }
             catch (IOException)
             {

@@ -23,11 +23,12 @@ namespace Assets.Scripts.Game.Moudles.Reward
         }
 
         /// <summary>
-        /// Opens the window on the rewards; callback runs once, when the player receives them.
+        /// Opens the window on the rewards, on top of the window that offers them (which stays open
+        /// to see the claim's answer); callback runs once, when the player receives them.
         /// </summary>
         public static void OpenReward(List<RewardData> rewards, Action callback)
         {
-            WindowManager.ShowWindow((int)WindowEnum.WindowReceiveReward, new object[] { rewards, callback });
+            WindowManager.ShowWindow((int)WindowEnum.WindowReceiveReward, new object[] { rewards, callback }, null, 1);
         }
 
         protected override void OnInitComponents()
