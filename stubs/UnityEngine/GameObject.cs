@@ -213,11 +213,11 @@ namespace UnityEngine
 
         /// <summary>
         /// The first component of the type on this object or below (active objects only unless
-        /// includeInactive); when none is there, a placeholder adds it to itself, as GetComponent does.
+        /// includeInactive); on a placeholder that has none below, as GetComponent, one added to itself.
         /// </summary>
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
-            Component c = InChildrenNoAdd(type, includeInactive);
+            Component c = FindInChildren(type, includeInactive);
             if (c == null && isPlaceholder && (includeInactive || activeInHierarchy))
             {
                 c = GetComponent(type);
@@ -225,7 +225,7 @@ namespace UnityEngine
             return c;
         }
 
-        private Component InChildrenNoAdd(Type type, bool includeInactive)
+        private Component FindInChildren(Type type, bool includeInactive)
         {
             if (!includeInactive && !activeInHierarchy)
             {
@@ -238,7 +238,7 @@ namespace UnityEngine
             }
             foreach (Transform child in ownTransform.children)
             {
-                c = child.gameObject.InChildrenNoAdd(type, includeInactive);
+                c = child.gameObject.FindInChildren(type, includeInactive);
                 if (c != null)
                 {
                     return c;
