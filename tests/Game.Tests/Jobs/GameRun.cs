@@ -29,7 +29,8 @@ namespace Game.Tests.Jobs
         /// Starts a run; with folder, the player runs in that folder and it is kept afterwards, so a
         /// second run there is a restart of the player on the same device (its saved settings stay).
         /// </summary>
-        public GameRun(string fbUser = null, GameServerHost server = null, string folder = null)
+        /// <param name="editData">Changes the run's own copy of the game's data (given its Resources folder) before the player starts.</param>
+        public GameRun(string fbUser = null, GameServerHost server = null, Action<string> editData = null, string folder = null)
         {
             if (server == null)
             {
@@ -46,6 +47,10 @@ namespace Game.Tests.Jobs
             }
             string serverList = Path.Combine(resources, "Configs", "ios_service.json");
             File.WriteAllText(serverList, Regex.Replace(File.ReadAllText(serverList), @"http://127\.0\.0\.1:\d+", server.Url));
+            if (editData != null)
+            {
+                editData(resources);
+            }
 
             ProcessStartInfo start = new ProcessStartInfo("dotnet");
             start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
