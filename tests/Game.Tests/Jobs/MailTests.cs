@@ -38,6 +38,17 @@ namespace Game.Tests.Jobs
             return run.Server.World.Accounts["dev:" + account];
         }
 
+        /// <summary>
+        /// Logs in and closes the notices that open on entering home (they come a moment after
+        /// home shows, and would otherwise push aside a window opened before them).
+        /// </summary>
+        internal static void LoginPastNotices(GameRun run, string account)
+        {
+            run.LoginAs(account);
+            run.WaitFor("Window_Notice");
+            run.Do("click Window_Notice/IconButton_Close");
+        }
+
         /// <summary>Opens the home menu and taps its n-th entry (9 mail, 10 settings).</summary>
         internal static void MenuEntry(GameRun run, int n)
         {
@@ -57,7 +68,7 @@ namespace Game.Tests.Jobs
             });
             using (GameRun run = new GameRun(server: server))
             {
-                run.LoginAs("mia");
+                LoginPastNotices(run, "mia");
                 PlayerState mia = Player(run, "mia");
                 int energy = mia.EnergyCount;
                 MenuEntry(run, 9);
@@ -92,7 +103,7 @@ namespace Game.Tests.Jobs
             });
             using (GameRun run = new GameRun(server: server))
             {
-                run.LoginAs("ned");
+                LoginPastNotices(run, "ned");
                 MenuEntry(run, 9);
                 run.WaitFor("Captain Rex attacked your island!");
 
@@ -130,7 +141,7 @@ namespace Game.Tests.Jobs
             });
             using (GameRun run = new GameRun(server: server))
             {
-                run.LoginAs("olga");
+                LoginPastNotices(run, "olga");
                 run.Do("click IconButton_Menu");
                 run.Do("click Sprite_InfoBg");
 

@@ -13,7 +13,7 @@ namespace Game.Tests.Jobs
     {
         private static string OpenSettings(GameRun run, string account)
         {
-            run.LoginAs(account);
+            MailTests.LoginPastNotices(run, account);
             MailTests.MenuEntry(run, 10);
             return run.WaitFor("WindowSetting");
         }
@@ -106,17 +106,20 @@ namespace Game.Tests.Jobs
                 run.Do("type Input_RegAccount ENERGY50");
                 run.Do("click WindowExchange/SimpleButtonExchange");
                 run.WaitFor("Gift code accepted: 50 energy.");
-                run.Do("wait 1");
+                WaitGone(run, "WindowExchange");
 
                 run.Do("click SimpleButtonExchange");
                 run.WaitFor("WindowExchange");
                 run.Do("type Input_RegAccount NOPE");
                 run.Do("click WindowExchange/SimpleButtonExchange");
-                run.Do("wait 1");
+                WaitGone(run, "WindowExchange");
                 run.Do("click SimpleButtonExchange");
                 run.WaitFor("WindowExchange");
                 run.Do("click WindowExchange/SimpleButtonExchange");
-                run.Do("wait 1");
+                for (int tries = 0; tries < 20 && CountOf(run.Log, "errorcode :5errorReason") < 2; tries++)
+                {
+                    run.Do("wait 0.5");
+                }
 
                 // The refusal is a sliding top message; its slide has no length without the
                 // prefab's clip, so it is gone within the frame: the log shows it reached the top.
@@ -125,6 +128,16 @@ namespace Game.Tests.Jobs
                 {
                     Assert.Equal(energy + 50, sam.EnergyCount);
                 }
+            }
+        }
+
+        /// <summary>Waits until the screen no longer shows the text (the window has closed).</summary>
+        private static void WaitGone(GameRun run, string text)
+        {
+            for (int tries = 0; run.Do("screen").Contains(text); tries++)
+            {
+                Assert.True(tries < 40, text + " stayed on the screen");
+                run.Do("wait 0.5");
             }
         }
 
