@@ -26,6 +26,14 @@ namespace GameServer
         private readonly HandlerTable handlers = new HandlerTable();
 
         /// <summary>
+        /// Every account and its state; a test may set a player's state here (lock it while doing so).
+        /// </summary>
+        public ServerWorld World
+        {
+            get { return world; }
+        }
+
+        /// <summary>
         /// The port it listens on, known after Start.
         /// </summary>
         public int Port { get; private set; }
