@@ -83,6 +83,8 @@ namespace Game.Tests.Jobs
                 {
                     p.EnergyCount = 0;
                     p.LastEnergyTime = Now();
+                    // Today's limited offer is bought (red tip 12 is -1), so the lack shop opens instead of it.
+                    p.LimitBoughtDay = DateTime.Now.Date;
                 }
                 run.WaitFor("Input_RegAccount");
                 run.Do("type Input_RegAccount olga");

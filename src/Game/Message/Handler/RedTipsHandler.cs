@@ -29,7 +29,7 @@ namespace Assets.Scripts.Game.Message.Handler
             int count = 0;
             // Every entry with the same type is replaced, not only the first; if none matches, the
             // update is dropped rather than added.
-            foreach (MRedTipsInfo redTipsInfo in RedTipsModelLocator.Instance.mRedTipInfos)
+            foreach (MRedTipsInfo redTipsInfo in RedTipsModelLocator.Instance.mRedTipInfos.ToArray())
             {
                 if (redTipsInfo.type == scUpdateRedTipsInfo.type)
                 {

@@ -18,16 +18,15 @@ namespace Assets.Scripts.Game.Config.Platform.Jpush
 
         public void Init()
         {
-            // Push stays off unless the remote version config exists and enables it; every later
-            // call assumes _plugin was set here.
+            // Push stays off unless the remote version config exists and enables it; without
+            // _plugin, resuming and stopping push do nothing.
             bool openPush = AppManager.Instance.RemoteVersion != null && AppManager.Instance.RemoteVersion.AppVersion.openPush;
             GameLogger.Log("openPush = " + openPush);
             if (!openPush)
             {
                 return;
             }
-            // Desktop has no Java plugin, so _plugin stays null and any later bridge call would
-            // throw.
+            // Desktop has no Java plugin, so _plugin stays null.
             if (SystemInfo.deviceType == DeviceType.Desktop)
                 return;
 
@@ -116,13 +115,13 @@ namespace Assets.Scripts.Game.Config.Platform.Jpush
         public void stopJPush()
         {
             GameLogger.Log("unity---stopJPush");
-            _plugin.Call("stopJPush");
+            _plugin?.Call("stopJPush");
         }
 
         public void resumeJPush()
         {
             GameLogger.Log("unity---resumeJPush");
-            _plugin.Call("resumeJPush");
+            _plugin?.Call("resumeJPush");
         }
 
         public string getRegistrationId()
