@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Assets.Scripts.Game.Config.Platform;
 using Assets.Scripts.Game.Manager;
+using Assets.Scripts.Game.Message;
 using GameServer;
 using UnityEngine;
 using UnityPlayer;
@@ -12,9 +13,9 @@ using Xunit;
 namespace Game.Tests.Jobs
 {
     /// <summary>
-    /// The shop's jobs: a month card's daily reward, running out of energy, and buying (unpaid, then
-    /// paid by the test's own call). The shop window itself and the VIP window do not open without
-    /// their prefabs (see the report).
+    /// The shop's jobs: the shop from the home menu and a row's details, the VIP window from the
+    /// daily tasks, a month card's daily reward, running short of energy, coins or pet snacks, and
+    /// buying (unpaid, then paid by the test's own call).
     /// </summary>
     [Collection("Jobs")]
     public class ShopTests
@@ -35,6 +36,152 @@ namespace Game.Tests.Jobs
                 p.GuideId = 3;
                 p.GuideStep = 301;
                 return p;
+            }
+        }
+
+        /// <summary>Types the account's login at the player and waits for home's spin button.</summary>
+        private static void LogIn(GameRun run, string account)
+        {
+            run.WaitFor("Input_RegAccount");
+            run.Do("type Input_RegAccount " + account);
+            run.Do("click StartButton");
+            run.WaitFor("IconButton_Play");
+        }
+
+        [Fact]
+        public void TheHomeMenuOpensTheShopWhoseTabsListTheMallGoods()
+        {
+            using (GameRun run = new GameRun())
+            {
+                Returning(run.Server, "sam");
+                LogIn(run, "sam");
+
+                run.Do("click IconButton_Menu");
+                run.Do("click Face_Menus/Grid/UIMenuItem#4/Background");
+                string energy = run.WaitFor("Label_EnergyValue \"150\"");
+                Assert.Contains("Btn_Energy \"Energy\"", energy);
+                Assert.Contains("SimpleButton_Buy \"$0.99\"", energy);
+                Assert.Contains("SimpleButton_Buy \"$1.99\"", energy);
+
+                run.Do("click Btn_Tool");
+                string items = run.WaitFor("Label_Name \"Love x10\"");
+                Assert.Contains("Label_Name \"Month Card\"", items);
+                Assert.Contains("SimpleButton_Buy \"$4.99\"", items);
+                Assert.Contains("Label_ItemLeft \"0 days left\"", items);
+                Assert.DoesNotContain("Label_EnergyValue \"150\"", items);
+            }
+        }
+
+        [Fact]
+        public void AShopRowsDetailsOpenItsDescription()
+        {
+            using (GameRun run = new GameRun())
+            {
+                Returning(run.Server, "dee");
+                LogIn(run, "dee");
+                run.Do("click IconButton_Menu");
+                run.Do("click Face_Menus/Grid/UIMenuItem#4/Background");
+                run.WaitFor("Label_EnergyValue \"150\"");
+
+                run.Do("click List/ShopItem#2/Label_Detail");
+                string tips = run.WaitFor("Window_UIShopItemDetailTips");
+                Assert.Contains("Label_Detail \"150 energy to keep spinning.\"", tips);
+
+                run.Do("click Sprite_Block");
+                run.Do("wait 0.5");
+                Assert.DoesNotContain("Window_UIShopItemDetailTips", run.Do("screen"));
+            }
+        }
+
+        [Fact]
+        public void TheVipTaskFromTheActivityBarOpensTheVipWindow()
+        {
+            using (GameRun run = new GameRun())
+            {
+                Returning(run.Server, "vic");
+                LogIn(run, "vic");
+
+                run.Do("click IconButton_GiftBox");
+                run.WaitFor("Grid/UIActivityItem");
+                // The bar takes taps once its icons have all come in.
+                run.Do("wait 1.5");
+                run.Do("click Grid/UIActivityItem#3");
+                // Tasks sort by state, then id: the VIP gift (task 3, not yet done) is the third row.
+                string tasks = run.WaitFor("List/UITaskItem");
+                Assert.Contains("Label_Title \"VIP gift\"", tasks);
+                run.Do("click List/UITaskItem#3/SimpleButton_Go");
+
+                string vip = run.WaitFor("Window_VIP");
+                Assert.Contains("Label_ChildTitle \"VIP perks\"", vip);
+                Assert.Contains("SimpleLabel_Info1/Skin/Label_Content \"100 energy every day\"", vip);
+                Assert.Contains("SimpleLabel_Info5/Skin/Label_Content \"Lasts 30 days\"", vip);
+                // Not a VIP yet: the month card's price, and the button takes touches.
+                Assert.Contains("[button] ToggleButton_Buy \"$4.99\"", vip);
+            }
+        }
+
+        [Fact]
+        public void OutOfCoinsTheLackWindowListsCoinPacksAndLeadsToTheShop()
+        {
+            using (GameRun run = new GameRun())
+            {
+                PlayerState p = Returning(run.Server, "cole");
+                lock (run.Server.World)
+                {
+                    p.GoldGift = 500;
+                }
+                LogIn(run, "cole");
+                run.Do("drag Sprite_WheelDrag -50 0");
+                run.WaitFor("BtnBuild");
+                run.Do("click BtnBuild");
+                run.WaitFor("WindowBuilding");
+                run.Do("click WindowBuilding/BuildingList/ItemListBuilding#1/Container/ItemBuilding#1");
+
+                string lack = run.WaitFor("Label_CoinValue \"150,000\"");
+                Assert.Contains("Label_CoinValue \"50,000\"", lack);
+                Assert.Contains("SimpleButton_Buy \"$2.99\"", lack);
+                Assert.DoesNotContain("500,000", lack);
+
+                // The link opens the whole shop on its first tab, as WindowLack.OnShop asks.
+                run.Do("click Label_GoShop");
+                string shop = run.WaitFor("SimpleButton_Buy \"$1.99\"");
+                Assert.Contains("Window_Shop", shop);
+                Assert.Contains("Label_EnergyValue \"150\"", shop);
+            }
+        }
+
+        [Fact]
+        public void OutOfSnacksTheShortWindowOffersTheSnackPack()
+        {
+            using (GameRun run = new GameRun())
+            {
+                PlayerState p = Returning(run.Server, "pip");
+                lock (run.Server.World)
+                {
+                    p.IslandId = 2;
+                    p.ResetBuildings(run.Server.World.Data);
+                    p.Pets.Add(new MPetInfo { id = 1, level = 2, curExp = 5 });
+                    p.CurrentPet = 1;
+                }
+                LogIn(run, "pip");
+                run.WaitFor("BottomRight/PetItem");
+                run.Do("click BottomRight/PetItem");
+                run.WaitFor("PetInfo/Label_PetName");
+
+                run.Do("click IconButton_Biscuits");
+                string shortWindow = run.WaitFor("Window_LoveOrPetSnacksShort");
+                Assert.Contains("Label_Des \"Tasty snacks that help your pet grow.\"", shortWindow);
+                Assert.Contains("Label_Cost \"$0.99\"", shortWindow);
+
+                run.Do("click IconButton_Buy");
+                run.WaitFor("Purchase failed.");
+                lock (run.Server.World)
+                {
+                    PlayerState.Order order = Assert.Single(p.Orders.Values);
+                    Assert.Equal("snack_10", order.ProductId);
+                    Assert.False(order.Paid);
+                    Assert.Equal(0, p.PetSnackCount);
+                }
             }
         }
 
