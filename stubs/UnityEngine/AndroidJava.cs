@@ -3,7 +3,10 @@ using System;
 
 namespace UnityEngine
 {
-    /// <summary>A Java object on the device. There is no device here: each call is logged and answers the default.</summary>
+    /// <summary>
+    /// A Java object on the device. There is no device here: each call is logged and answers the
+    /// default; a call that answers a Java object answers one that logs its own calls the same way.
+    /// </summary>
     public class AndroidJavaObject : IDisposable
     {
         protected readonly string className;
@@ -36,6 +39,16 @@ namespace UnityEngine
         public T Call<T>(string methodName, params object[] args)
         {
             Debug.Log("AndroidJava: " + className + "." + methodName + Describe(args));
+            return Answer<T>(methodName);
+        }
+
+        /// <summary>The default of T, but for a Java object: a logging one named after the call.</summary>
+        protected T Answer<T>(string methodName)
+        {
+            if (typeof(T) == typeof(AndroidJavaObject))
+            {
+                return (T)(object)new AndroidJavaObject(className + "." + methodName + "()");
+            }
             return default(T);
         }
 
@@ -47,7 +60,7 @@ namespace UnityEngine
         public T CallStatic<T>(string methodName, params object[] args)
         {
             Debug.Log("AndroidJava: " + className + "." + methodName + Describe(args) + " (static)");
-            return default(T);
+            return Answer<T>(methodName);
         }
 
         public void Dispose()

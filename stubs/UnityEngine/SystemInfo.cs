@@ -24,9 +24,10 @@ namespace UnityEngine
             get { return Environment.OSVersion.ToString(); }
         }
 
+        /// <summary>The player stands in for the phone the game runs on.</summary>
         public static DeviceType deviceType
         {
-            get { return DeviceType.Desktop; }
+            get { return DeviceType.Handheld; }
         }
 
         public static string deviceModel

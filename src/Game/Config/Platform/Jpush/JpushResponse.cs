@@ -18,15 +18,16 @@ namespace Assets.Scripts.Game.Config.Platform.Jpush
 
         public void Init()
         {
-            // Push stays off unless the remote version config exists and enables it; without
-            // _plugin, resuming and stopping push do nothing.
+            // Push stays off unless the remote version config exists and enables it; every later
+            // call assumes _plugin was set here.
             bool openPush = AppManager.Instance.RemoteVersion != null && AppManager.Instance.RemoteVersion.AppVersion.openPush;
             GameLogger.Log("openPush = " + openPush);
             if (!openPush)
             {
                 return;
             }
-            // Desktop has no Java plugin, so _plugin stays null.
+            // Desktop has no Java plugin, so _plugin stays null and any later bridge call would
+            // throw.
             if (SystemInfo.deviceType == DeviceType.Desktop)
                 return;
 
@@ -115,13 +116,13 @@ namespace Assets.Scripts.Game.Config.Platform.Jpush
         public void stopJPush()
         {
             GameLogger.Log("unity---stopJPush");
-            _plugin?.Call("stopJPush");
+            _plugin.Call("stopJPush");
         }
 
         public void resumeJPush()
         {
             GameLogger.Log("unity---resumeJPush");
-            _plugin?.Call("resumeJPush");
+            _plugin.Call("resumeJPush");
         }
 
         public string getRegistrationId()
