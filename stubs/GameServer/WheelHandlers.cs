@@ -21,12 +21,7 @@ namespace GameServer
             t.On<CSCharInfo>(CharInfo);
             t.On<CSAttack>(Attack);
             t.On<CSSteal>(Steal);
-            t.On<CSWheelFriendList>((r, m) =>
-            {
-                SCWheelFriendList reply = new SCWheelFriendList();
-                reply.enemyList.AddRange(r.World.Enemies(r.Player, r.Now));
-                r.Reply(reply);
-            });
+            t.On<CSWheelFriendList>(WheelFriendList);
             t.On<CSRankEnemy>((r, m) =>
             {
                 SCRankEnemy reply = new SCRankEnemy();
@@ -173,6 +168,39 @@ namespace GameServer
             }
             r.Player.StealOffered = ids;
             return steal;
+        }
+
+        /// <summary>
+        /// The friends to choose an attack target from: every other player of this server (its
+        /// friends, as FriendHandlers has them), each with what it did to this player.
+        /// </summary>
+        private static void WheelFriendList(GameRequest r, CSWheelFriendList m)
+        {
+            List<MEnemyInfo> enemies = r.World.Enemies(r.Player, r.Now);
+            SCWheelFriendList reply = new SCWheelFriendList();
+            foreach (PlayerState friend in r.World.Others(r.Player))
+            {
+                MEnemyInfo info = enemies.Find(e => e.enemyId == friend.Id);
+                if (info == null)
+                {
+                    bool wanted = friend.WantedUntil > r.Now;
+                    info = new MEnemyInfo
+                    {
+                        enemyId = friend.Id,
+                        name = friend.Name,
+                        star = friend.StarCount,
+                        icon = friend.PhotoId,
+                        flag = friend.FlagId,
+                        isWanted = wanted,
+                        channelUserId = friend.Id,
+                        isVip = friend.IsVip(r.Now),
+                        isEmpty = false,
+                        wantedBy = wanted ? friend.WantedBy : string.Empty,
+                    };
+                }
+                reply.enemyList.Add(info);
+            }
+            r.Reply(reply);
         }
 
         private static void CharInfo(GameRequest r, CSCharInfo m)

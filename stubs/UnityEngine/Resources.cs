@@ -173,7 +173,8 @@ namespace UnityEngine
         /// <summary>
         /// A view whose code needs more than a blank placeholder gives (components it counts,
         /// children it lists), in its plainest form: a ".prefab" file of JSON
-        /// {"components": [type names], "children": [{"name": ..., "components": [...], "children": [...]}]}.
+        /// {"components": [type names], "children": [{"name": ..., "components": [...], "children": [...]}]};
+        /// a component given as {"type": name, "fields": {...}} carries the serialized field values named.
         /// It stays a placeholder for everything else.
         /// </summary>
         private static GameObject BuildPrefab(string path, string file)
@@ -205,7 +206,18 @@ namespace UnityEngine
             {
                 foreach (JsonElement component in list.EnumerateArray())
                 {
-                    go.AddComponent(ComponentType(component.GetString()));
+                    if (component.ValueKind == JsonValueKind.String)
+                    {
+                        go.AddComponent(ComponentType(component.GetString()));
+                        continue;
+                    }
+                    // {"type": name, "fields": {field: value}}: a component with serialized values the code relies on.
+                    Component added = go.AddComponent(ComponentType(component.GetProperty("type").GetString()));
+                    foreach (JsonProperty field in component.GetProperty("fields").EnumerateObject())
+                    {
+                        FieldInfo info = added.GetType().GetField(field.Name);
+                        info.SetValue(added, JsonSerializer.Deserialize(field.Value.GetRawText(), info.FieldType));
+                    }
                 }
             }
             if (node.TryGetProperty("children", out list))

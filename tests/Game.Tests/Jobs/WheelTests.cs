@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using GameServer;
 using Xunit;
@@ -18,6 +20,80 @@ namespace Game.Tests.Jobs
         private static int Count(string text, string part)
         {
             return Regex.Matches(text, Regex.Escape(part)).Count;
+        }
+
+        /// <summary>
+        /// Makes a returning player on the server before its login is typed, its guides done (no
+        /// guide step steers the wheel or the attack), changed as given.
+        /// </summary>
+        private static PlayerState Seed(GameRun run, string account, Action<PlayerState> change)
+        {
+            lock (run.Server.World)
+            {
+                bool first;
+                PlayerState p = run.Server.World.SignIn(account, account.StartsWith("fb:"), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), out first);
+                p.GuideId = 3;
+                p.GuideStep = 301;
+                p.GuidesFinished.AddRange(new[] { 1, 2, 3 });
+                change(p);
+                return p;
+            }
+        }
+
+        /// <summary>
+        /// The rows of the attack face's list as the screen shows them, one text each.
+        /// </summary>
+        private static List<string> Rows(string screen)
+        {
+            List<string> rows = new List<string>(screen.Split("List/AttackRevengeItem"));
+            rows.RemoveAt(0);
+            return rows;
+        }
+
+        /// <summary>
+        /// Taps the attack button of the first row whose button is on (not the current target) and
+        /// waits until the attack face names that player; returns the name.
+        /// </summary>
+        private static string PickRow(GameRun run, List<string> rows)
+        {
+            int row = rows.FindIndex(r => r.Contains("[button] SimpleButton_Attack"));
+            Assert.True(row >= 0, "no row to pick");
+            string name = Regex.Match(rows[row], "Label_PlayerName \"([^\"]*)\"").Groups[1].Value;
+            int answers = Count(run.Log, "[GC]SCCharInfo");
+            run.Do("click List/AttackRevengeItem#" + (row + 1) + "/SimpleButton_Attack");
+            run.WaitFor("Label_Name \"" + name + "\"");
+            for (int waited = 0; Count(run.Log, "[GC]SCCharInfo") == answers; waited++)
+            {
+                Assert.True(waited < 20, "the chosen island never came:\n" + run.Log);
+                run.Do("wait 0.25");
+            }
+            return name;
+        }
+
+        /// <summary>
+        /// Fires at the island shown and checks, on the server, that the shot landed on the named
+        /// player (a hit, or a block by its shield) and that the result shows the coins the
+        /// attacker won. The screen shows names cut to nine letters.
+        /// </summary>
+        private static PlayerState FireAt(GameRun run, PlayerState attacker, string name)
+        {
+            PlayerState target;
+            int suffered, gold;
+            lock (run.Server.World)
+            {
+                target = new List<PlayerState>(run.Server.World.ById.Values).Find(o => o.Name.StartsWith(name));
+                suffered = target.BeBroken + target.BeDestroyed + target.DefTimes;
+                gold = attacker.Gold;
+            }
+            run.WaitFor("UIFireClickItem");
+            run.Do("click UIFireClickItem");
+            string result = run.WaitFor("Btn_Cancle");
+            lock (run.Server.World)
+            {
+                Assert.Equal(suffered + 1, target.BeBroken + target.BeDestroyed + target.DefTimes);
+                Assert.Contains("Label_Gold1 \"$" + (attacker.Gold - gold).ToString("N0") + "\"", result);
+            }
+            return target;
         }
 
         /// <summary>
@@ -233,6 +309,114 @@ namespace Game.Tests.Jobs
                 Assert.Equal(10000, p.Gold - before);
                 Assert.Contains("You damaged their", result);
                 Assert.Contains("Label_Gold1 \"$10,000\"", result);
+            }
+        }
+
+        [Fact]
+        public void ThePlayerInfoListsTheWheelRecordsInTheCodesOrder()
+        {
+            using (GameRun run = new GameRun())
+            {
+                // What the server counted: one attack made, then what rivals did to this player.
+                Seed(run, "dev:victim", p =>
+                {
+                    p.AttackTotal = 1;
+                    p.AttackBroken = 1;
+                    p.AttackGetMoney = 10000;
+                    p.DefTimes = 1;
+                    p.BeBroken = 2;
+                    p.BeDestroyed = 4;
+                    p.BeStealed = 3;
+                });
+                Home(run, "victim");
+                run.Do("click Sprite_InfoBg");
+                string info = run.WaitFor("InfoLabel \"Times damaged\"");
+
+                Assert.Contains("CSWheelRecord", run.Log);
+                // The list holds ten rows at once, in the order the code adds them: attacks,
+                // steals, then defence.
+                List<string> shown = new List<string>();
+                foreach (Match row in Regex.Matches(info, "InfoLabel \"([^\"]*)\"\\s+StateLabel \"([^\"]*)\""))
+                {
+                    shown.Add(row.Groups[1].Value + "=" + row.Groups[2].Value);
+                }
+                Assert.Equal(new[]
+                {
+                    "Buildings damaged=1", "Buildings destroyed=0", "Attacks=1", "Coins from attacks=10000",
+                    "Steals won=0", "Steals missed=0", "Steals=0", "Coins stolen=0",
+                    "Attacks blocked=1", "Times damaged=2",
+                }, shown);
+                // Scrolling brings the last rows: buildings destroyed by rivals and the steals suffered.
+                run.Do("drag ContentList/Item_Content 0 400");
+                string rest = run.WaitFor("InfoLabel \"Times robbed\"");
+                Assert.Matches("InfoLabel \"Times destroyed\"\\s+StateLabel \"4\"", rest);
+                Assert.Matches("InfoLabel \"Times robbed\"\\s+StateLabel \"3\"", rest);
+            }
+        }
+
+        [Fact]
+        public void AFacebookPlayerChoosesAFriendToAttackFromTheFriendList()
+        {
+            using (GameRun run = new GameRun(fbUser: "4242"))
+            {
+                PlayerState p = Seed(run, "fb:4242", s => { });
+                run.WaitFor("FaceBookButton");
+                run.Do("click FaceBookButton");
+                if (run.WaitFor("Label_EngeryNum").Contains("Window_Notice"))
+                {
+                    run.Do("click Window_Notice/IconButton_Close");
+                }
+                SpinUntil(run, "SCWheelResultAttack", 25);
+                string first = run.WaitFor("UIFireClickItem");
+                string target = Regex.Match(first, "Face_Attack[\\s\\S]*?Label_Name \"([^\"]*)\"").Groups[1].Value;
+
+                run.Do("click ToggleButton_Friend");
+                List<string> rows = Rows(run.WaitFor("List/AttackRevengeItem"));
+
+                // Every other player of the server is a friend here; the current target's button is off.
+                Assert.Contains("CSWheelFriendList", run.Log);
+                Assert.Equal(3, rows.Count);
+                Assert.Contains(rows, r => r.Contains("Label_PlayerName \"" + target + "\"") && r.Contains("[button,off] SimpleButton_Attack"));
+                string friend = PickRow(run, rows);
+                Assert.NotEqual(target, friend);
+                FireAt(run, p, friend);
+            }
+        }
+
+        [Fact]
+        public void RevengeListsWhoAttackedAndAttacksTheOneChosen()
+        {
+            using (GameRun run = new GameRun())
+            {
+                // Two rivals attacked this player before (the server's enemy records).
+                PlayerState p = Seed(run, "dev:avenger", s =>
+                {
+                    s.Enemies[run.Server.World.Accounts["npc:1"].Id] = new PlayerState.EnemyRecord { AttackTimes = 1, LastAttackTime = 1 };
+                    s.Enemies[run.Server.World.Accounts["npc:3"].Id] = new PlayerState.EnemyRecord { AttackTimes = 3, LastAttackTime = 2 };
+                });
+                Home(run, "avenger");
+                SpinUntil(run, "SCWheelResultAttack", 25);
+                run.WaitFor("UIFireClickItem");
+
+                // Not connected to Facebook: the friend tab asks to connect instead of asking the server.
+                run.Do("click ToggleButton_Friend");
+                run.WaitFor("ConnectFaceBook/Label_Con \"Connect to Facebook to play with friends!\"");
+                Assert.DoesNotContain("CSWheelFriendList", run.Log);
+
+                run.Do("click ToggleButton_Revenge");
+                List<string> rows = Rows(run.WaitFor("List/AttackRevengeItem"));
+
+                // The current target first (with the random button), then the attackers, most
+                // attacks first.
+                Assert.Contains("SimpleButton_Random", rows[0]);
+                List<string> attackers = rows.GetRange(1, rows.Count - 1);
+                Assert.All(attackers, r => Assert.Contains("Label_Desc \"Attacked you\"", r));
+                List<int> times = attackers.ConvertAll(r => int.Parse(Regex.Match(r, "Label_AttackTimes \"(\\d+)\"").Groups[1].Value));
+                List<int> sorted = new List<int>(times);
+                sorted.Sort((a, b) => b.CompareTo(a));
+                Assert.Equal(sorted, times);
+                PlayerState avenged = FireAt(run, p, PickRow(run, rows));
+                Assert.True(p.Enemies.ContainsKey(avenged.Id));
             }
         }
     }
