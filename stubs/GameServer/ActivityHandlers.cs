@@ -258,6 +258,7 @@ namespace GameServer
             }
             r.ReplyCharacter();
             r.Reply(new SCInviteReceiveBonus { result = true, bonusId = m.bonusId });
+            r.Reply(InviteState(r));
         }
 
         /// <summary>
@@ -354,6 +355,22 @@ namespace GameServer
             SCGetTreasureFragment reply = new SCGetTreasureFragment();
             reply.mTreasureHuntFragmentInfos.AddRange(FragmentList(r.Player));
             r.Reply(reply);
+        }
+
+        /// <summary>
+        /// Pieces held that the board still lacks, and the whole board waiting for its reward.
+        /// </summary>
+        internal static int PiecesToPlace(PlayerState p)
+        {
+            int count = p.Activated.Count == PuzzleSize ? 1 : 0;
+            for (int id = 1; id <= PuzzleSize; id++)
+            {
+                if (Has(p, id) > 0 && !p.Activated.Contains(id))
+                {
+                    count++;
+                }
+            }
+            return count;
         }
 
         private static int Has(PlayerState p, int id)

@@ -148,7 +148,7 @@ namespace GameServer
         /// 7 login bonus, 8 invite reward, 9 luck wheel, 10 fire king, 11 recharge rebate,
         /// 12 limited offer (-1 when sold), 13 daily tasks.
         /// </summary>
-        private static readonly int[] TipTypes = { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13 };
+        private static readonly int[] TipTypes = { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15 };
 
         private static void RedTips(GameRequest r, CSRedTips m)
         {
@@ -203,6 +203,8 @@ namespace GameServer
                     return p.LimitBoughtDay == DateTime.Now.Date ? -1 : 1;
                 case 13:
                     return ActivityHandlers.TasksReady(r);
+                case 15:
+                    return ActivityHandlers.PiecesToPlace(r.Player);
                 default:
                     return 0;
             }

@@ -1,0 +1,273 @@
+using System;
+using System.IO;
+using Assets.Scripts.Game.Message;
+using GameServer;
+using Xunit;
+
+namespace Game.Tests.Jobs
+{
+    /// <summary>
+    /// The activity jobs: the activity menu on home and the windows it opens, the login reward,
+    /// daily tasks, the puzzle, the rating prompt, the offline bonus and the ads, each driven at the
+    /// player by a returning account whose guides are done.
+    /// </summary>
+    [Collection("Jobs")]
+    public class ActivityTests
+    {
+        [Fact]
+        public void TheGiftBoxListsTheRunningActivitiesAndAnIconOpensItsWindow()
+        {
+            using (GameRun run = new GameRun())
+            {
+                Seed(run, "lis");
+                run.LoginAs("lis");
+                string screen = OpenActivity(run, 1, "Window_RequestActivity");
+                Assert.Contains("Label_TipTitle \"Invite friends and win prizes!\"", screen);
+            }
+        }
+
+        [Fact]
+        public void TheLoginRewardShowsTheDayReachedAndIsCollectedOnce()
+        {
+            using (GameRun run = new GameRun())
+            {
+                PlayerState player = Seed(run, "lor");
+                lock (run.Server.World)
+                {
+                    player.LastLoginDay = DateTime.Now.Date.AddDays(-1);
+                    player.LoginDay = 2;
+                }
+                run.LoginAs("lor");
+                string screen = OpenActivity(run, 2, "UILoginRewardItem");
+                Assert.Contains("ToggleButton_Get \"Claim\"", screen);
+                long gold = Gold(run, player);
+
+                run.Do("click ToggleButton_Get");
+                run.WaitFor("ToggleButton_Get \"Claimed\"");
+                run.Do("click ToggleButton_Get");
+                run.Do("wait 0.5");
+                lock (run.Server.World)
+                {
+                    Assert.Equal(3, player.LoginDay);
+                    Assert.True(player.LoginBonusTaken);
+                    Assert.Equal(gold + 5000, player.GoldGift + player.GoldCharge);
+                }
+            }
+        }
+
+        [Fact]
+        public void ADailyTaskFinishedByPlayIsCollected()
+        {
+            using (GameRun run = new GameRun())
+            {
+                PlayerState player = Seed(run, "tas");
+                lock (run.Server.World)
+                {
+                    player.IslandId = 2;
+                    player.ResetBuildings(run.Server.World.Data);
+                    player.PetSnackCount = 1;
+                    player.Pets.Add(new MPetInfo { id = 1, level = 2 });
+                    player.CurrentPet = 1;
+                }
+                run.LoginAs("tas");
+                run.WaitFor("BottomRight/PetItem");
+                run.Do("click BottomRight/PetItem");
+                run.WaitFor("IconButton_Biscuits");
+                run.Do("click IconButton_Biscuits");
+                run.WaitFor("Label_BiscuitsValue \"0\"");
+                run.Do("click IconButton_Close");
+
+                string screen = OpenActivity(run, 3, "Label_Title \"Snack time\"");
+                Assert.Contains("Label_Progress \"1/1\"", screen);
+                run.Do("click SimpleButton_Get");
+                WaitGone(run, "SimpleButton_Get");
+                lock (run.Server.World)
+                {
+                    Assert.Contains(105, player.TasksClaimed);
+                    Assert.Equal(2, player.BananaCount);
+                }
+            }
+        }
+
+        [Fact]
+        public void TheLuckWheelStopsOnWhatWasDrawnAndShowsItsRules()
+        {
+            using (GameRun run = new GameRun())
+            {
+                PlayerState player = Seed(run, "luc");
+                lock (run.Server.World)
+                {
+                    // Only the seventh slot (5 bananas) can be drawn on this server.
+                    foreach (Assets.Scripts.Game.Template.LuckWheelRewardTemplate slot in run.Server.World.Data.Activity.luckWheelRewardTemps)
+                    {
+                        slot.rate = slot.wheelId == 7 ? 1 : 0;
+                    }
+                }
+                run.LoginAs("luc");
+                OpenActivity(run, 5, "Label_Tip \"Free turns: 1\"");
+                run.Do("click ToggleButton_Start");
+                string screen = run.WaitFor("Label_Title \"Lucky Wheel\"");
+                Assert.Contains("Grid/UIRewardItem/Label_Count \"x5\"", screen);
+                Assert.Contains("Label_Tip \"10 more spins to the next free turn\"", screen);
+                lock (run.Server.World)
+                {
+                    Assert.Equal(0, player.LuckDraws);
+                    Assert.Equal(5, player.BananaCount);
+                }
+
+                run.Do("click Window_GetReward/ToggleButton_Commit");
+                run.Do("click ToggleButton_Rule");
+                run.WaitFor("Window_LuckWheelRule");
+            }
+        }
+
+        [Fact]
+        public void TheFireKingShowsAttacksAndItsPrizeIsCollected()
+        {
+            using (GameRun run = new GameRun())
+            {
+                PlayerState player = Seed(run, "fir");
+                lock (run.Server.World)
+                {
+                    player.AttackTimes = 5;
+                }
+                run.LoginAs("fir");
+                string screen = OpenActivity(run, 6, "ToggleButton_Reward");
+                Assert.Contains("SimpleLabel_Fire/Skin/Label_Content \"5\"", screen);
+                Assert.Contains("SimpleLabel_Rank/Skin/Label_Content \"1\"", screen);
+                long gold = Gold(run, player);
+
+                run.Do("click ToggleButton_Reward");
+                WaitGone(run, "ToggleButton_Reward");
+                Assert.Contains("Bubble: You got Coins500000", run.Log);
+                lock (run.Server.World)
+                {
+                    Assert.True(player.FireKingPrizeTaken);
+                    Assert.Equal(gold + 500000, player.GoldGift + player.GoldCharge);
+                }
+                run.Do("click ToggleButton_Rule");
+                run.WaitFor("Window_FireKingRule");
+            }
+        }
+
+        [Fact]
+        public void ARechargeRebateStepReachedIsCollected()
+        {
+            using (GameRun run = new GameRun())
+            {
+                PlayerState player = Seed(run, "reb");
+                lock (run.Server.World)
+                {
+                    player.TotalSpent = 5;
+                }
+                run.LoginAs("reb");
+                string screen = OpenActivity(run, 7, "UIRechargeRewardItem");
+                File.WriteAllText("/tmp/act/reb.txt", screen);
+                int energy = player.EnergyCount;
+                run.Do("click List/UIRechargeRewardItem#1");
+                run.Do("wait 1");
+                File.WriteAllText("/tmp/act/reb2.txt", run.Do("screen"));
+                lock (run.Server.World)
+                {
+                    Assert.Contains(1, player.RebateTaken);
+                    Assert.DoesNotContain(5, player.RebateTaken);
+                }
+            }
+        }
+
+        [Fact]
+        public void TheLimitShopShowsTheDiscountAndItsBuyFailsUnpaid()
+        {
+            using (GameRun run = new GameRun())
+            {
+                PlayerState player = Seed(run, "lim");
+                run.LoginAs("lim");
+                string screen = OpenActivity(run, 4, "Label_NowPrice");
+                File.WriteAllText("/tmp/act/lim.txt", screen);
+                run.Do("click ToggleButton_Buy");
+                run.WaitFor("Purchase failed.");
+                lock (run.Server.World)
+                {
+                    Assert.Single(player.Orders);
+                    Assert.All(player.Orders.Values, o => Assert.False(o.Paid));
+                }
+            }
+        }
+
+        [Fact]
+        public void AnInvitedFriendWhoJoinedGivesItsBonus()
+        {
+            using (GameRun run = new GameRun())
+            {
+                PlayerState player = Seed(run, "inv");
+                lock (run.Server.World)
+                {
+                    bool first;
+                    run.Server.World.SignIn("fb:777", true, DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), out first);
+                    player.Invited["777"] = "Friend";
+                }
+                run.LoginAs("inv");
+                string screen = OpenActivity(run, 1, "ToggleButton_Get");
+                File.WriteAllText("/tmp/act/inv.txt", screen);
+                run.Do("click ToggleButton_Get");
+                WaitGone(run, "ToggleButton_Get");
+                lock (run.Server.World)
+                {
+                    Assert.Contains(1, player.InviteBonusTaken);
+                }
+            }
+        }
+
+        /// <summary>Looks at the screen every half second of game time until the text has gone.</summary>
+        private static void WaitGone(GameRun run, string text)
+        {
+            for (int tries = 0; run.Do("screen").Contains(text); tries++)
+            {
+                Assert.True(tries < 40, "the screen kept showing \"" + text + "\":\n" + run.Log);
+                run.Do("wait 0.5");
+            }
+        }
+
+        private static long Gold(GameRun run, PlayerState player)
+        {
+            lock (run.Server.World)
+            {
+                return player.GoldGift + player.GoldCharge;
+            }
+        }
+
+        /// <summary>
+        /// Opens the activity menu with the gift box on home and, once its icons are all in, taps
+        /// the n-th (request gift, login reward, tasks, limit shop, luck wheel, fire king, recharge,
+        /// puzzle, notice); returns the screen once it shows the window.
+        /// </summary>
+        private static string OpenActivity(GameRun run, int n, string window)
+        {
+            run.WaitFor("IconButton_GiftBox");
+            run.Do("click IconButton_GiftBox");
+            for (int tries = 0; System.Text.RegularExpressions.Regex.Matches(run.Do("screen"), "Grid/UIActivityItem").Count < 9; tries++)
+            {
+                Assert.True(tries < 40, "the activity menu never showed its icons:\n" + run.Log);
+                run.Do("wait 0.5");
+            }
+            run.Do("wait 1");
+            run.Do("click Grid/UIActivityItem#" + n);
+            return run.WaitFor(window);
+        }
+
+        /// <summary>
+        /// Makes the account on the server before its first login, guides finished, on island 1.
+        /// </summary>
+        private static PlayerState Seed(GameRun run, string account)
+        {
+            ServerWorld world = run.Server.World;
+            lock (world)
+            {
+                bool first;
+                PlayerState p = world.SignIn("dev:" + account, false, DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), out first);
+                p.GuidesFinished.AddRange(new[] { 1, 2, 3 });
+                return p;
+            }
+        }
+    }
+}
