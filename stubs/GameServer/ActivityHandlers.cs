@@ -76,7 +76,7 @@ namespace GameServer
                     MallTemplate offer = r.Data.Mall.mallTemplates.Find(t => t.mallType == 4);
                     r.Reply(new SCLimitTimeDiscount
                     {
-                        productId = offer == null ? string.Empty : offer.chargeLevel,
+                        productId = offer == null ? string.Empty : offer.id.ToString(),
                         isCanBuy = offer != null && r.Player.LimitBoughtDay != DateTime.Now.Date,
                         leftTime = DayStart() + 86400000L - r.Now,
                     });

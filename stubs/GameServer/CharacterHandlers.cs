@@ -245,7 +245,7 @@ namespace GameServer
             r.Player.Grant(r.Data, row.reward1Type, row.reward1Count, r.Now);
             r.Player.Grant(r.Data, row.reward2Type, row.reward2Count, r.Now);
             r.ReplyCharacter();
-            r.Reply(new SCReceiveOfflineBonus());
+            r.Reply(new SCReceiveOfflineBonus { bonusId = row.id });
         }
 
         /// <summary>

@@ -138,8 +138,8 @@ namespace Game.Tests.Jobs
                 long gold = Gold(run, player);
 
                 run.Do("click ToggleButton_Reward");
+                run.WaitFor("Bubble \"You got Coins500000\"");
                 WaitGone(run, "ToggleButton_Reward");
-                Assert.Contains("Bubble: You got Coins500000", run.Log);
                 lock (run.Server.World)
                 {
                     Assert.True(player.FireKingPrizeTaken);
@@ -161,16 +161,18 @@ namespace Game.Tests.Jobs
                     player.TotalSpent = 5;
                 }
                 run.LoginAs("reb");
-                string screen = OpenActivity(run, 7, "UIRechargeRewardItem");
-                File.WriteAllText("/tmp/act/reb.txt", screen);
-                int energy = player.EnergyCount;
-                run.Do("click List/UIRechargeRewardItem#1");
-                run.Do("wait 1");
-                File.WriteAllText("/tmp/act/reb2.txt", run.Do("screen"));
+                string screen = OpenActivity(run, 7, "RechargeRewardItem");
+                Assert.Contains("Label_Recharge \"5\"", screen);
+                Assert.Contains("Label_Target \"NT$5\"", screen);
+                long energy = player.EnergyCount;
+
+                run.Do("click List/RechargeRewardItem#1");
+                run.WaitFor("Bubble \"You got Energy20\"");
                 lock (run.Server.World)
                 {
                     Assert.Contains(1, player.RebateTaken);
                     Assert.DoesNotContain(5, player.RebateTaken);
+                    Assert.Equal(energy + 20, player.EnergyCount);
                 }
             }
         }
@@ -183,7 +185,8 @@ namespace Game.Tests.Jobs
                 PlayerState player = Seed(run, "lim");
                 run.LoginAs("lim");
                 string screen = OpenActivity(run, 4, "Label_NowPrice");
-                File.WriteAllText("/tmp/act/lim.txt", screen);
+                Assert.Contains("Label_NowPrice \"$2.99\"", screen);
+                Assert.Contains("Label_RewardEnergy \"200\"", screen);
                 run.Do("click ToggleButton_Buy");
                 run.WaitFor("Purchase failed.");
                 lock (run.Server.World)
@@ -208,12 +211,69 @@ namespace Game.Tests.Jobs
                 }
                 run.LoginAs("inv");
                 string screen = OpenActivity(run, 1, "ToggleButton_Get");
-                File.WriteAllText("/tmp/act/inv.txt", screen);
+                Assert.Contains("Label_Progress \"1/5\"", screen);
                 run.Do("click ToggleButton_Get");
                 WaitGone(run, "ToggleButton_Get");
                 lock (run.Server.World)
                 {
                     Assert.Contains(1, player.InviteBonusTaken);
+                }
+            }
+        }
+
+        [Fact]
+        public void FiveStarsOpensTheStorePageAndSendsTheRating()
+        {
+            using (GameRun run = new GameRun())
+            {
+                PlayerState player = Seed(run, "fiv");
+                lock (run.Server.World)
+                {
+                    player.StarCount = 19;
+                }
+                run.LoginAs("fiv");
+                run.WaitFor("Sprite_WheelDrag");
+                run.Do("drag Sprite_WheelDrag -50 0");
+                run.WaitFor("BtnBuild");
+                run.Do("click BtnBuild");
+                run.WaitFor("WindowBuilding");
+                run.Do("click WindowBuilding/BuildingList/ItemListBuilding#1/Container/ItemBuilding#1");
+
+                string screen = run.WaitFor("Window_FiveStar");
+                Assert.Contains("Label_CoinCount \"10000\"", screen);
+                long gold = Gold(run, player);
+                run.Do("click IconButton_Ok");
+                WaitGone(run, "Window_FiveStar");
+                Assert.Contains("Application.OpenURL: " + run.Server.Url + "/rate", run.Log);
+                lock (run.Server.World)
+                {
+                    Assert.True(player.Evaluated);
+                    Assert.Equal(gold + 10000, player.GoldGift + player.GoldCharge);
+                }
+            }
+        }
+
+        [Fact]
+        public void APlayerBackAfterDaysCollectsTheOfflineBonus()
+        {
+            using (GameRun run = new GameRun())
+            {
+                PlayerState player = Seed(run, "off");
+                lock (run.Server.World)
+                {
+                    player.LastSeen = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - 3 * 86400000L - 60000;
+                }
+                run.LoginAs("off");
+                string screen = run.WaitFor("Window_OffLineBonus");
+                Assert.Contains("Bonus1/Label_Count \"20000\"", screen);
+                Assert.Contains("Bonus2/Label_Count \"30\"", screen);
+                long gold = Gold(run, player);
+                run.Do("click IconButton_OK");
+                WaitGone(run, "Window_OffLineBonus");
+                lock (run.Server.World)
+                {
+                    Assert.Equal(0, player.OfflineDays);
+                    Assert.Equal(gold + 20000, player.GoldGift + player.GoldCharge);
                 }
             }
         }
@@ -265,6 +325,8 @@ namespace Game.Tests.Jobs
             {
                 bool first;
                 PlayerState p = world.SignIn("dev:" + account, false, DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), out first);
+                p.GuideId = 3;
+                p.GuideStep = 301;
                 p.GuidesFinished.AddRange(new[] { 1, 2, 3 });
                 return p;
             }

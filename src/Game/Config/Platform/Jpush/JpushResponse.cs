@@ -26,8 +26,8 @@ namespace Assets.Scripts.Game.Config.Platform.Jpush
             {
                 return;
             }
-            // Desktop has no Java plugin, so _plugin stays null and any later bridge call would
-            // throw.
+            // Desktop has no Java plugin, so _plugin stays null; the push switches at login
+            // (resume/stop) then do nothing.
             if (SystemInfo.deviceType == DeviceType.Desktop)
                 return;
 
@@ -116,13 +116,13 @@ namespace Assets.Scripts.Game.Config.Platform.Jpush
         public void stopJPush()
         {
             GameLogger.Log("unity---stopJPush");
-            _plugin.Call("stopJPush");
+            _plugin?.Call("stopJPush");
         }
 
         public void resumeJPush()
         {
             GameLogger.Log("unity---resumeJPush");
-            _plugin.Call("resumeJPush");
+            _plugin?.Call("resumeJPush");
         }
 
         public string getRegistrationId()
