@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Assets.Scripts.Game.Message;
 using GameServer;
 using Xunit;
@@ -275,6 +274,47 @@ namespace Game.Tests.Jobs
                     Assert.Equal(0, player.OfflineDays);
                     Assert.Equal(gold + 20000, player.GoldGift + player.GoldCharge);
                 }
+            }
+        }
+
+        [Fact]
+        public void PuzzlePiecesAreSetTakenOffAndTheNewsIsRead()
+        {
+            using (GameRun run = new GameRun())
+            {
+                PlayerState player = Seed(run, "puz");
+                lock (run.Server.World)
+                {
+                    player.Fragments[1] = 2;
+                    player.Fragments[2] = 1;
+                    player.FragmentNews.Add(new MTreasureHuntMessageInfo { name = "Lady Luna", fragmentId = 2, time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() });
+                }
+                run.LoginAs("puz");
+                OpenActivity(run, 8, "Window_Puzzle");
+                run.WaitFor("UIPieceItem1\n        Label_Num \"2\"");
+
+                run.Do("click UIPieceItem1");
+                run.WaitFor("Window_UsePuzzlePiece");
+                run.Do("click IconButton_Use");
+                run.WaitFor("UIPieceItem1\n        Label_Num \"1\"");
+                lock (run.Server.World)
+                {
+                    Assert.Contains(1, player.Activated);
+                }
+
+                // The piece flies to its place on the board (1.1 s) before that place takes a tap.
+                run.Do("wait 1.5");
+                run.Do("click PieceItem1");
+                run.WaitFor("UIPieceItem1\n        Label_Num \"2\"");
+                lock (run.Server.World)
+                {
+                    Assert.Empty(player.Activated);
+                }
+
+                run.Do("click IconButton_Msg");
+                run.WaitFor("Window_PuzzleMessage");
+                string screen = run.WaitFor("Label_Desc");
+                Assert.Contains("Label_Desc \"Lady Luna sent you piece 2!\"", screen);
             }
         }
 
