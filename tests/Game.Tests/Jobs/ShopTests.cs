@@ -83,6 +83,8 @@ namespace Game.Tests.Jobs
                 {
                     p.EnergyCount = 0;
                     p.LastEnergyTime = Now();
+                    // The limited offer is bought today, so running out opens the lack shop (not the offer).
+                    p.LimitBoughtDay = DateTime.Now.Date;
                 }
                 run.WaitFor("Input_RegAccount");
                 run.Do("type Input_RegAccount olga");
