@@ -360,16 +360,7 @@ namespace Game.Tests.Jobs
         /// </summary>
         private static PlayerState Seed(GameRun run, string account)
         {
-            ServerWorld world = run.Server.World;
-            lock (world)
-            {
-                bool first;
-                PlayerState p = world.SignIn("dev:" + account, false, DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), out first);
-                p.GuideId = 3;
-                p.GuideStep = 301;
-                p.GuidesFinished.AddRange(new[] { 1, 2, 3 });
-                return p;
-            }
+            return GameRun.Returning(run.Server, "dev:" + account);
         }
     }
 }

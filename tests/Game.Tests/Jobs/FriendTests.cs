@@ -27,11 +27,8 @@ namespace Game.Tests.Jobs
             lock (server.World)
             {
                 long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                PlayerState p = GameRun.Returning(server, account, now);
                 bool first;
-                PlayerState p = server.World.SignIn(account, account.StartsWith("fb:"), now, out first);
-                p.GuideId = 3;
-                p.GuideStep = 301;
-                p.GuidesFinished.AddRange(new[] { 1, 2, 3 });
                 PlayerState zoe = server.World.SignIn("dev:zoe", false, now - 10 * 86400000L, out first);
                 zoe.Name = "Zoe";
                 zoe.LastSeen = now - 10 * 86400000L;

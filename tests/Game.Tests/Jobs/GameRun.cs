@@ -26,6 +26,31 @@ namespace Game.Tests.Jobs
         public GameServerHost Server { get; private set; }
 
         /// <summary>
+        /// Makes a returning player on the server before its login is typed: signs the account in
+        /// (the full id, "dev:x" or "fb:x"; the "fb:" prefix makes it a facebook one) and marks its
+        /// guides done (guide 3 at step 301, guides 1-3 finished), so home opens without the opening
+        /// story and the guide. Further seeding is the caller's.
+        /// </summary>
+        public static PlayerState Returning(GameServerHost server, string account)
+        {
+            return Returning(server, account, DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
+        }
+
+        /// <summary>As above, signed in at the given time (Unix milliseconds).</summary>
+        public static PlayerState Returning(GameServerHost server, string account, long now)
+        {
+            lock (server.World)
+            {
+                bool first;
+                PlayerState p = server.World.SignIn(account, account.StartsWith("fb:"), now, out first);
+                p.GuideId = 3;
+                p.GuideStep = 301;
+                p.GuidesFinished.AddRange(new[] { 1, 2, 3 });
+                return p;
+            }
+        }
+
+        /// <summary>
         /// Starts a run; with folder, the player runs in that folder and it is kept afterwards, so a
         /// second run there is a restart of the player on the same device (its saved settings stay).
         /// </summary>

@@ -75,12 +75,8 @@ namespace Game.Tests.Jobs
             server.Start(0);
             lock (server.World)
             {
-                bool first;
                 long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
-                PlayerState p = server.World.SignIn("dev:rita", false, now, out first);
-                p.GuideId = 3;
-                p.GuideStep = 301;
-                p.GuidesFinished.AddRange(new[] { 1, 2, 3 });
+                PlayerState p = GameRun.Returning(server, "dev:rita", now);
                 p.GoldGift = 1000;
                 server.World.AddMail(p, 3, server.World.Find("10003"), now, PlayerState.Energy, 5);
             }

@@ -26,11 +26,7 @@ namespace Game.Tests.Jobs
         {
             lock (run.Server.World)
             {
-                bool first;
-                PlayerState p = run.Server.World.SignIn("dev:" + account, false, DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), out first);
-                p.GuideId = 3;
-                p.GuideStep = 301;
-                p.GuidesFinished.AddRange(new[] { 1, 2, 3 });
+                PlayerState p = GameRun.Returning(run.Server, "dev:" + account);
                 change(p);
                 return p;
             }

@@ -19,14 +19,10 @@ namespace Game.Tests.Jobs
             server.Start(0);
             lock (server.World)
             {
-                bool first;
-                PlayerState p = server.World.SignIn(account, account.StartsWith("fb:"), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), out first);
+                PlayerState p = GameRun.Returning(server, account);
                 p.Name = "Old" + account.Substring(account.IndexOf(':') + 1);
                 p.GoldGift = coins;
                 p.EnergyCount = energy;
-                p.GuideId = 3;
-                p.GuideStep = 301;
-                p.GuidesFinished.AddRange(new[] { 1, 2, 3 });
             }
             return server;
         }

@@ -20,11 +20,7 @@ namespace Game.Tests.Jobs
             server.Start(0);
             lock (server.World)
             {
-                bool first;
-                PlayerState p = server.World.SignIn("dev:" + account, false, DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), out first);
-                p.GuideId = 3;
-                p.GuideStep = 301;
-                p.GuidesFinished.AddRange(new[] { 1, 2, 3 });
+                PlayerState p = GameRun.Returning(server, "dev:" + account);
                 if (seed != null)
                 {
                     seed(server.World, p);

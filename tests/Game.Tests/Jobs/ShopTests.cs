@@ -28,15 +28,7 @@ namespace Game.Tests.Jobs
         /// <summary>A returning account whose guide is done, so home shows its menu at once.</summary>
         private static PlayerState Returning(GameServerHost server, string account)
         {
-            lock (server.World)
-            {
-                bool first;
-                PlayerState p = server.World.SignIn("dev:" + account, false, Now(), out first);
-                p.GuidesFinished.AddRange(new[] { 1, 2, 3 });
-                p.GuideId = 3;
-                p.GuideStep = 301;
-                return p;
-            }
+            return GameRun.Returning(server, "dev:" + account);
         }
 
         /// <summary>Types the account's login at the player and waits for home's spin button.</summary>

@@ -30,11 +30,7 @@ namespace Game.Tests.Jobs
         {
             lock (run.Server.World)
             {
-                bool first;
-                PlayerState p = run.Server.World.SignIn(account, account.StartsWith("fb:"), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), out first);
-                p.GuideId = 3;
-                p.GuideStep = 301;
-                p.GuidesFinished.AddRange(new[] { 1, 2, 3 });
+                PlayerState p = GameRun.Returning(run.Server, account);
                 change(p);
                 return p;
             }
