@@ -2,9 +2,9 @@
 using UnityEngine;
 
 /// <summary>
-/// The ads component the game adds to its "SupersonicEvents" object. Init reports that an ad is
-/// available; ShowRewardedVideo reports the video started at once and watched (one reward) on the
-/// next frame, through the SupersonicEvents component beside it.
+/// The ads component the game adds to its "SupersonicEvents" object. Init reports, on a later
+/// frame, that an ad is available; ShowRewardedVideo reports the video started at once and
+/// watched (one reward) on the next frame, through the SupersonicEvents component beside it.
 /// </summary>
 public class IronSource : MonoBehaviour
 {
@@ -16,14 +16,15 @@ public class IronSource : MonoBehaviour
     private string userId;
 
     /// <summary>
-    /// Starts the ads for this user and reports the availability.
+    /// Starts the ads for this user; as the plug-in does once its video has loaded, reports the
+    /// availability on a later frame.
     /// </summary>
     public void Init(string userId)
     {
         this.userId = userId;
         canShowAd = true;
         Debug.Log("[IronSource] init for user " + userId + ", rewarded video available");
-        SupersonicEvents.Post("AD_AVAILABILITY_COMPLETE", true);
+        Events().PostNextFrame("AD_AVAILABILITY_COMPLETE", true);
     }
 
     /// <summary>
@@ -39,11 +40,17 @@ public class IronSource : MonoBehaviour
         }
         Debug.Log("[IronSource] showing rewarded video for user " + userId);
         SupersonicEvents.Post("AD_PLAY_BEGIN", null);
+        Events().PostNextFrame("AD_PLAY_COMPLETE", new SupersonicPlacement("DefaultRewardedVideo", "Energy", 1));
+    }
+
+    /// <summary>The event receiver beside this component (added when the game has not).</summary>
+    private SupersonicEvents Events()
+    {
         SupersonicEvents events = GetComponent<SupersonicEvents>();
         if (events == null)
         {
             events = gameObject.AddComponent<SupersonicEvents>();
         }
-        events.PostNextFrame("AD_PLAY_COMPLETE", new SupersonicPlacement("DefaultRewardedVideo", "Energy", 1));
+        return events;
     }
 }

@@ -318,6 +318,34 @@ namespace Game.Tests.Jobs
             }
         }
 
+        [Fact]
+        public void LowEnergyShowsTheAdBubbleAndAWatchedAdGrantsEnergy()
+        {
+            using (GameRun run = new GameRun())
+            {
+                PlayerState player = Seed(run, "ads");
+                lock (run.Server.World)
+                {
+                    player.EnergyCount = 5;
+                }
+                run.LoginAs("ads");
+                // Energy below 10 with an ad available: the bubble shows on home.
+                run.WaitFor("Scene_Float/paopao");
+                run.Do("click SimpleButton_Ok");
+                run.Do("click Scene_Float/paopao");
+                run.WaitFor("Window_AdTips");
+                run.Do("click Btn_Sure");
+                run.WaitFor("Bubble \"Energy + 10\"");
+                string screen = run.WaitFor("Item_Engery/Label \"15\"");
+                Assert.DoesNotContain("paopao", screen);
+                lock (run.Server.World)
+                {
+                    Assert.Equal(15, player.EnergyCount);
+                    Assert.Equal(1, player.AdsToday);
+                }
+            }
+        }
+
         /// <summary>Looks at the screen every half second of game time until the text has gone.</summary>
         private static void WaitGone(GameRun run, string text)
         {
