@@ -31,12 +31,13 @@ namespace Game.Tests.Jobs
             return GameRun.Returning(server, "dev:" + account);
         }
 
-        /// <summary>Types the account's login at the player and waits for home's spin button.</summary>
+        /// <summary>
+        /// Types the account's login at the player, closes the notices that open over home and
+        /// waits for home's spin button.
+        /// </summary>
         private static void LogIn(GameRun run, string account)
         {
-            run.WaitFor("Input_RegAccount");
-            run.Do("type Input_RegAccount " + account);
-            run.Do("click StartButton");
+            MailTests.LoginPastNotices(run, account);
             run.WaitFor("IconButton_Play");
         }
 
@@ -225,10 +226,7 @@ namespace Game.Tests.Jobs
                     // Today's limited offer is bought (red tip 12 is -1), so the lack shop opens instead of it.
                     p.LimitBoughtDay = DateTime.Now.Date;
                 }
-                run.WaitFor("Input_RegAccount");
-                run.Do("type Input_RegAccount olga");
-                run.Do("click StartButton");
-                run.WaitFor("IconButton_Play");
+                LogIn(run, "olga");
 
                 run.Do("click Scene_TurnTable/IconButton_Play");
                 run.WaitFor("Window_ConnectFacebook");
