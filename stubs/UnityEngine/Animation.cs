@@ -149,6 +149,17 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Adds a clip under the given name (a state of that name is replaced).</summary>
+        public void AddClip(AnimationClip clip, string newName)
+        {
+            states.RemoveAll(s => s.name == newName);
+            AnimationState made = new AnimationState();
+            made.owner = this;
+            made.clip = clip;
+            made.name = newName;
+            states.Add(made);
+        }
+
         public bool IsPlaying(string name)
         {
             AnimationState s = this[name];

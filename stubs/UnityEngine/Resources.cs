@@ -174,7 +174,8 @@ namespace UnityEngine
         /// A view whose code needs more than a blank placeholder gives (components it counts,
         /// children it lists), in its plainest form: a ".prefab" file of JSON
         /// {"components": [type names], "children": [{"name": ..., "components": [...], "children": [...]}]};
-        /// a component given as {"type": name, "fields": {...}} carries the serialized field values named.
+        /// a component given as {"type": name, "fields": {...}} carries the serialized field values named,
+        /// an Animation given "clips": {name: seconds} has blank clips of those lengths (no art moves).
         /// It stays a placeholder for everything else.
         /// </summary>
         private static GameObject BuildPrefab(string path, string file)
@@ -211,12 +212,24 @@ namespace UnityEngine
                         go.AddComponent(ComponentType(component.GetString()));
                         continue;
                     }
-                    // {"type": name, "fields": {field: value}}: a component with serialized values the code relies on.
+                    // {"type": name, "fields": {field: value}}: a component with serialized values the code relies on;
+                    // an Animation's "clips": {name: seconds} are blank clips of that length.
                     Component added = go.AddComponent(ComponentType(component.GetProperty("type").GetString()));
-                    foreach (JsonProperty field in component.GetProperty("fields").EnumerateObject())
+                    JsonElement values;
+                    if (component.TryGetProperty("fields", out values))
                     {
-                        FieldInfo info = added.GetType().GetField(field.Name);
-                        info.SetValue(added, JsonSerializer.Deserialize(field.Value.GetRawText(), info.FieldType));
+                        foreach (JsonProperty field in values.EnumerateObject())
+                        {
+                            FieldInfo info = added.GetType().GetField(field.Name);
+                            info.SetValue(added, JsonSerializer.Deserialize(field.Value.GetRawText(), info.FieldType));
+                        }
+                    }
+                    if (component.TryGetProperty("clips", out values))
+                    {
+                        foreach (JsonProperty clip in values.EnumerateObject())
+                        {
+                            ((Animation)added).AddClip(new AnimationClip { name = clip.Name, length = clip.Value.GetSingle() }, clip.Name);
+                        }
                     }
                 }
             }

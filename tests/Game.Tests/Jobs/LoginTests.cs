@@ -244,12 +244,15 @@ namespace Game.Tests.Jobs
             using (GameRun run = new GameRun(server: server))
             {
                 LoginReturning(run, "finn");
+                // Home's requests are answered (the notices come last) before the server goes.
+                run.WaitFor("Window_Notice");
                 server.Stop();
                 run.Do("click IconButton_Menu");
                 run.Do("click Face_Menus/Grid/UIMenuItem#9/Background");
-                // The code's notice for it (TopMessage "Could not connect...") hides when its slide
-                // clip ends, and the placeholder's clip is empty: the log tells the reason.
-                WaitForLog(run, "PING_TIMEOUT");
+                // The code's prompt slides in on the message top and goes away when its clip ends.
+                run.WaitFor("MsgLabel \"Could not connect. Please try again.\"");
+                run.Do("wait 2");
+                Assert.DoesNotContain("Could not connect", run.Do("screen"));
 
                 server.Start(server.Port);
                 long back = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
@@ -266,6 +269,42 @@ namespace Game.Tests.Jobs
         }
 
         [Fact]
+        public void WhileIdleAPingGoesOutEveryFiftySecondsAndKeepsThePlayerSeen()
+        {
+            GameServerHost server = ReturningPlayer("dev:ida");
+            using (GameRun run = new GameRun(server: server))
+            {
+                LoginReturning(run, "ida");
+                run.Do("wait 5");
+                Assert.Single(Regex.Matches(run.Log, "CSPing---"));
+                long seen;
+                lock (server.World)
+                {
+                    seen = server.World.Accounts["dev:ida"].LastSeen;
+                }
+
+                run.Do("wait 45");
+                for (int i = 0; Regex.Matches(run.Log, "CSPing---").Count < 2; i++)
+                {
+                    Assert.True(i < 10, "no second ping:\n" + run.Log);
+                    run.Do("wait 0.5");
+                }
+                for (int i = 0; ; i++)
+                {
+                    lock (server.World)
+                    {
+                        if (server.World.Accounts["dev:ida"].LastSeen > seen)
+                        {
+                            break;
+                        }
+                    }
+                    Assert.True(i < 20, "the server never saw the ping");
+                    run.Do("wait 0.5");
+                }
+            }
+        }
+
+        [Fact]
         public void AServerThatLostTheSessionSaysSoAndTheLoginSceneLogsInAgain()
         {
             GameServerHost server = ReturningPlayer("dev:gus");
@@ -273,6 +312,8 @@ namespace Game.Tests.Jobs
             using (GameRun run = new GameRun(server: server))
             {
                 LoginReturning(run, "gus");
+                // Home's requests are answered (the notices come last) before the server goes.
+                run.WaitFor("Window_Notice");
                 server.Stop();
                 GameServerHost restarted = new GameServerHost();
                 restarted.Start(port);
@@ -282,7 +323,7 @@ namespace Game.Tests.Jobs
                     run.Do("click Face_Menus/Grid/UIMenuItem#9/Background");
                     // SCGameExceptionMsg LOGIN_ERROR: its reason goes to the message top, and the
                     // game goes back to the login scene.
-                    WaitForLog(run, "errorcode :1errorReasonYour session has ended. Please log in again.");
+                    run.WaitFor("Your session has ended. Please log in again.");
                     run.WaitFor("StartButton");
                     run.Do("type Input_RegAccount gus");
                     run.Do("click StartButton");
