@@ -21,7 +21,7 @@ namespace GameServer
             t.On<CSReceiveFriendFreeEnergy>(ReceiveEnergy);
             t.On<CSReCallFriendList>(RecallList);
             t.On<CSReCallFriend>(Recall);
-            t.On<CSInviteFriendList>((r, m) => ReplyInvited(r));
+            t.On<CSInviteFriendList>(InviteList);
             t.On<CSInviteFriend>(Invite);
             t.On<CSInviteTheReward>(InviteReward);
             t.On<CSReqMessage>(ShowMail);
@@ -168,6 +168,26 @@ namespace GameServer
             ReplyRecalled(r);
         }
 
+        /// <summary>
+        /// The friends invited; when an invite made earlier waits for its reward, the reward's
+        /// state follows (show 0: not yet collected).
+        /// </summary>
+        private static void InviteList(GameRequest r, CSInviteFriendList m)
+        {
+            ReplyInvited(r);
+            DailyTaskTemplate task = InviteTask(r);
+            int progress = 0;
+            if (task != null && r.Player.TaskProgress.TryGetValue(task.taskId, out progress) && progress >= task.maxProgress && !r.Player.TasksClaimed.Contains(task.taskId))
+            {
+                r.Reply(new SCInviteTheReward { show = 0 });
+            }
+        }
+
+        private static DailyTaskTemplate InviteTask(GameRequest r)
+        {
+            return r.Data.DailyTask.dailyTaskTemplate.Find(t => t.triggerType == 1 && t.taskType == StaticInviteTask);
+        }
+
         private static void ReplyInvited(GameRequest r)
         {
             SCInviteFriendList reply = new SCInviteFriendList();
@@ -211,19 +231,25 @@ namespace GameServer
         }
 
         /// <summary>
-        /// The invite task's reward, once a day after inviting: show 1 once it is given.
+        /// The invite task's reward, once a day after inviting: show 1 once it is given; nothing to
+        /// collect before an invite is refused.
         /// </summary>
         private static void InviteReward(GameRequest r, CSInviteTheReward m)
         {
-            DailyTaskTemplate task = r.Data.DailyTask.dailyTaskTemplate.Find(t => t.triggerType == 1 && t.taskType == StaticInviteTask);
+            DailyTaskTemplate task = InviteTask(r);
             int progress = 0;
             if (task != null)
             {
                 r.Player.TaskProgress.TryGetValue(task.taskId, out progress);
             }
-            if (task == null || progress < task.maxProgress || r.Player.TasksClaimed.Contains(task.taskId))
+            if (task != null && r.Player.TasksClaimed.Contains(task.taskId))
             {
-                r.Reply(new SCInviteTheReward { show = task != null && r.Player.TasksClaimed.Contains(task.taskId) ? 1 : 0 });
+                r.Reply(new SCInviteTheReward { show = 1 });
+                return;
+            }
+            if (task == null || progress < task.maxProgress)
+            {
+                r.Fail(SystemCodes.BubbleMessage, "Invite a friend first.");
                 return;
             }
             r.Player.TasksClaimed.Add(task.taskId);

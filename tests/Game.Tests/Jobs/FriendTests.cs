@@ -123,6 +123,27 @@ namespace Game.Tests.Jobs
         }
 
         [Fact]
+        public void AnInviteMadeEarlierIsCollectedFromTheInviteWindow()
+        {
+            // Ann was invited earlier (the Facebook invite dialog answers cancelled here), which
+            // finished today's invite task.
+            using (GameRun run = new GameRun("1001", ReturningPlayer("fb:1001", p => { p.Invited["2001"] = "Ann"; p.TaskProgress[1] = 1; })))
+            {
+                LoginWithFacebook(run);
+                string reward = Open(run, InviteItem, "Window_RequestComplete");
+                Assert.Contains("ToggleButton_Get", reward);
+
+                // The get button ignores a tap within 3 seconds of the login button's.
+                run.Do("wait 3");
+                run.Do("click Window_RequestComplete/ToggleButton_Get");
+                // The task's 10 energy is granted; the window comes back as complete, with no get.
+                string done = run.WaitFor("Item_Engery/Label \"60\"");
+                Assert.Contains("Window_RequestComplete", done);
+                Assert.DoesNotContain("[button] ToggleButton_Get", done);
+            }
+        }
+
+        [Fact]
         public void RecallCallsBackAFriendAwayForAWeek()
         {
             using (GameRun run = new GameRun("1001", ReturningPlayer("fb:1001")))
