@@ -162,14 +162,24 @@ namespace Game.Tests.Jobs
 
         /// <summary>
         /// Logs in with an account typed on the login scene; a new player goes through the opening
-        /// story. Returns the home screen.
+        /// story. Returns the home screen once the game's notices, which home asks for last, have
+        /// come (their window would push aside one opened before them).
         /// </summary>
         public string LoginAs(string account)
         {
             WaitFor("Input_RegAccount");
             Do("type Input_RegAccount " + account);
             Do("click StartButton");
-            return ThroughOpeningToHome();
+            ThroughOpeningToHome();
+            for (int tries = 0; !Log.Contains("[GC]SCAllNotice"); tries++)
+            {
+                if (tries >= 40)
+                {
+                    throw new Xunit.Sdk.XunitException("the notices never came:\n" + Log);
+                }
+                Do("wait 0.5");
+            }
+            return Do("screen");
         }
 
         /// <summary>Pages through the opening story a new player sees, until home shows.</summary>
