@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using Assets.Scripts.Game.Message;
 using GameServer;
 using Xunit;
@@ -319,6 +320,73 @@ namespace Game.Tests.Jobs
         }
 
         [Fact]
+        public void APuzzlePieceIsGivenToAFriendPickedFromTheList()
+        {
+            using (GameRun run = new GameRun())
+            {
+                PlayerState player = Seed(run, "giv");
+                PlayerState friend;
+                lock (run.Server.World)
+                {
+                    player.Fragments[1] = 2;
+                    friend = run.Server.World.Others(player)[0];
+                }
+                run.LoginAs("giv");
+                OpenActivity(run, 8, "Window_Puzzle");
+                run.WaitFor("UIPieceItem1\n        Label_Num \"2\"");
+
+                run.Do("click UIPieceItem1");
+                run.WaitFor("Window_UsePuzzlePiece");
+                run.Do("click IconButton_Share");
+                // The list shows names cut to nine widths: "Captain Rex" is the first row.
+                string screen = run.WaitFor("Label_PlayerName \"Captain R\"");
+                Assert.Equal("Captain Rex", friend.Name);
+                Assert.Contains("Label_Desc \"Pick a friend to give a piece to.\"", screen);
+                run.Do("click List/UIPuzzleFriendItem#1/IconButton_Give");
+                run.WaitFor("Bubble \"Piece sent!\"");
+                screen = run.WaitFor("UIPieceItem1\n        Label_Num \"1\"");
+                Assert.DoesNotContain("Window_PuzzleFriendList", screen);
+                lock (run.Server.World)
+                {
+                    Assert.Equal(1, player.Fragments[1]);
+                    Assert.Equal(1, friend.Fragments[1]);
+                    Assert.Contains(friend.FragmentNews, n => n.name == player.Name && n.fragmentId == 1);
+                }
+            }
+        }
+
+        [Fact]
+        public void AWholePuzzleGivesItsReward()
+        {
+            using (GameRun run = new GameRun())
+            {
+                PlayerState player = Seed(run, "who");
+                lock (run.Server.World)
+                {
+                    for (int id = 1; id <= 9; id++)
+                    {
+                        player.Activated.Add(id);
+                    }
+                }
+                run.LoginAs("who");
+                OpenActivity(run, 8, "Window_Puzzle");
+                run.WaitFor("UIPieceItem9\n        Label_Num \"0\"");
+                long gold = Gold(run, player);
+                run.Do("click IconButton_Reward");
+                string screen = run.WaitFor("Window_PuzzleReward");
+                Assert.Contains("RewardItem3/Label_Count \"1\"", screen);
+                run.Do("click ToggleButton_Commit");
+                run.WaitFor("Bubble \"Claimed!\"");
+                WaitGone(run, "Window_PuzzleReward");
+                lock (run.Server.World)
+                {
+                    Assert.Empty(player.Activated);
+                    Assert.True(player.GoldGift + player.GoldCharge > gold);
+                }
+            }
+        }
+
+        [Fact]
         public void LowEnergyShowsTheAdBubbleAndAWatchedAdGrantsEnergy()
         {
             using (GameRun run = new GameRun())
@@ -343,6 +411,57 @@ namespace Game.Tests.Jobs
                     Assert.Equal(15, player.EnergyCount);
                     Assert.Equal(1, player.AdsToday);
                 }
+            }
+        }
+
+        [Fact]
+        public void PastTheDailyAdCountNoEnergyIsGrantedAndTheBubbleStaysAway()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "game-run-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                PlayerState player = null;
+                GameServerHost server = MailTests.ServerWithPlayer("adx", (w, p) =>
+                {
+                    player = p;
+                    p.EnergyCount = 5;
+                    p.AdsToday = 6;
+                });
+                // This device showed five ads today (the home bubble's own count); the server has
+                // counted six for the account, its daily limit.
+                string today = DateTime.Now.ToString("yyyy/MM/dd");
+                Directory.CreateDirectory(Path.Combine(folder, "PersistentData"));
+                File.WriteAllText(Path.Combine(folder, "PersistentData", "PlayerPrefs.json"),
+                    "{\"PlayADCount" + player.Id + "\": \"i:5\", \"PlayDate" + player.Id + "\": \"s:" + today + "\"}");
+                using (GameRun run = new GameRun(server: server, folder: folder))
+                {
+                    run.LoginAs("adx");
+                    run.WaitFor("Scene_Float/paopao");
+                    run.Do("click SimpleButton_Ok");
+                    run.Do("click Scene_Float/paopao");
+                    run.WaitFor("Window_AdTips");
+                    run.Do("click Btn_Sure");
+                    // The server's reply shows nothing; the bubble, hidden while the ad plays,
+                    // stays hidden once it is in: this device's count has reached six.
+                    for (int tries = 0; !run.Log.Contains("SCQueryGuanggaoResult---1010"); tries++)
+                    {
+                        Assert.True(tries < 40, "the ad's result never came:\n" + run.Log);
+                        run.Do("wait 0.5");
+                    }
+                    string screen = run.Do("wait 0.5") + run.Do("screen");
+                    Assert.DoesNotContain("paopao", screen);
+                    Assert.Contains("Item_Engery/Label \"5\"", screen);
+                    Assert.DoesNotContain("Energy +", run.Log);
+                    lock (server.World)
+                    {
+                        Assert.Equal(5, player.EnergyCount);
+                        Assert.Equal(6, player.AdsToday);
+                    }
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
             }
         }
 
