@@ -51,7 +51,6 @@ namespace GameServer
         public HashSet<string> Recalled = new HashSet<string>();
         public Dictionary<string, string> Invited = new Dictionary<string, string>();
         public HashSet<int> InviteBonusTaken = new HashSet<int>();
-        public bool InviteTaskRewardTaken;
         public bool VipRewardTakenToday;
 
         /// <summary>
@@ -103,7 +102,6 @@ namespace GameServer
         public List<MTreasureHuntMessageInfo> FragmentNews = new List<MTreasureHuntMessageInfo>();
 
         public bool Evaluated;
-        public DateTime AdsDay;
         public int AdsToday;
 
         public int AttackBroken, AttackDestroy, AttackTotal, AttackGetMoney;
