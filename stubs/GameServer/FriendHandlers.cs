@@ -176,8 +176,7 @@ namespace GameServer
         {
             ReplyInvited(r);
             DailyTaskTemplate task = InviteTask(r);
-            int progress = 0;
-            if (task != null && r.Player.TaskProgress.TryGetValue(task.taskId, out progress) && progress >= task.maxProgress && !r.Player.TasksClaimed.Contains(task.taskId))
+            if (InviteDone(r, task) && !r.Player.TasksClaimed.Contains(task.taskId))
             {
                 r.Reply(new SCInviteTheReward { show = 0 });
             }
@@ -186,6 +185,13 @@ namespace GameServer
         private static DailyTaskTemplate InviteTask(GameRequest r)
         {
             return r.Data.DailyTask.dailyTaskTemplate.Find(t => t.triggerType == 1 && t.taskType == StaticInviteTask);
+        }
+
+        /// <summary>True when today's invite task is done (a friend invited).</summary>
+        private static bool InviteDone(GameRequest r, DailyTaskTemplate task)
+        {
+            int progress;
+            return task != null && r.Player.TaskProgress.TryGetValue(task.taskId, out progress) && progress >= task.maxProgress;
         }
 
         private static void ReplyInvited(GameRequest r)
@@ -237,17 +243,12 @@ namespace GameServer
         private static void InviteReward(GameRequest r, CSInviteTheReward m)
         {
             DailyTaskTemplate task = InviteTask(r);
-            int progress = 0;
-            if (task != null)
-            {
-                r.Player.TaskProgress.TryGetValue(task.taskId, out progress);
-            }
             if (task != null && r.Player.TasksClaimed.Contains(task.taskId))
             {
                 r.Reply(new SCInviteTheReward { show = 1 });
                 return;
             }
-            if (task == null || progress < task.maxProgress)
+            if (!InviteDone(r, task))
             {
                 r.Fail(SystemCodes.BubbleMessage, "Invite a friend first.");
                 return;

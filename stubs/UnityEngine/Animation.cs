@@ -140,12 +140,8 @@ namespace UnityEngine
                 {
                     return null;
                 }
-                AnimationState made = new AnimationState();
-                made.owner = this;
-                made.clip = found;
-                made.name = name;
-                states.Add(made);
-                return made;
+                AddClip(found, name);
+                return states[states.Count - 1];
             }
         }
 

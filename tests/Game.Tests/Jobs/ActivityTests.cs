@@ -443,11 +443,7 @@ namespace Game.Tests.Jobs
                     run.Do("click Btn_Sure");
                     // The server's reply shows nothing; the bubble, hidden while the ad plays,
                     // stays hidden once it is in: this device's count has reached six.
-                    for (int tries = 0; !run.Log.Contains("SCQueryGuanggaoResult---1010"); tries++)
-                    {
-                        Assert.True(tries < 40, "the ad's result never came:\n" + run.Log);
-                        run.Do("wait 0.5");
-                    }
+                    run.WaitForLog("SCQueryGuanggaoResult---1010");
                     string screen = run.Do("wait 0.5") + run.Do("screen");
                     Assert.DoesNotContain("paopao", screen);
                     Assert.Contains("Item_Engery/Label \"5\"", screen);

@@ -171,15 +171,18 @@ namespace Game.Tests.Jobs
             Do("type Input_RegAccount " + account);
             Do("click StartButton");
             ThroughOpeningToHome();
-            for (int tries = 0; !Log.Contains("[GC]SCAllNotice"); tries++)
+            WaitForLog("[GC]SCAllNotice");
+            return Do("screen");
+        }
+
+        /// <summary>Runs half seconds of game time until the log shows the text.</summary>
+        public void WaitForLog(string text)
+        {
+            for (int i = 0; !Log.Contains(text); i++)
             {
-                if (tries >= 40)
-                {
-                    throw new Xunit.Sdk.XunitException("the notices never came:\n" + Log);
-                }
+                Assert.True(i < 40, "the log never showed \"" + text + "\":\n" + Log);
                 Do("wait 0.5");
             }
-            return Do("screen");
         }
 
         /// <summary>Pages through the opening story a new player sees, until home shows.</summary>

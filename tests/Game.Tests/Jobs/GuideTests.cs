@@ -12,7 +12,7 @@ namespace Game.Tests.Jobs
     public class GuideTests
     {
         /// <summary>Waits (in game time) until the server's state of the account passes the check.</summary>
-        private static void WaitOnServer(GameRun run, string account, Func<PlayerState, bool> check)
+        internal static void WaitOnServer(GameRun run, string account, Func<PlayerState, bool> check)
         {
             for (int tries = 0; tries < 40; tries++)
             {

@@ -228,15 +228,6 @@ namespace Game.Tests.Jobs
         }
 
         /// <summary>Runs the game half a second at a time until its log holds the text.</summary>
-        private static void WaitForLog(GameRun run, string text)
-        {
-            for (int i = 0; !run.Log.Contains(text); i++)
-            {
-                Assert.True(i < 40, "the log never showed \"" + text + "\":\n" + run.Log);
-                run.Do("wait 0.5");
-            }
-        }
-
         [Fact]
         public void ALostConnectionIsReportedAndPlayGoesOnOnceTheServerIsBack()
         {
@@ -259,7 +250,7 @@ namespace Game.Tests.Jobs
                 run.Do("click IconButton_Menu");
                 run.Do("click Face_Menus/Grid/UIMenuItem#9/Background");
                 // The same session is served again: the server saw the mail request after it came back.
-                WaitForLog(run, "SCShowMessage");
+                run.WaitForLog("SCShowMessage");
                 Assert.Contains("Face_Home", run.Do("screen"));
                 lock (server.World)
                 {
@@ -289,18 +280,7 @@ namespace Game.Tests.Jobs
                     Assert.True(i < 10, "no second ping:\n" + run.Log);
                     run.Do("wait 0.5");
                 }
-                for (int i = 0; ; i++)
-                {
-                    lock (server.World)
-                    {
-                        if (server.World.Accounts["dev:ida"].LastSeen > seen)
-                        {
-                            break;
-                        }
-                    }
-                    Assert.True(i < 20, "the server never saw the ping");
-                    run.Do("wait 0.5");
-                }
+                GuideTests.WaitOnServer(run, "ida", p => p.LastSeen > seen);
             }
         }
 
