@@ -11,6 +11,7 @@ namespace UnityPlayer
     /// command's output go to standard output. Ends when the game calls Application.Quit, on
     /// "quit", Ctrl+C, or at the end of the input.
     /// Options: --fb-user &lt;id&gt; (the Facebook user the sign-in stand-in logs in as),
+    /// --fb-friends / --fb-invitable &lt;id,id...&gt; (that user's Facebook friends who play / to invite),
     /// --resources &lt;dir&gt; (the game's data folder, when not the one beside the program).
     /// </summary>
     public static class Program
@@ -29,18 +30,26 @@ namespace UnityPlayer
                 {
                     fbUser = a.Substring("--fb-user=".Length);
                 }
+                else if (a == "--fb-friends" && i + 1 < args.Length)
+                {
+                    Facebook.Unity.FB.TestFriends.AddRange(args[++i].Split(','));
+                }
+                else if (a == "--fb-invitable" && i + 1 < args.Length)
+                {
+                    Facebook.Unity.FB.TestInvitableFriends.AddRange(args[++i].Split(','));
+                }
                 else if (a == "--resources" && i + 1 < args.Length)
                 {
                     UnityEngine.Resources.RootPath = args[++i];
                 }
                 else if (a == "--help" || a == "-h")
                 {
-                    Console.Out.WriteLine("usage: Player [--fb-user <id>] [--resources <dir>]   then type commands on standard input\n" + PlayerHost.Help);
+                    Console.Out.WriteLine("usage: Player [--fb-user <id>] [--fb-friends <ids>] [--fb-invitable <ids>] [--resources <dir>]   then type commands on standard input\n" + PlayerHost.Help);
                     return 0;
                 }
                 else
                 {
-                    Console.Error.WriteLine("unknown option: " + a + " (usage: Player [--fb-user <id>] [--resources <dir>])");
+                    Console.Error.WriteLine("unknown option: " + a + " (usage: Player [--fb-user <id>] [--fb-friends <ids>] [--fb-invitable <ids>] [--resources <dir>])");
                     return 2;
                 }
             }

@@ -7,8 +7,8 @@ namespace Facebook.Unity
 {
     /// <summary>
     /// The Facebook entry points the game calls. Init answers at once; a login signs in the user id
-    /// given in TestUserId (none given: the login is cancelled); Graph calls answer empty lists;
-    /// app requests to named friends are sent while signed in; shares answer cancelled.
+    /// given in TestUserId (none given: the login is cancelled); Graph answers that user and the
+    /// friends given in TestFriends and TestInvitableFriends; app requests to named friends are sent while signed in; shares answer cancelled.
     /// </summary>
     public static class FB
     {
@@ -17,6 +17,14 @@ namespace Facebook.Unity
         /// test). Empty: every login is cancelled.
         /// </summary>
         public static string TestUserId = string.Empty;
+
+        /// <summary>
+        /// Facebook ids of the user's friends who play (Graph /me/friends) and of friends to invite
+        /// (/me/invitable_friends); set by whoever starts the player (or a test). Empty: none.
+        /// </summary>
+        public static List<string> TestFriends = new List<string>();
+
+        public static List<string> TestInvitableFriends = new List<string>();
 
         public static bool IsInitialized { get; private set; }
 
@@ -76,17 +84,55 @@ namespace Facebook.Unity
         }
 
         /// <summary>
-        /// A Graph query: answers an empty list ("data": []) and no picture.
+        /// A Graph query: /me answers the user given in TestUserId, its id and a name; /me/friends
+        /// and /me/invitable_friends answer "data", a list of TestFriends or TestInvitableFriends
+        /// with their names; any other query an empty list. No picture.
         /// </summary>
         public static void API(string query, HttpMethod method, FacebookDelegate<IGraphResult> callback = null, IDictionary<string, string> formData = null)
         {
             Debug.Log("[FB] graph " + method + " " + query);
+            string path = query.Split('?')[0];
             var dict = new Dictionary<string, object>();
-            dict["data"] = new List<object>();
+            string raw;
+            if (path == "/me" && !string.IsNullOrEmpty(TestUserId))
+            {
+                dict["id"] = TestUserId;
+                dict["name"] = NameOf(TestUserId);
+                raw = UserJson(TestUserId);
+            }
+            else
+            {
+                List<string> ids = path == "/me/friends" ? TestFriends : path == "/me/invitable_friends" ? TestInvitableFriends : new List<string>();
+                var data = new List<object>();
+                var users = new List<string>();
+                foreach (string id in ids)
+                {
+                    var user = new Dictionary<string, object>();
+                    user["id"] = id;
+                    user["name"] = NameOf(id);
+                    data.Add(user);
+                    users.Add(UserJson(id));
+                }
+                dict["data"] = data;
+                raw = "{\"data\":[" + string.Join(",", users) + "]}";
+            }
             if (callback != null)
             {
-                callback(new FacebookResult(null, "{\"data\":[]}", dict, false));
+                callback(new FacebookResult(null, raw, dict, false));
             }
+        }
+
+        /// <summary>
+        /// The name a Facebook user goes by here: "User" and the id.
+        /// </summary>
+        private static string NameOf(string id)
+        {
+            return "User " + id;
+        }
+
+        private static string UserJson(string id)
+        {
+            return "{\"id\":\"" + id + "\",\"name\":\"" + NameOf(id) + "\"}";
         }
 
         /// <summary>

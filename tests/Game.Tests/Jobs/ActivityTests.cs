@@ -198,30 +198,6 @@ namespace Game.Tests.Jobs
         }
 
         [Fact]
-        public void AnInvitedFriendWhoJoinedGivesItsBonus()
-        {
-            using (GameRun run = new GameRun())
-            {
-                PlayerState player = Seed(run, "inv");
-                lock (run.Server.World)
-                {
-                    bool first;
-                    run.Server.World.SignIn("fb:777", true, DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), out first);
-                    player.Invited["777"] = "Friend";
-                }
-                run.LoginAs("inv");
-                string screen = OpenActivity(run, 1, "ToggleButton_Get");
-                Assert.Contains("Label_Progress \"1/5\"", screen);
-                run.Do("click ToggleButton_Get");
-                WaitGone(run, "ToggleButton_Get");
-                lock (run.Server.World)
-                {
-                    Assert.Contains(1, player.InviteBonusTaken);
-                }
-            }
-        }
-
-        [Fact]
         public void FiveStarsOpensTheStorePageAndSendsTheRating()
         {
             using (GameRun run = new GameRun())
@@ -484,7 +460,7 @@ namespace Game.Tests.Jobs
         /// the n-th (request gift, login reward, tasks, limit shop, luck wheel, fire king, recharge,
         /// puzzle, notice); returns the screen once it shows the window.
         /// </summary>
-        private static string OpenActivity(GameRun run, int n, string window)
+        internal static string OpenActivity(GameRun run, int n, string window)
         {
             run.WaitFor("IconButton_GiftBox");
             run.Do("click IconButton_GiftBox");

@@ -108,38 +108,40 @@ namespace Game.Tests.Jobs
         }
 
         [Fact]
-        public void InviteWindowShowsTheRewardsAndTheFacebookFriendsToInvite()
+        public void TwoFacebookFriendsAreInvitedAndOneWhoJoinsGivesTheRewardAndTheRequestGift()
         {
-            using (GameRun run = new GameRun("1001", ReturningPlayer("fb:1001")))
+            using (GameRun run = new GameRun("1001", ReturningPlayer("fb:1001"), options: "--fb-invitable 2001,2002"))
             {
                 LoginWithFacebook(run);
-                string window = Open(run, InviteItem, "Window_RequestReward");
+                Open(run, InviteItem, "Window_RequestReward");
+                string window = run.WaitFor("User 2002");
                 Assert.Contains("Invite all your friends for 50 energy, plus 5 for each friend who joins!", window);
+                Assert.Contains("User 2001", window);
 
-                // The sign-in stand-in's Graph answers no Facebook friends: nobody to invite.
                 run.Do("click Window_RequestReward/ToggleButton_Request");
-                run.WaitFor("No friends to invite right now.");
-            }
-        }
+                // The invite finished today's invite task: its reward window comes up.
+                run.WaitFor("Window_RequestComplete");
+                Assert.Contains("app request sent to 2001,2002", run.Log);
+                Assert.Equal(new[] { "2001", "2002" }, Player(run, "fb:1001").Invited.Keys);
 
-        [Fact]
-        public void AnInviteMadeEarlierIsCollectedFromTheInviteWindow()
-        {
-            // Ann was invited earlier (the Facebook invite dialog answers cancelled here), which
-            // finished today's invite task.
-            using (GameRun run = new GameRun("1001", ReturningPlayer("fb:1001", p => { p.Invited["2001"] = "Ann"; p.TaskProgress[1] = 1; })))
-            {
-                LoginWithFacebook(run);
-                string reward = Open(run, InviteItem, "Window_RequestComplete");
-                Assert.Contains("ToggleButton_Get", reward);
+                // User 2001 joins, signing in with Facebook on another device.
+                using (GameRun friend = new GameRun("2001", run.Server))
+                {
+                    friend.WaitFor("FaceBookButton");
+                    friend.Do("click FaceBookButton");
+                    friend.ThroughOpeningToHome();
+                }
+                run.Server.Start(run.Server.Port);
 
-                // The get button ignores a tap within 3 seconds of the login button's.
+                // The get button ignores a tap within 3 seconds of the last one.
                 run.Do("wait 3");
                 run.Do("click Window_RequestComplete/ToggleButton_Get");
-                // The task's 10 energy is granted; the window comes back as complete, with no get.
-                string done = run.WaitFor("Item_Engery/Label \"60\"");
-                Assert.Contains("Window_RequestComplete", done);
-                Assert.DoesNotContain("[button] ToggleButton_Get", done);
+                run.WaitFor("Item_Engery/Label \"60\"");
+                string gift = ActivityTests.OpenActivity(run, 1, "ToggleButton_Get");
+                Assert.Contains("Label_Progress \"1/5\"", gift);
+                run.Do("click ToggleButton_Get");
+                run.WaitFor("Item_Engery/Label \"70\"");
+                Assert.Contains(1, Player(run, "fb:1001").InviteBonusTaken);
             }
         }
 
@@ -224,16 +226,28 @@ namespace Game.Tests.Jobs
         }
 
         [Fact]
-        public void WantedFromTheBadRankNeedsFriendsToAskForHelp()
+        public void AWantedPosterIsPutOnARivalFromTheBadRankWithFriendsAskedToHelp()
         {
-            using (GameRun run = new GameRun("1001", ReturningPlayer("fb:1001", p => p.WantedTokens = 1)))
+            using (GameRun run = new GameRun("1001", ReturningPlayer("fb:1001", p => p.WantedTokens = 1), options: "--fb-friends 1002,1003"))
             {
                 LoginWithFacebook(run);
                 Assert.Contains("Wanted Posters：1", Open(run, BadRankItem, "Captain R"));
                 run.Do("click List/UIBadRankItem#1");
-                // The sign-in stand-in's Graph answers no Facebook friends to ask for help.
-                string screen = run.WaitFor("You have no friends to ask yet.");
-                Assert.DoesNotContain("Window_RequestWanted", screen);
+                // Two confirmations, then the Facebook friends who play are asked to help.
+                run.WaitFor("Use a Wanted Poster now?");
+                run.Do("click Btn_Submit");
+                run.WaitFor("Btn_Submit \"Yes\"");
+                run.Do("click Btn_Submit");
+                string ask = run.WaitFor("Window_RequestWanted");
+                Assert.Contains("Label_Name \"User 1003\"", ask);
+
+                run.Do("click Window_RequestWanted/ToggleButton_Request");
+                run.WaitFor("Wanted Posters：0");
+                Assert.Contains("app request sent to 1002,1003", run.Log);
+                lock (run.Server.World)
+                {
+                    Assert.Equal(Player(run, "fb:1001").Name, run.Server.World.ById["10001"].WantedBy);
+                }
             }
         }
 

@@ -55,7 +55,8 @@ namespace Game.Tests.Jobs
         /// second run there is a restart of the player on the same device (its saved settings stay).
         /// </summary>
         /// <param name="editData">Changes the run's own copy of the game's data (given its Resources folder) before the player starts.</param>
-        public GameRun(string fbUser = null, GameServerHost server = null, Action<string> editData = null, string folder = null)
+        /// <param name="options">More of the player's options, e.g. "--fb-friends 1002,1003".</param>
+        public GameRun(string fbUser = null, GameServerHost server = null, Action<string> editData = null, string folder = null, string options = null)
         {
             if (server == null)
             {
@@ -85,6 +86,10 @@ namespace Game.Tests.Jobs
             {
                 start.ArgumentList.Add("--fb-user");
                 start.ArgumentList.Add(fbUser);
+            }
+            foreach (string option in (options ?? string.Empty).Split(' ', StringSplitOptions.RemoveEmptyEntries))
+            {
+                start.ArgumentList.Add(option);
             }
             start.WorkingDirectory = this.folder;
             start.RedirectStandardInput = true;

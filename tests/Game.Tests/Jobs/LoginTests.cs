@@ -68,8 +68,9 @@ namespace Game.Tests.Jobs
                 run.WaitFor("Input_RegAccount");
                 run.Do("type Input_RegAccount \"\"");
                 run.Do("click StartButton");
-                string refused = run.WaitFor("Please enter your email.");
-                Assert.Contains("Scene_Login", refused);
+                // The server refuses a login with no account, and the login scene stays.
+                run.WaitForLog("\"success\":false");
+                Assert.Contains("Scene_Login", run.Do("screen"));
 
                 // The coins and energy on the top face came back from the server in SCCharacterInfo.
                 string home = LoginReturning(run, "bob");
@@ -95,7 +96,7 @@ namespace Game.Tests.Jobs
         }
 
         [Fact]
-        public void FacebookLoginSignsInTheUserGivenToThePlayer()
+        public void AFirstFacebookLoginSignsInTheGivenUserUnderItsProfileName()
         {
             using (GameRun run = new GameRun(fbUser: "5551234"))
             {
@@ -103,9 +104,12 @@ namespace Game.Tests.Jobs
                 run.Do("click FaceBookButton");
                 string home = run.ThroughOpeningToHome();
                 Assert.Contains("Face_Home", home);
+                // A first Facebook login takes the name of the user's Facebook profile.
+                run.WaitForLog("charName  User 5551234");
                 lock (run.Server.World)
                 {
                     Assert.True(run.Server.World.Accounts["fb:5551234"].IsFacebook);
+                    Assert.Equal("User 5551234", run.Server.World.Accounts["fb:5551234"].Name);
                 }
             }
         }

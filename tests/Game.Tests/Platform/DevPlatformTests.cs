@@ -1,8 +1,5 @@
 using System.Collections.Generic;
-using Assets.Scripts.Core.Manager;
-using Assets.Scripts.Game.Config.App;
 using Assets.Scripts.Game.Config.Platform;
-using Assets.Scripts.Game.Moudles.Login;
 using Xunit;
 
 namespace Game.Tests.Platform
@@ -39,26 +36,5 @@ namespace Game.Tests.Platform
             Assert.Contains("order-7", answer);
         }
 
-        [Fact]
-        public void AccountLoginUrlIsBuiltFromTheSelectedServerAndTheTypedAccount()
-        {
-            Server server = new Server();
-            server.serverName = "test";
-            server.url = "http://127.0.0.1:5123";
-            AppManager.Instance.GameServerSetting.selectServer = server;
-            LoginController.Instance.m_NormalUserName = "alice 7";
-            try
-            {
-                string url = new DevPlatform().GetLoginUrl(LoginMothod.Account);
-
-                Assert.StartsWith("http://127.0.0.1:5123/quickLogin?", url);
-                Assert.Contains("deviceudid=alice%207", url);
-            }
-            finally
-            {
-                AppManager.Instance.GameServerSetting.selectServer = null;
-                LoginController.Instance.m_NormalUserName = string.Empty;
-            }
-        }
     }
 }

@@ -78,11 +78,12 @@ namespace Assets.Scripts.Game.Config.Platform
         }
 
         /// <summary>
-        /// The login type the player signed in with, stored as LoginStoreType after a login.
+        /// The login channel the player signed in with (LoginSDKType), stored as LoginStoreType after
+        /// a login; the typed account is no channel (StoreType.NULL), so no restart signs it in again.
         /// </summary>
         public virtual int GetPlatformType()
         {
-            return loginType;
+            return loginType == LoginMothod.Account ? StoreType.NULL : loginType;
         }
 
         /// <summary>

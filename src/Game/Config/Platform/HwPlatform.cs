@@ -18,7 +18,7 @@ using UnityEngine;
 
 namespace Assets.Scripts.Game.Config.Platform
 {
-    class HwPlatform : BasePlatform
+    public class HwPlatform : BasePlatform
     {
         private static string publickey = "YOUR_GOOGLE_PLAY_PUBLIC_KEY";
 
