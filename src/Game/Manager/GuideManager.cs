@@ -364,7 +364,6 @@ namespace Assets.Scripts.Game.Manager
                         Action onResume = () =>
                         {
                             RunNextStep();
-                            NotificationManager.Instance.Notify(GUIDE_FINISH);
                         };
                         if (!GuideModelLocator.Singleton.isReceivedEnergy)
                         {
@@ -647,7 +646,7 @@ namespace Assets.Scripts.Game.Manager
         public void CompleteGuide()
         {
             // Ending a guide always releases the stage lock and the running state, even when
-            // finished from Start.
+            // finished from Start, and tells home the guide may be finished.
             TopManager.Instance.HideTop(TopManager.TopType.STAGE_LOCK);
             IsRuning = false;
             GameLogger.LogWarning("finish:" + currentGuideId);
@@ -674,6 +673,7 @@ namespace Assets.Scripts.Game.Manager
             }
             currentGuideId = 0;
             currentStepId = 0;
+            NotificationManager.Instance.Notify(GUIDE_FINISH);
         }
         public void GotoNextStep()
         {

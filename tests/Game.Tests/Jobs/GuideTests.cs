@@ -29,7 +29,7 @@ namespace Game.Tests.Jobs
         }
 
         [Fact]
-        public void ANewPlayerIsTalkedToThenPointedAtTheWheelAndARestartResumesThere()
+        public void ANewPlayerIsTalkedToThenPointedAtTheWheelAndARestartResumesThereUpToTheMenu()
         {
             GameServerHost server = new GameServerHost();
             server.Start(0);
@@ -58,6 +58,24 @@ namespace Game.Tests.Jobs
                 again.Do("click Top_GuidePoint/Sprite_Collider");
                 WaitOnServer(again, "gil", p => p.GuidesFinished.Contains(1) && p.GuideSpins == 1);
                 Assert.DoesNotContain("Top_GuidePoint", again.Do("screen"));
+
+                // The third spin starts the build guide; its swipe to the island ends the guide, and
+                // the menu and the gift box come at once, in the same session.
+                string screen = again.Do("click Window_Notice/IconButton_Close");
+                for (int spins = 0; !screen.Contains("Window_EngeryReward") && spins < 6; spins++)
+                {
+                    again.Do("click IconButton_Play");
+                    again.Do("wait 4");
+                    screen = again.Do("screen");
+                }
+                again.Do("click Window_EngeryReward/ToggleButton_Get");
+                for (screen = again.WaitFor("Top_GuideTalk"); screen.Contains("Top_GuideTalk"); screen = again.Do("screen"))
+                {
+                    again.Do("click Top_GuideTalk/Bg_Block");
+                    again.Do("wait 1");
+                }
+                again.Do("drag Sprite_WheelDrag -200 0");
+                Assert.Contains("IconButton_GiftBox", again.WaitFor("IconButton_Menu"));
             }
         }
 
