@@ -285,7 +285,7 @@ namespace Game.Tests.Jobs
         }
 
         [Fact]
-        public void AServerThatLostTheSessionSaysSoAndTheLoginSceneLogsInAgain()
+        public void AServerThatLostTheSessionSaysSoOnAClearLoginSceneThatLogsInAgainAndSpins()
         {
             GameServerHost server = ReturningPlayer("dev:gus");
             int port = server.Port;
@@ -301,13 +301,24 @@ namespace Game.Tests.Jobs
                 {
                     run.Do("click IconButton_Menu");
                     run.Do("click Face_Menus/Grid/UIMenuItem#9/Background");
-                    // SCGameExceptionMsg LOGIN_ERROR: its reason goes to the message top, and the
-                    // game goes back to the login scene.
-                    run.WaitFor("Your session has ended. Please log in again.");
-                    run.WaitFor("StartButton");
+                    // SCGameExceptionMsg LOGIN_ERROR: the game logs out to the login scene, cleared of
+                    // home, and its reason goes to the message top.
+                    string login = run.WaitFor("Your session has ended. Please log in again.");
+                    Assert.Contains("StartButton", login);
+                    Assert.DoesNotContain("Face_Home", login);
                     run.Do("type Input_RegAccount gus");
                     run.Do("click StartButton");
                     run.ThroughOpeningToHome();
+                    // The restarted server knows gus no more: a new home starts the guide, whose
+                    // pointer spins the wheel.
+                    run.WaitFor("Top_GuideTalk");
+                    for (int i = 0; i < 3; i++)
+                    {
+                        run.Do("click Top_GuideTalk/Bg_Block");
+                    }
+                    run.WaitFor("Top_GuidePoint");
+                    run.Do("click Top_GuidePoint/Sprite_Collider");
+                    run.WaitForLog("[GC]SCWheelResult");
                     lock (restarted.World)
                     {
                         Assert.Single(restarted.World.Sessions);

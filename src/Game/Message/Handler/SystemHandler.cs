@@ -2,7 +2,6 @@ using Assets.Scripts.Core.Manager;
 using Assets.Scripts.Core.Utils;
 using Assets.Scripts.Core.World;
 using Assets.Scripts.Game.Moudles.Login;
-using Assets.Scripts.Game.State;
 using Assets.Scripts.Game.Widget;
 using Assets.Scripts.Game.Net;
 
@@ -32,11 +31,12 @@ namespace Assets.Scripts.Game.Message.Handler
             switch (gameExceptionMsg.resultCode)
             {
                 case SystemHandlerType.LOGIN_ERROR:
-                    // The waiting view is hidden first so the tip is not left behind it before the
-                    // state change back to login.
+                    // The waiting view is hidden first so the tip is not left behind it. A log-out
+                    // clears the game's views and data on the way back to login, and the tip then
+                    // shows over the login scene.
                     SceneManager.Instance.HideWaiting();
+                    LoginController.Instance.Logout();
                     TopManager.Instance.ToggleView(TopManager.TopType.MESSAGE, 1, gameExceptionMsg.reason);
-                    StateMachine.Instance.SetActiveState(GameStateType.GT_LOGIN, GameStateType.GT_BOOT, new LoginStateParam());
                     break;
                 case SystemHandlerType.SERVER_ERROR:
                     // Server errors go through the shared disconnect notice instead of showing the

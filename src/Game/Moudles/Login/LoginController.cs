@@ -247,6 +247,8 @@ namespace Assets.Scripts.Game.Moudles.Login
 
             //清理数据
             ClearData();
+            // The reset notices dropped Init's subscriptions; the next login needs them again.
+            Init();
 
             // 清理资源缓存
             GameUtils.ClearResource();
