@@ -250,27 +250,5 @@ namespace Game.Tests.Jobs
                 }
             }
         }
-
-        [Fact]
-        public void ANewPlayerCollectsTheNewbieEnergyOnTheGuide()
-        {
-            using (GameRun run = new GameRun())
-            {
-                run.LoginAs("amy");
-                // The build guide starts after three spins, and first hands out the newbie energy.
-                string screen = run.Do("screen");
-                for (int spins = 0; !screen.Contains("Window_EngeryReward") && spins < 6; spins++)
-                {
-                    run.Do("click IconButton_Play");
-                    run.Do("wait 4");
-                    screen = run.Do("screen");
-                }
-                Assert.Contains("Out of energy?", screen);
-                run.Do("click Window_EngeryReward/ToggleButton_Get");
-                run.Do("wait 1");
-                Assert.True(Player(run, "dev:amy").GuideEnergyTaken);
-                Assert.DoesNotContain("Window_EngeryReward", run.Do("screen"));
-            }
-        }
     }
 }

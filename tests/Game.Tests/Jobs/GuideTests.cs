@@ -59,7 +59,7 @@ namespace Game.Tests.Jobs
                 WaitOnServer(again, "gil", p => p.GuidesFinished.Contains(1) && p.GuideSpins == 1);
                 Assert.DoesNotContain("Top_GuidePoint", again.Do("screen"));
 
-                // The third spin starts the build guide; its swipe to the island ends the guide, and
+                // The third spin starts the build guide, which first hands out the newbie energy; its swipe to the island ends the guide, and
                 // the menu and the gift box come at once, in the same session.
                 string screen = again.Do("click Window_Notice/IconButton_Close");
                 for (int spins = 0; !screen.Contains("Window_EngeryReward") && spins < 6; spins++)
@@ -68,7 +68,9 @@ namespace Game.Tests.Jobs
                     again.Do("wait 4");
                     screen = again.Do("screen");
                 }
+                Assert.Contains("Out of energy?", screen);
                 again.Do("click Window_EngeryReward/ToggleButton_Get");
+                WaitOnServer(again, "gil", p => p.GuideEnergyTaken);
                 for (screen = again.WaitFor("Top_GuideTalk"); screen.Contains("Top_GuideTalk"); screen = again.Do("screen"))
                 {
                     again.Do("click Top_GuideTalk/Bg_Block");
