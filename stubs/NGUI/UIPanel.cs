@@ -29,9 +29,13 @@ public class UIPanel : UIRect
     private float mAlpha = 1f;
     private int mDepth = 0;
     private int mSortingOrder = 0;
+    [SerializeField]
     private UIDrawCall.Clipping mClipping = UIDrawCall.Clipping.None;
+    [SerializeField]
     private Vector4 mClipRange = new Vector4(0f, 0f, 300f, 200f);
+    [SerializeField]
     private Vector2 mClipSoftness = new Vector2(4f, 4f);
+    [SerializeField]
     private Vector2 mClipOffset = Vector2.zero;
 
     /// <summary>Opacity shared by every widget of the panel.</summary>

@@ -5,6 +5,7 @@ using System.IO;
 using System.Reflection;
 using System.Text;
 using System.Text.Json;
+using System.Text.Json.Serialization;
 
 namespace UnityEngine
 {
@@ -174,7 +175,8 @@ namespace UnityEngine
         /// A view whose code needs more than a blank placeholder gives (components it counts,
         /// children it lists), in its plainest form: a ".prefab" file of JSON
         /// {"components": [type names], "children": [{"name": ..., "components": [...], "children": [...]}]};
-        /// a component given as {"type": name, "fields": {...}} carries the serialized field values named,
+        /// a component given as {"type": name, "fields": {...}} carries the serialized field values named
+        /// (public or [SerializeField]; a vector as {"x": ..}, an enum by name),
         /// an Animation given "clips": {name: seconds} has blank clips of those lengths (no art moves).
         /// It stays a placeholder for everything else.
         /// </summary>
@@ -193,6 +195,9 @@ namespace UnityEngine
                 return go;
             }
         }
+
+        /// <summary>A field's value as a prefab file writes it: vectors by their fields, enums by name.</summary>
+        private static readonly JsonSerializerOptions FieldValues = new JsonSerializerOptions { IncludeFields = true, Converters = { new JsonStringEnumConverter() } };
 
         private static GameObject BuildNode(string name, JsonElement node, Transform parent)
         {
@@ -220,8 +225,8 @@ namespace UnityEngine
                     {
                         foreach (JsonProperty field in values.EnumerateObject())
                         {
-                            FieldInfo info = added.GetType().GetField(field.Name);
-                            info.SetValue(added, JsonSerializer.Deserialize(field.Value.GetRawText(), info.FieldType));
+                            FieldInfo info = added.GetType().GetField(field.Name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                            info.SetValue(added, JsonSerializer.Deserialize(field.Value.GetRawText(), info.FieldType, FieldValues));
                         }
                     }
                     if (component.TryGetProperty("clips", out values))
@@ -251,7 +256,7 @@ namespace UnityEngine
                 {
                     continue;
                 }
-                foreach (Type type in assembly.GetExportedTypes())
+                foreach (Type type in assembly.GetTypes())
                 {
                     if ((type.Name == name || type.FullName == name) && typeof(Component).IsAssignableFrom(type))
                     {

@@ -55,6 +55,14 @@ namespace Game.Tests.Jobs
                 Assert.Contains("Btn_Energy \"Energy\"", energy);
                 Assert.Contains("SimpleButton_Buy \"$0.99\"", energy);
                 Assert.Contains("SimpleButton_Buy \"$1.99\"", energy);
+                Assert.DoesNotContain("Label_EnergyValue \"400\"", energy);
+
+                // Two rows fit the list's area: a drag up moves the first row past the end and fills it
+                // with the last pack.
+                run.Do("drag List/ShopItem 0 300");
+                string last = run.WaitFor("Label_EnergyValue \"400\"");
+                Assert.Contains("SimpleButton_Buy \"$4.99\"", last);
+                Assert.Contains("Label_EnergyValue \"150\"", last);
 
                 run.Do("click Btn_Tool");
                 string items = run.WaitFor("Label_Name \"Love x10\"");
@@ -100,7 +108,7 @@ namespace Game.Tests.Jobs
                 run.Do("wait 1.5");
                 run.Do("click Grid/UIActivityItem#3");
                 // Tasks sort by state, then id: the VIP gift (task 3, not yet done) is the third row.
-                string tasks = run.WaitFor("List/UITaskItem");
+                string tasks = run.WaitFor("UITaskItem");
                 Assert.Contains("Label_Title \"VIP gift\"", tasks);
                 run.Do("click List/UITaskItem#3/SimpleButton_Go");
 
