@@ -340,20 +340,25 @@ namespace GameServer
 
         /// <summary>
         /// A build finds puzzle pieces: the config's min..max, each a random piece of the nine.
+        /// The answer lists the pieces found, each once with how many of it were found.
         /// </summary>
         internal static void BuildFragments(GameRequest r)
         {
             PuzzlePieceConfigTemplete config = r.Data.Activity.puzzlePieceConfigTemplete[0];
             int count = r.World.Random.Next(config.minPiece, config.maxPiece + 1);
+            SCGetTreasureFragment reply = new SCGetTreasureFragment();
             for (int i = 0; i < count; i++)
             {
                 int id = r.World.Random.Next(1, PuzzleSize + 1);
-                int has;
-                r.Player.Fragments.TryGetValue(id, out has);
-                r.Player.Fragments[id] = has + 1;
+                r.Player.Fragments[id] = Has(r.Player, id) + 1;
+                MTreasureHuntFragmentInfo found = reply.mTreasureHuntFragmentInfos.Find(f => f.fragmentId == id);
+                if (found == null)
+                {
+                    found = new MTreasureHuntFragmentInfo { fragmentId = id };
+                    reply.mTreasureHuntFragmentInfos.Add(found);
+                }
+                found.hasNumbers++;
             }
-            SCGetTreasureFragment reply = new SCGetTreasureFragment();
-            reply.mTreasureHuntFragmentInfos.AddRange(FragmentList(r.Player));
             r.Reply(reply);
         }
 

@@ -69,7 +69,7 @@ namespace Game.Tests.Jobs
         }
 
         [Fact]
-        public void BuildTakesThePriceAndAddsItsStar()
+        public void BuildTakesThePriceAddsItsStarAndShowsThePiecesItFound()
         {
             using (GameRun run = new GameRun())
             {
@@ -80,10 +80,20 @@ namespace Game.Tests.Jobs
 
                 run.WaitFor("Top/layer_gold/Label \"9,000\"");
                 run.WaitFor("Top/layer_engery/Label \"1\"");
+                run.WaitFor("Window_GePuzzlePieces");
+                int found;
                 lock (run.Server.World)
                 {
                     Assert.Equal(1, p.GetBuilding(1).level);
+                    found = p.Fragments.Count;
                 }
+                // One tap for each kind of piece found, then the window goes.
+                for (int i = 0; i < found; i++)
+                {
+                    run.Do("click SimpleButton_Get");
+                    run.Do("wait 1.5");
+                }
+                Assert.DoesNotContain("Window_GePuzzlePieces", run.Do("screen"));
             }
         }
 
