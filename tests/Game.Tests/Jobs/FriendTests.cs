@@ -243,6 +243,8 @@ namespace Game.Tests.Jobs
 
                 run.Do("click Window_RequestWanted/ToggleButton_Request");
                 run.WaitFor("Wanted Posters：0");
+                // The enemy's row in the bad rank now tells it is wanted.
+                run.WaitFor("\"Already wanted.\"");
                 Assert.Contains("app request sent to 1002,1003", run.Log);
                 lock (run.Server.World)
                 {
