@@ -1,6 +1,7 @@
 // Stand-in for the Facebook SDK for Unity (Facebook.Unity.FB): sign-in, Graph, app requests and feed share, with no network.
 using System;
 using System.Collections.Generic;
+using System.Text.Json;
 using UnityEngine;
 
 namespace Facebook.Unity
@@ -92,47 +93,32 @@ namespace Facebook.Unity
         {
             Debug.Log("[FB] graph " + method + " " + query);
             string path = query.Split('?')[0];
-            var dict = new Dictionary<string, object>();
-            string raw;
+            Dictionary<string, object> dict;
             if (path == "/me" && !string.IsNullOrEmpty(TestUserId))
             {
-                dict["id"] = TestUserId;
-                dict["name"] = NameOf(TestUserId);
-                raw = UserJson(TestUserId);
+                dict = User(TestUserId);
             }
             else
             {
                 List<string> ids = path == "/me/friends" ? TestFriends : path == "/me/invitable_friends" ? TestInvitableFriends : new List<string>();
-                var data = new List<object>();
-                var users = new List<string>();
-                foreach (string id in ids)
-                {
-                    var user = new Dictionary<string, object>();
-                    user["id"] = id;
-                    user["name"] = NameOf(id);
-                    data.Add(user);
-                    users.Add(UserJson(id));
-                }
-                dict["data"] = data;
-                raw = "{\"data\":[" + string.Join(",", users) + "]}";
+                dict = new Dictionary<string, object>();
+                dict["data"] = ids.ConvertAll(id => (object)User(id));
             }
             if (callback != null)
             {
-                callback(new FacebookResult(null, raw, dict, false));
+                callback(new FacebookResult(null, JsonSerializer.Serialize(dict), dict, false));
             }
         }
 
         /// <summary>
-        /// The name a Facebook user goes by here: "User" and the id.
+        /// A Facebook user as Graph gives it: its id and the name it goes by here, "User" and the id.
         /// </summary>
-        private static string NameOf(string id)
+        private static Dictionary<string, object> User(string id)
         {
-            return "User " + id;
-        }
-
-        private static string UserJson(string id)
-        {
-            return "{\"id\":\"" + id + "\",\"name\":\"" + NameOf(id) + "\"}";
+            var user = new Dictionary<string, object>();
+            user["id"] = id;
+            user["name"] = "User " + id;
+            return user;
         }
 
         /// <summary>
