@@ -220,6 +220,8 @@ namespace Game.Tests.Jobs
                 long gold = Gold(run, player);
                 run.Do("click IconButton_Ok");
                 WaitGone(run, "Window_FiveStar");
+                // The window closes before the rating reaches the server.
+                run.WaitForLog("[GC]SCEvaluation");
                 Assert.Contains("Application.OpenURL: " + run.Server.Url + "/rate", run.Log);
                 lock (run.Server.World)
                 {
@@ -320,8 +322,9 @@ namespace Game.Tests.Jobs
                 Assert.Contains("Label_Desc \"Pick a friend to give a piece to.\"", screen);
                 run.Do("click List/UIPuzzleFriendItem#1/IconButton_Give");
                 run.WaitFor("Bubble \"Piece sent!\"");
-                screen = run.WaitFor("UIPieceItem1\n        Label_Num \"1\"");
-                Assert.DoesNotContain("Window_PuzzleFriendList", screen);
+                run.WaitFor("UIPieceItem1\n        Label_Num \"1\"");
+                // The list closes with its closing move, which may outlast the count's update.
+                WaitGone(run, "Window_PuzzleFriendList");
                 lock (run.Server.World)
                 {
                     Assert.Equal(1, player.Fragments[1]);

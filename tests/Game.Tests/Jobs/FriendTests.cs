@@ -76,7 +76,7 @@ namespace Game.Tests.Jobs
         /// <summary>The row of the named friend shows this button.</summary>
         private static bool RowShows(string screen, string name, string button)
         {
-            return Regex.IsMatch(screen, "\"" + name + "\"\\s*\\n\\s*\\[button\\] " + button + "\\b");
+            return Regex.IsMatch(screen, "\\[button\\] DataGroup/" + button + "\\s*\\n\\s*Label_PlayerName \"" + name + "\"");
         }
 
         [Fact]
@@ -89,11 +89,11 @@ namespace Game.Tests.Jobs
                 string list = Open(run, FreeEnergyItem, "Captain R");
                 Assert.True(RowShows(list, "Captain R", "Sprite_Get"), list);
 
-                run.Do("click List/UIFreeEngeryItem#1/Sprite_Get");
+                run.Do("click List/UIFreeEngeryItem#1/DataGroup/Sprite_Get");
                 string taken = run.WaitFor("Item_Engery/Label \"55\"");
                 Assert.True(RowShows(taken, "Captain R", "Sprite_Send"), taken);
 
-                string captainRow = "List/UIFreeEngeryItem#" + (Regex.Matches(taken.Substring(0, taken.IndexOf("\"Captain R\"")), "UIFreeEngeryItem").Count) + "/Sprite_Send";
+                string captainRow = "List/UIFreeEngeryItem#" + (Regex.Matches(taken.Substring(0, taken.IndexOf("\"Captain R\"")), "UIFreeEngeryItem").Count) + "/DataGroup/Sprite_Send";
                 run.Do("click " + captainRow);
                 run.Do("wait 1");
                 string given = run.Do("screen");
@@ -101,7 +101,7 @@ namespace Game.Tests.Jobs
                 Assert.True(Player(run, "fb:1001").EnergySentToday.Contains("10001"));
                 // Captain R sends its gift back; once taken, this day is done with him.
                 Assert.True(RowShows(given, "Captain R", "Sprite_Get"), given);
-                run.Do("click List/UIFreeEngeryItem#1/Sprite_Get");
+                run.Do("click List/UIFreeEngeryItem#1/DataGroup/Sprite_Get");
                 string done = run.WaitFor("Item_Engery/Label \"60\"");
                 Assert.False(RowShows(done, "Captain R", "Sprite_Send") || RowShows(done, "Captain R", "Sprite_Get"), done);
             }
@@ -217,6 +217,8 @@ namespace Game.Tests.Jobs
                 string rank = Open(run, BadRankItem, "Captain R");
                 Assert.Matches("\"Captain R\"[\\s\\S]*Label_AttackNum \"3\"[\\s\\S]*\"Lady Luna\"[\\s\\S]*Label_AttackNum \"1\"", rank);
                 Assert.Contains("Wanted Posters：0", rank);
+                Assert.DoesNotContain("No rivals yet.", rank);
+                Assert.DoesNotContain("Nobody has attacked you.", rank);
 
                 // With no poster left, picking a rival explains what a poster does.
                 run.Do("click List/UIBadRankItem#1");

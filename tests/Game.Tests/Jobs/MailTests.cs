@@ -55,12 +55,16 @@ namespace Game.Tests.Jobs
         [Fact]
         public void MailboxShowsAttacksStealsAndGiftsAndCollectingAGiftGrantsAndRemovesIt()
         {
+            // Eleven attacks and steals, 5 hours apart, then the oldest mail, a gift: more mails
+            // than the list has rows, so the gift is reached by dragging.
             GameServerHost server = ServerWithPlayer("mia", (w, p) =>
             {
                 long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
-                w.AddMail(p, 1, w.Find("10001"), now);
-                w.AddMail(p, 2, w.Find("10002"), now);
-                w.AddMail(p, 3, w.Find("10003"), now, PlayerState.Energy, 5);
+                w.AddMail(p, 3, w.Find("10003"), now - 60 * 3600000L, PlayerState.Energy, 5);
+                for (int i = 0; i < 11; i++)
+                {
+                    w.AddMail(p, i % 2 + 1, w.Find("1000" + (i % 2 + 1)), now - i * 5 * 3600000L);
+                }
             });
             using (GameRun run = new GameRun(server: server))
             {
@@ -69,10 +73,16 @@ namespace Game.Tests.Jobs
                 int energy = mia.EnergyCount;
                 MenuEntry(run, 9);
 
-                string mailbox = run.WaitFor("Old Tom accepted your invite!");
-                Assert.Contains("Captain Rex attacked your island!", mailbox);
+                string mailbox = run.WaitFor("Captain Rex attacked your island!");
                 Assert.Contains("Lady Luna stole your coins!", mailbox);
-                Assert.Contains("Old Tom accepted your invite! Here is your energy.", mailbox);
+                Assert.DoesNotContain("Old Tom accepted your invite!", mailbox);
+                Assert.DoesNotContain("No mail yet.", mailbox);
+
+                for (int i = 0; i < 6 && !run.Do("screen").Contains("Old Tom accepted your invite! Here is your energy."); i++)
+                {
+                    run.Do("drag List/UIMsgItem 0 300");
+                }
+                run.WaitFor("Old Tom accepted your invite! Here is your energy.");
 
                 run.Do("click ToggleButton_Reward");
                 Assert.Contains("x5", run.WaitFor("Window_ReceiveReward"));
@@ -83,7 +93,7 @@ namespace Game.Tests.Jobs
                 Assert.DoesNotContain("Old Tom accepted your invite!", after);
                 lock (run.Server.World)
                 {
-                    Assert.Equal(2, mia.Mail.Count);
+                    Assert.Equal(11, mia.Mail.Count);
                     Assert.Equal(energy + 5, mia.EnergyCount);
                 }
             }

@@ -41,7 +41,7 @@ namespace Game.Tests.Jobs
         /// </summary>
         private static List<string> Rows(string screen)
         {
-            List<string> rows = new List<string>(screen.Split("List/AttackRevengeItem"));
+            List<string> rows = new List<string>(screen.Split("AttackRevengeItem\n"));
             rows.RemoveAt(0);
             return rows;
         }
@@ -367,7 +367,7 @@ namespace Game.Tests.Jobs
                 string target = Regex.Match(first, "Face_Attack[\\s\\S]*?Label_Name \"([^\"]*)\"").Groups[1].Value;
 
                 run.Do("click ToggleButton_Friend");
-                List<string> rows = Rows(run.WaitFor("List/AttackRevengeItem"));
+                List<string> rows = Rows(run.WaitFor("AttackRevengeItem\n"));
 
                 // Every other player of the server is a friend here; the current target's button is off.
                 Assert.Contains("CSWheelFriendList", run.Log);
@@ -400,7 +400,7 @@ namespace Game.Tests.Jobs
                 Assert.DoesNotContain("CSWheelFriendList", run.Log);
 
                 run.Do("click ToggleButton_Revenge");
-                List<string> rows = Rows(run.WaitFor("List/AttackRevengeItem"));
+                List<string> rows = Rows(run.WaitFor("AttackRevengeItem\n"));
 
                 // The current target first (with the random button), then the attackers, most
                 // attacks first.
