@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Text.RegularExpressions;
 using Assets.Scripts.Game.Message;
 using GameServer;
 using Xunit;
@@ -219,16 +218,10 @@ namespace Game.Tests.Jobs
                 string screen = run.WaitFor("Window_FiveStar");
                 Assert.Contains("Label_CoinCount \"10000\"", screen);
                 long gold = Gold(run, player);
-                // The server already sent one SCEvaluation, the prompt that opened the window.
-                int answers = Regex.Matches(run.Log, Regex.Escape("[GC]SCEvaluation")).Count;
                 run.Do("click IconButton_Ok");
                 WaitGone(run, "Window_FiveStar");
                 // The window closes before the rating reaches the server.
-                for (int i = 0; Regex.Matches(run.Log, Regex.Escape("[GC]SCEvaluation")).Count == answers; i++)
-                {
-                    Assert.True(i < 40, "the rating was never answered:\n" + run.Log);
-                    run.Do("wait 0.5");
-                }
+                GuideTests.WaitOnServer(run, "fiv", p => p.Evaluated);
                 Assert.Contains("Application.OpenURL: " + run.Server.Url + "/rate", run.Log);
                 lock (run.Server.World)
                 {
