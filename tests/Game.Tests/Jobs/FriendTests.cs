@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text.RegularExpressions;
 using GameServer;
 using Xunit;
@@ -88,6 +89,8 @@ namespace Game.Tests.Jobs
                 Assert.Contains("Item_Engery/Label \"50\"", home);
                 string list = Open(run, FreeEnergyItem, "Captain R");
                 Assert.True(RowShows(list, "Captain R", "Sprite_Get"), list);
+                // A friend's row shows none of the invite slot's parts.
+                Assert.DoesNotContain("NoDataGroup", list.Split("UIFreeEngeryItem").Single(r => r.Contains("\"Captain R\"")));
 
                 run.Do("click List/UIFreeEngeryItem#1/DataGroup/Sprite_Get");
                 string taken = run.WaitFor("Item_Engery/Label \"55\"");

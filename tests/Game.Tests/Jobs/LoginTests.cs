@@ -211,7 +211,8 @@ namespace Game.Tests.Jobs
             {
                 LoginReturning(run, "erin");
                 run.Do("key Escape");
-                run.WaitFor("Leave the island for now?");
+                // The quit alert has no "Don't show again" box.
+                Assert.DoesNotContain("Label_NoRemmind", run.WaitFor("Leave the island for now?"));
                 run.Do("click Btn_Cancle");
                 string playing = run.Do("screen");
                 Assert.DoesNotContain("Leave the island for now?", playing);

@@ -159,6 +159,9 @@ namespace Game.Tests.Jobs
 
                 run.Do("click EditNameButton");
                 run.Do("type Input_UpdateAccount Olga");
+                // The portraits show only once Edit is pressed.
+                Assert.DoesNotContain("HeadIconList", card);
+                run.Do("click EditButton");
                 run.Do("click HeadIconList/Item_Image#3");
                 run.Do("click Window_PlayerInfo/IconButton");
 

@@ -95,9 +95,10 @@ namespace Game.Tests.Jobs
         {
             using (GameRun run = new GameRun(server: ServerWith("early", 2, 1000, 0, 0)))
             {
-                string map = OpenMap(run);
+                string map = OpenMap(run, "Label_MinerDes");
                 Assert.Contains("Label_MinerDes \"Reach island 3 to open the piggy bank.\"", map);
                 Assert.DoesNotContain("Label_Bank", map);
+                Assert.DoesNotContain("Label_MoneyLimit", map);
 
                 run.Do("click IconButton_Lock");
                 string tip = run.WaitFor("UINPCTalk");
@@ -143,8 +144,11 @@ namespace Game.Tests.Jobs
             return server;
         }
 
-        /// <summary>Logs in and opens the map from the home menu; returns the map screen.</summary>
-        private static string OpenMap(GameRun run)
+        /// <summary>
+        /// Logs in and opens the map from the home menu; returns the map screen once it shows the
+        /// text given (the piggy bank's limit, or below island 3 its lock's text).
+        /// </summary>
+        private static string OpenMap(GameRun run, string shown = "Label_MoneyLimit")
         {
             string account;
             lock (run.Server.World)
@@ -154,7 +158,7 @@ namespace Game.Tests.Jobs
             run.LoginAs(account);
             run.Do("click IconButton_Menu");
             run.Do("click Face_Menus/Grid/UIMenuItem#3/Background");
-            return run.WaitFor("Label_MoneyLimit");
+            return run.WaitFor(shown);
         }
     }
 }

@@ -56,6 +56,8 @@ namespace Game.Tests.Jobs
                 Assert.Contains("SimpleButton_Buy \"$0.99\"", energy);
                 Assert.Contains("SimpleButton_Buy \"$1.99\"", energy);
                 Assert.DoesNotContain("Label_EnergyValue \"400\"", energy);
+                // An energy row shows none of the coin or item rows' labels.
+                Assert.DoesNotContain("Label_CoinValue", energy);
 
                 // Two rows fit the list's area: a drag up moves the first row past the end and fills it
                 // with the last pack.
@@ -142,6 +144,8 @@ namespace Game.Tests.Jobs
                 Assert.Contains("Label_CoinValue \"50,000\"", lack);
                 Assert.Contains("SimpleButton_Buy \"$2.99\"", lack);
                 Assert.DoesNotContain("500,000", lack);
+                // A coin pack shows none of the month card's figures.
+                Assert.DoesNotContain("Label_MothCardValue", lack);
 
                 // The link opens the whole shop on its first tab, as WindowLack.OnShop asks.
                 run.Do("click Label_GoShop");

@@ -364,6 +364,8 @@ namespace Game.Tests.Jobs
                 }
                 SpinUntil(run, "SCWheelResultAttack", 25);
                 string first = run.WaitFor("UIFireClickItem");
+                // No target of this server is wanted, so no bounty shows.
+                Assert.DoesNotContain("Label_WantedReward", first);
                 string target = Regex.Match(first, "Face_Attack[\\s\\S]*?Label_Name \"([^\"]*)\"").Groups[1].Value;
 
                 run.Do("click ToggleButton_Friend");
