@@ -38,8 +38,8 @@ public class AutoWidgetScale : MonoBehaviour
             float fCurScale = 1;
             if (screenDirection == ScreenDirection.Landscape)
             {
-                // Landscape example: 1280x720 gives 720*720/1280 = 405, then 405/1280 ≈ 0.32.
-                float screenWidth = (normalWidth * Screen.height / Screen.width);
+                // Landscape example: 1280x720 gives 720*1280/720 = 1280, then 1280/1280 = 1.
+                float screenWidth = (normalWidth * Screen.width / Screen.height);
                 fCurScale = screenWidth / normalHeight;
 
             }
