@@ -42,6 +42,14 @@ namespace Assets.Scripts.Core.Load
 			{
 				return;
 			}
+			if (downList.Count == 0)
+			{
+				if (commpleteCallBack != null)
+				{
+					commpleteCallBack(LoaderEvent.Complete);
+				}
+				return;
+			}
 			isWorking = true;
 			string path;
 
