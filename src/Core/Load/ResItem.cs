@@ -164,7 +164,7 @@ namespace Assets.Scripts.Core.Load
 			{
 				bytes = mContentData;
 			}
-			else if (fileType == FileType.res_text)
+			else if (fileType == FileType.res_text || fileType == FileType.res_bytes || fileType == FileType.res_texture2D)
 			{
 				//加载本地文件
 				if (fullLoadUrl.IndexOf("jar:", StringComparison.Ordinal) == -1)
