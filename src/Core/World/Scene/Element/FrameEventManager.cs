@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Assets.Scripts.Core.Base;
 using Assets.Scripts.Core.Load;
 using Assets.Scripts.Core.World.Scene.Element.Command;
@@ -55,7 +56,7 @@ namespace Assets.Scripts.Core.World.Scene.Element
                 return;
             }
             // Loading is asynchronous, so a second call made before the callback runs passes the
-            // key check and its Add then throws on the duplicate.
+            // key check and its callback then replaces the stored entry.
             AssetsManager.Instance.LoadFrameEvent(frameEventDataName, delegate(TextAsset textAsset)
             {
                 if (textAsset != null)
@@ -66,7 +67,7 @@ namespace Assets.Scripts.Core.World.Scene.Element
                         frameEventDataName
                     );
                     
-                    frameEventDataDict.Add(frameEventDataName, tempList);
+                    frameEventDataDict[frameEventDataName] = tempList;
                     
                     Resources.UnloadAsset(textAsset);
                 }
@@ -186,7 +187,7 @@ namespace Assets.Scripts.Core.World.Scene.Element
                 {
                     Dictionary<int, ModelData> tempDic = ParseModelConfig(textAsset.text);
 
-                    modelDataDict.Add(name, tempDic);
+                    modelDataDict[name] = tempDic;
                         
                     Resources.UnloadAsset(textAsset);
                 }
@@ -230,14 +231,14 @@ namespace Assets.Scripts.Core.World.Scene.Element
                     ModelData data = new ModelData();
                     data.Type          = int.Parse(type);
                     data.Rotation      = int.Parse(angle);
-                    // float.Parse follows the current culture, so a comma-decimal locale reads
-                    // "1.5" differently or fails.
-                    data.Scale         = float.Parse(scale);
-                    data.Pos           = float.Parse(pos);
-                    data.Height        = float.Parse(height);
-                    data.Offset        = float.Parse(offset);
-                    data.OffsetY       = float.Parse(offsetY);
-                    data.TextureScale  = float.Parse(textureScale);
+                    // float.Parse uses the invariant culture, so "." is the decimal separator
+                    // whatever the device locale.
+                    data.Scale         = float.Parse(scale, CultureInfo.InvariantCulture);
+                    data.Pos           = float.Parse(pos, CultureInfo.InvariantCulture);
+                    data.Height        = float.Parse(height, CultureInfo.InvariantCulture);
+                    data.Offset        = float.Parse(offset, CultureInfo.InvariantCulture);
+                    data.OffsetY       = float.Parse(offsetY, CultureInfo.InvariantCulture);
+                    data.TextureScale  = float.Parse(textureScale, CultureInfo.InvariantCulture);
                     modelDataDict.Add(data.Type, data);
                 }
                 else
@@ -297,7 +298,7 @@ namespace Assets.Scripts.Core.World.Scene.Element
 
                     ModelScale data = new ModelScale();
                     data.Name          = name;
-                    data.Scale         = float.Parse(scale);
+                    data.Scale         = float.Parse(scale, CultureInfo.InvariantCulture);
                     modelScaleDataDict.Add(data.Name, data);
                 }
                 else
