@@ -164,8 +164,8 @@ namespace Assets.Scripts.Core.World.View
             {
                 if (value == -1)
                 {
-                    // With no active views CurrentView is -1, so this lookup throws.
-                    HideCurrentOpen(ViewMap[CurrentView].ViewLevel);
+                    // With no active views CurrentView is -1 and there is nothing to hide.
+                    if (CurrentView != -1) HideCurrentOpen(ViewMap[CurrentView].ViewLevel);
                     return;
                 }
 
