@@ -138,9 +138,12 @@ namespace Assets.Scripts.Game.Manager
             int canGetExchangeCoin = 0;
             for (int i = 1; i <= currentIslandId - 1; i++)
             {
-                // Throws if any earlier island has no MIslandDigMine, since the result is used
-                // without a null check.
+                // An earlier island without an MIslandDigMine adds nothing.
                 MIslandDigMine mDigMine = Singleton.GetMIslandDigMineByIslandId(i);
+                if (mDigMine == null)
+                {
+                    continue;
+                }
                 int startDigMineId = mDigMine.digMineId;
                 // An island without a template for its current miner adds nothing.
                 DigMineTemplate tem = Singleton.GetDigMineTemplateByIslandIdAndMinerId(i, startDigMineId);
