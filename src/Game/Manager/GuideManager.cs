@@ -204,7 +204,7 @@ namespace Assets.Scripts.Game.Manager
             }
             bool needRun = false;
             // Resumes a saved guide only if the server has not already marked it finished.
-            if (currentGuideId != 0 && !GuideModelLocator.Singleton.hasFinishedList.Contains(currentGuideId))
+            if (currentGuideId != 0 && (GuideModelLocator.Singleton.hasFinishedList == null || !GuideModelLocator.Singleton.hasFinishedList.Contains(currentGuideId)))
             {
                 NewbieTemplate tmpl = this.GetNewbieTemplate(currentGuideId);
                 if (tmpl == null)
@@ -233,9 +233,9 @@ namespace Assets.Scripts.Game.Manager
                             {
                                 currentSteps.RemoveAt(0);
                                 steps -= 1;
-                                // If the skipped step was the last one, this reads past the end of
-                                // the list.
-                                currentStepId = currentSteps[0];
+                                // If the skipped step was the last one, no step is left and the
+                                // guide completes below.
+                                currentStepId = currentSteps.Count > 0 ? currentSteps[0] : 0;
                             }
                             else
                             {
