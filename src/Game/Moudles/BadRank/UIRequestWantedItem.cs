@@ -34,6 +34,7 @@ namespace Assets.Scripts.Game.Moudles.BadRank
             base.OnData();
             frienData = Data as FaceBookPlayerData;
             nameLabel.text = RoleManager.Singleton.GetNameByLength(frienData.name);
+            UpdateState();
         }
 
         protected override void OnItemClick(object sender, EventArgs e)
