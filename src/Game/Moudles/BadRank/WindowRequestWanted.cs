@@ -151,6 +151,7 @@ namespace Assets.Scripts.Game.Moudles.BadRank
                 {
                     if (state != 1)
                     {
+                        SetLoading(false, 5);
 
                         BubbleManager.Instance.ShowBubble(Lang.GetValue(MoudleName.badRank, "requestFail"));
                         return;
