@@ -160,19 +160,23 @@ namespace Assets.Scripts.Game.Moudles.Common
 
         private void onOk(object sender, EventArgs e)
         {
+            Action<bool> callback = onCallback;
+            onCallback = null;
             CloseTween();
-            if (onCallback != null)
+            if (callback != null)
             {
-                onCallback(true);
+                callback(true);
             }
         }
 
         private void onCancle(object sender, EventArgs e)
         {
+            Action<bool> callback = onCallback;
+            onCallback = null;
             CloseTween();
-            if (onCallback != null)
+            if (callback != null)
             {
-                onCallback(false);
+                callback(false);
             }
         }
 
