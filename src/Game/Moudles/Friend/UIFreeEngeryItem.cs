@@ -115,9 +115,12 @@ namespace Assets.Scripts.Game.Moudles.Friend
                 sendEngerySprite.gameObject.SetActive(false);
                 getEngerySprite.gameObject.SetActive(false);
             }
-            // Runs after either branch, so the portrait uses the local player's icon and VIP flag,
-            // overriding the value set for real friends above.
-            charImageItem.SetData(PlayerModelLocator.Instance.charIcon, friendData.thridUUID, PlayerModelLocator.Instance.vip);
+            // Placeholder rows use the local player's icon and VIP flag for the portrait;
+            // real friends keep the value set above.
+            if (friendData.thridUUID == "-1")
+            {
+                charImageItem.SetData(PlayerModelLocator.Instance.charIcon, friendData.thridUUID, PlayerModelLocator.Instance.vip);
+            }
         }
 
         /// <summary>
