@@ -38,6 +38,7 @@ namespace Assets.Scripts.Game.Moudles.Friend
         protected override void OnShow()
         {
             base.OnShow();
+            ShareAction = null;
             if (Data == null)
             {
                 return;
