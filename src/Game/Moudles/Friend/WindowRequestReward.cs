@@ -29,6 +29,7 @@ namespace Assets.Scripts.Game.Moudles.Friend
         SimpleButton requestBtn;
         string[] ids;
         bool isSelectAll = false;
+        int batchStart = 0;
 
         FriendTemplate ft;
 
@@ -254,6 +255,7 @@ namespace Assets.Scripts.Game.Moudles.Friend
                 Hide();
                 NetManager.SendMessage(new CSInviteFriendList());
             };
+            batchStart = 0;
 
 
             // The first 50 ids go out first; the rest are sent from that batch's success callback,
@@ -262,10 +264,9 @@ namespace Assets.Scripts.Game.Moudles.Friend
             {
                 Action back = () =>
                 {
-                    // Everything from index 50 onward goes in one call, so only two batches
-                    // happen; more than 100 chosen would make the second batch exceed 50.
-                    List<string> lists = listData.GetRange(50, listData.Count - 50);
-                    OnInvite(lists, true, endBack);
+                    // Everything from index 50 onward goes out in batches of at most 50, each
+                    // sent from the previous batch's success callback.
+                    SendBatch(50, endBack);
                 };
                 List<string> list = listData.GetRange(0, 50);
                 OnInvite(list, false, back);
@@ -300,9 +301,9 @@ namespace Assets.Scripts.Game.Moudles.Friend
                     }
                 }
                 m.thridUUID.AddRange(sArray.ToList());
-                // Names are taken from the front of listName by the count returned. This matches
-                // ids only for the first batch; the second batch still reads names from index 0.
-                m.thridName.AddRange(listName.GetRange(0, sArray.Length));
+                // Names are taken from listName starting at the current batch's offset, by the
+                // count returned.
+                m.thridName.AddRange(listName.GetRange(batchStart, sArray.Length));
                 NetManager.SendMessage(m);
                 if(callback!=null)
                 {
@@ -332,6 +333,21 @@ namespace Assets.Scripts.Game.Moudles.Friend
 
        
             });
+        }
+
+        private void SendBatch(int start, Action endBack)
+        {
+            batchStart = start;
+            int count = Math.Min(50, listData.Count - start);
+            List<string> batch = listData.GetRange(start, count);
+            if (start + count >= listData.Count)
+            {
+                OnInvite(batch, true, endBack);
+            }
+            else
+            {
+                OnInvite(batch, false, () => SendBatch(start + count, endBack));
+            }
         }
 
         void OnClose(object sender, EventArgs e)
