@@ -126,7 +126,7 @@ namespace Assets.Scripts.Game.Moudles.Guide
             // the list end.
             bool hasnotherhero = step < dialogueTemplate.steps.Count && dialogueTemplate.steps[step] != 0;
 
-            bool hasAnotherContent = contentCount < stepTemplate.contents.Count && !string.IsNullOrEmpty(stepTemplate.contents[contentCount]);
+            bool hasAnotherContent = stepTemplate != null && contentCount < stepTemplate.contents.Count && !string.IsNullOrEmpty(stepTemplate.contents[contentCount]);
 
             if (!hasnotherhero && !hasAnotherContent)
             {
