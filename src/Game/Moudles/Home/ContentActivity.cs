@@ -412,8 +412,8 @@ namespace Assets.Scripts.Game.Moudles.Home
             //清除本地缓存时间戳，写入指定红点时间
             RedTipsManager.Singleton.SetFirstLocalActivityRedClicked(13);
             var redTipsInfo = RedTipsManager.Singleton.GetMRedTipsInfoByType(13);
-            // Throws if the server never sent a type 13 red-dot entry.
-            int times = redTipsInfo.times;
+            // A missing type 13 red-dot entry counts as zero.
+            int times = redTipsInfo != null ? redTipsInfo.times : 0;
             // Clear the dot right away only when the server count is also zero; otherwise the
             // server value stands.
             if (times == 0)//没有必要再刷新UI，后台下一次也没有
@@ -462,7 +462,7 @@ namespace Assets.Scripts.Game.Moudles.Home
             //清除本地缓存时间戳，写入指定红点时间
             RedTipsManager.Singleton.SetFirstLocalActivityRedClicked(10);
             var redTipsInfo = RedTipsManager.Singleton.GetMRedTipsInfoByType(10);
-            int times = redTipsInfo.times;
+            int times = redTipsInfo != null ? redTipsInfo.times : 0;
             if (times == 0)//没有必要再刷新UI，后台下一次也没有
             {
                 redItemDict[10].SetRed(0);
@@ -482,7 +482,7 @@ namespace Assets.Scripts.Game.Moudles.Home
             //清除本地缓存时间戳，写入指定红点时间
             RedTipsManager.Singleton.SetFirstLocalActivityRedClicked(11);
             var redTipsInfo = RedTipsManager.Singleton.GetMRedTipsInfoByType(11);
-            int times = redTipsInfo.times;
+            int times = redTipsInfo != null ? redTipsInfo.times : 0;
             if (times == 0)//没有必要再刷新UI，后台下一次也没有
             {
                 redItemDict[11].SetRed(0);
@@ -524,7 +524,7 @@ namespace Assets.Scripts.Game.Moudles.Home
             //清除本地缓存时间戳，写入指定红点时间
             RedTipsManager.Singleton.SetFirstLocalActivityRedClicked(15);
             var redTipsInfo = RedTipsManager.Singleton.GetMRedTipsInfoByType(15);
-            int times = redTipsInfo.times;
+            int times = redTipsInfo != null ? redTipsInfo.times : 0;
             if (times == 0)//没有必要再刷新UI，后台下一次也没有
             {
                 redItemDict[15].SetRed(0);
