@@ -202,13 +202,13 @@ namespace Assets.Scripts.Game.Moudles.Home
                 this.starLabel.text = simpleInfo.star.ToString();
 
                 bool currentItemIsWanted = false;
-                // The loop stops at the first wanted entry. An empty enemy list leaves the bounty
+                // The loop stops at the entry matching the current target. An empty enemy list leaves the bounty
                 // marker hidden.
                 foreach(MEnemyInfo info in Assets.Scripts.Game.Message.ModelLocator.WheelModelLocator.Instance.attackMEnemyInfos)
                 {
-                    currentItemIsWanted = info.isWanted;
-                    if(currentItemIsWanted)
+                    if(info.channelUserId == simpleInfo.channelUserId)
                     {
+                        currentItemIsWanted = info.isWanted;
                         break;
                     }
                 }
