@@ -109,7 +109,7 @@ namespace Assets.Scripts.Game.Moudles.Home
             AddChildMouseClickEvent("Sprite_InfoBg", OnShowPlayerInfoWindow);
             UIView.AddMouseClickEvent(blockSprite.gameObject, OnClickBg);
             UIView.AddMouseDragEvent(blockSprite.gameObject, OnDragToWheel);
-            // This subscription is not removed in OnDestroy, unlike the others.
+            // Every subscription here is removed in OnDestroy.
             NotificationManager.Instance.Subscribe("WINDOW_CLOSE_NOTICE", OnWindowClose);
             NotificationManager.Instance.Subscribe(NotificationType.SCFREEENERGY_FRIENDS, SCFreeEnergyFriends);
             NotificationManager.Instance.Subscribe("SCRedTips", SCRedTips);
@@ -137,6 +137,7 @@ namespace Assets.Scripts.Game.Moudles.Home
         protected override void OnDestroy()
         {
             base.OnDestroy();
+            NotificationManager.Instance.UnSubscribe("WINDOW_CLOSE_NOTICE", OnWindowClose);
             NotificationManager.Instance.UnSubscribe("SCRedTips", SCRedTips);
             NotificationManager.Instance.UnSubscribe("SCUpdateRedTips", SCUpdateRedTips);
             NotificationManager.Instance.UnSubscribe(NotificationType.SCFREEENERGY_FRIENDS, SCFreeEnergyFriends);
@@ -400,8 +401,7 @@ namespace Assets.Scripts.Game.Moudles.Home
         }
 
         /// <summary>
-        /// The clicked flag is set before the platform check, so it is recorded even if the method
-        /// returns early.
+        /// The clicked flag is set before the platform check.
         /// </summary>
         void OnFriend()
         {
@@ -410,16 +410,17 @@ namespace Assets.Scripts.Game.Moudles.Home
             RedTipsManager.Singleton.SetFirstLocalActivityRedClicked(4);
 
             // Off platform 3, the local badge is cleared only when the server count for type 4 is
-            // zero. A nonzero count returns early and friends never open.
+            // zero. A nonzero count leaves the badge as it is.
             if (platformType != 3)
             {
                 MRedTipsInfo mInfo = RedTipsManager.Singleton.GetMRedTipsInfoByType(4);
-                int times = mInfo.times;
-                if (times != 0)
-                    return;
-                // Index 3 is the friend item, matching type 4 in RefreshMenuItemRed.
-                redItems[3].ShowRed(0);
-                RefreshMenuRed();
+                int times = mInfo != null ? mInfo.times : 0;
+                if (times == 0)
+                {
+                    // Index 3 is the friend item, matching type 4 in RefreshMenuItemRed.
+                    redItems[3].ShowRed(0);
+                    RefreshMenuRed();
+                }
             }
            FuncOpenManager.Singleton.OpenFriends();
         }
