@@ -163,6 +163,7 @@ namespace Assets.Scripts.Game.Moudles.Home
                     if (obj != null)
                     {
                         ViewRoot = UnityEngine.Object.Instantiate(obj);
+                        IsLandData = theLandData;
                         if (isChangeParent)
                         {
                             ChangeDepth(ParnetRenderQueue);
