@@ -76,7 +76,12 @@ namespace Assets.Scripts.Game.Moudles.Home
                 {
                     if (obj != null)
                     {
+                        if (ViewRoot != null)
+                        {
+                            UnityEngine.Object.Destroy(ViewRoot);
+                        }
                         ViewRoot = GameObject.Instantiate(obj) as GameObject;
+                        petAnim = ViewRoot.GetComponent<Animation>();
                         ViewRoot.transform.parent = parent.transform;
                         ViewRoot.transform.localScale = Vector3.one;
                         // The sleeping model is placed 160 units lower than the awake one.
@@ -88,6 +93,7 @@ namespace Assets.Scripts.Game.Moudles.Home
                         {
                             ViewRoot.transform.localPosition = Vector3.zero;
                         }
+                        MoveManager.Singleton.PlayAnimation(ViewRoot, GetAnimNameByIdAndStatus(petId, state), false, null, WrapMode.Loop, true);
                     }
                 });
             }
@@ -99,8 +105,8 @@ namespace Assets.Scripts.Game.Moudles.Home
                 // restarting it.
                 if (petId != currentPetId || state != currentState)
                 {
-                    // petAnim is taken once in OnInitComponents, so this plays on that object even
-                    // after ViewRoot has been replaced.
+                    // petAnim is refreshed whenever ViewRoot is replaced, so this plays on the
+                    // current model.
                     MoveManager.Singleton.PlayAnimation(petAnim.gameObject, anim, false, null, WrapMode.Loop, true);
                 }
             }
@@ -116,9 +122,9 @@ namespace Assets.Scripts.Game.Moudles.Home
             string tempPath = string.Empty;
             if (petId == 1)
             {
-                // Only pet id 1 has models: state 1 uses the awake prefab and every other state
-                // uses the sleep prefab. Other ids give an empty path.
-                tempPath = petstatus == 1 ? "panda/pandaObj" : "pandasleep/pandersleep";
+                // Only pet id 1 has models: the sleep state uses the sleep prefab and every other
+                // state uses the awake prefab. Other ids give an empty path.
+                tempPath = petstatus != (int)PetState.Sleep ? "panda/pandaObj" : "pandasleep/pandersleep";
             }
 
             return tempPath;
