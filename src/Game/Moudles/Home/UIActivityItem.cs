@@ -29,6 +29,7 @@ namespace Assets.Scripts.Game.Moudles.Home
         string spriteName;
         UISprite sprite_Red;
         bool isRed;
+        int hideSerial;
 
         public UIActivityItem(Transform parent, string spriteName)
         {
@@ -89,6 +90,7 @@ namespace Assets.Scripts.Game.Moudles.Home
         public void ShowAnim()
         {
             IsActive = true;
+            hideSerial++;
             // Rewinding to 0 makes a repeated show replay the full scale-in instead of resuming a
             // finished tween.
             openTweenScale.tweenFactor = 0;
@@ -113,9 +115,13 @@ namespace Assets.Scripts.Game.Moudles.Home
 
             // The item stays active until the close tween has had its full duration to play, then
             // is hidden.
+            int serial = ++hideSerial;
             GameUtils.DelayExcute(closeTweenScale.duration, () =>
             {
-                IsActive = false;
+                if (serial == hideSerial)
+                {
+                    IsActive = false;
+                }
             });
         }
     }
