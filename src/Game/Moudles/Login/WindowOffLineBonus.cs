@@ -103,12 +103,12 @@ this.offlineBonusTemplate.id
 }));
 int reward2Type = this.offlineBonusTemplate.reward2Type;
 this.bonusItem1.SetData(this.offlineBonusTemplate.reward1Icon, this.offlineBonusTemplate.reward1Count);
-// With two rewards, both items use the first position; with one reward, the first item moves to
-// the offset position and the second is hidden.
+// With two rewards, the items take the first and second positions; with one reward, the first item
+// moves to the offset position and the second is hidden.
 if (reward2Type > 0)
 {
 this.bonusItem1.SetPos(this.posList[0]);
-this.bonusItem2.SetPos(this.posList[0]);
+this.bonusItem2.SetPos(this.posList[1]);
 this.bonusItem2.Show(true);
 this.bonusItem2.SetData(this.offlineBonusTemplate.reward2Icon, this.offlineBonusTemplate.reward2Count);
 }
