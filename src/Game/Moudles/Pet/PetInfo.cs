@@ -158,6 +158,14 @@ namespace Assets.Scripts.Game.Moudles.Pet
             NotificationManager.Instance.UnSubscribe("SCLevelUp", SCLevelUp);
             PlayerModelLocator.Instance.UnSubscribe("petSnacks", OnPetSnackspChanged);
             PlayerModelLocator.Instance.UnSubscribe("banana", OnBananaChanged);
+            if (EventClock != null)
+            {
+                EventClock.OnUpdate -= OnUpdateEventClock;
+                EventClock.OnComplete -= OnCompleteEventClock;
+                EventClock.Stop();
+                TimerManager.Instance.Remove(EventTimerId);
+                EventClock = null;
+            }
         }
 
         /// <summary>
