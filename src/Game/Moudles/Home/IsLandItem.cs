@@ -421,6 +421,19 @@ namespace Assets.Scripts.Game.Moudles.Home
         {
             flagImage.gameObject.SetActive(show);
         }
+
+        /// <summary>
+        /// Destroys the island model and forgets its data, so the next SetData loads it again.
+        /// </summary>
+        public override void Clear()
+        {
+            if (ViewRoot != null)
+            {
+                Object.Destroy(ViewRoot);
+                ViewRoot = null;
+            }
+            IsLandData = null;
+        }
     }
 
 

@@ -166,6 +166,10 @@ namespace Assets.Scripts.Game.Moudles.Planet
             currentIslandId = IsLandManager.Singleton.CurrentIsland.id;
             // Disabled first so that only the current-island branch below re-enables it.
             viewRootCollider.enabled = false;
+            if (islandId != currentIslandId)
+            {
+                currentIsLandItem.Clear();
+            }
             if (islandId == currentIslandId)
             {
                 // 当前岛屿
