@@ -64,11 +64,13 @@ namespace Assets.Scripts.Game.Moudles.Planet
             // Data is unboxed straight to int, so any other type throws here.
             int islandId = (int)Data;
             this.centerIslandId = islandId;
-            // The result is dereferenced without a null check, yet SetData below does test for
-            // null; a missing record throws here first.
+            // A missing record is treated as no miner hired; SetData below also handles null.
             var mIslandDigMine = DigMineManager.Singleton.GetMIslandDigMineByIslandId(islandId);
 
-            InitTopGetBeforeAndAfter(mIslandDigMine.isLandId, mIslandDigMine.digMineId);
+            if (mIslandDigMine != null)
+                InitTopGetBeforeAndAfter(mIslandDigMine.isLandId, mIslandDigMine.digMineId);
+            else
+                InitTopGetBeforeAndAfter(islandId, 0);
 
 
             SetData(mIslandDigMine);
