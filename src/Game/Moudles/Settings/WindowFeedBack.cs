@@ -59,7 +59,16 @@ namespace Assets.Scripts.Game.Moudles.Settings
             // request.
             request.CookieContainer = NetManager._cookieContainer;
             string responseStr = string.Empty;
-            HttpWebResponse tmpResponse = (HttpWebResponse)request.GetResponse();
+            HttpWebResponse tmpResponse;
+            try
+            {
+                tmpResponse = (HttpWebResponse)request.GetResponse();
+            }
+            catch (WebException ex)
+            {
+                GameLogger.Log("web url request failed " + ex.Message);
+                return;
+            }
             if (tmpResponse.StatusCode == HttpStatusCode.OK)
             {
                 Stream stream = tmpResponse.GetResponseStream();
