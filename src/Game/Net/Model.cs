@@ -65,7 +65,7 @@ namespace Assets.Scripts.Game.Net
                     field.SetValue(this, Value);
                     // The key combines this model's ToString() with the field name, so overriding
                     // ToString changes the keys UI binds to.
-                    NotificationManager.Instance.Notify(UIBind.GetKey(ToString(), PropName), new BindArgs(this, PropName, field.GetValue(this).ToString(), null));
+                    NotificationManager.Instance.Notify(UIBind.GetKey(ToString(), PropName), new BindArgs(this, PropName, Convert.ToString(field.GetValue(this)), null));
                 }
             }
             else
