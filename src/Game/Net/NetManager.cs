@@ -36,7 +36,7 @@ namespace Assets.Scripts.Game.Net
         /// One background thread for the whole process runs DoSend. It starts on the first
         /// SendMessage.
         /// </summary>
-        private static readonly Thread MsgThread = new Thread(DoSend);
+        private static readonly Thread MsgThread = new Thread(DoSend) { IsBackground = true };
 
         private static bool isSending = false;
 
@@ -49,7 +49,7 @@ namespace Assets.Scripts.Game.Net
 
             // A thread can be started only once, so Start is called only while it is still
             // Unstarted.
-            if (MsgThread.ThreadState == ThreadState.Unstarted)
+            if ((MsgThread.ThreadState & ThreadState.Unstarted) != 0)
             {
                 MsgThread.Start();
             }
@@ -175,6 +175,7 @@ namespace Assets.Scripts.Game.Net
                 // Later requests carry no cookies until Login creates a new container.
                 _cookieContainer = null;
             }
+            httpWebResponse.Close();
         }
 
         public static void StartSendMessage(byte[] data)
@@ -246,6 +247,7 @@ namespace Assets.Scripts.Game.Net
                 }
                 else
                 {
+                    isSending = false;
                     // A non-OK status is reported as DISCONNECT. Any exception, including the 60 s
                     // timeout, is reported as PING_TIMEOUT below.
                     NotificationManager.Instance.Notify(DISCONNECTED, new object[] { DisconnectReason.DISCONNECT });
@@ -324,7 +326,7 @@ namespace Assets.Scripts.Game.Net
                     MsgBase msg = null;
                     lock (CSMsgQueue.SyncRoot)
                     {
-                        msg = CSMsgQueue.Dequeue() as MsgBase;
+                        msg = CSMsgQueue.Count > 0 ? CSMsgQueue.Dequeue() as MsgBase : null;
                     }
                     // Entries that are not MsgBase are skipped.
                     if (msg == null)
