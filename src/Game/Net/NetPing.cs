@@ -6,6 +6,7 @@ using UnityEngine;
 namespace Assets.Scripts.Game.Net {
     public class NetPing {
         public bool pingState = false;
+        private IEnumerator pingRoutine;
 
         public static NetPing Instance {
             get {
@@ -21,7 +22,8 @@ namespace Assets.Scripts.Game.Net {
             // Guards against a second heartbeat loop while one is running.
             if (pingState) return;
             pingState = true;
-            GameWorld.Instance.StartCoroutine(PingHandler());
+            pingRoutine = PingHandler();
+            GameWorld.Instance.StartCoroutine(pingRoutine);
         }
         /// <summary>
         /// 关闭心跳
@@ -29,7 +31,11 @@ namespace Assets.Scripts.Game.Net {
         public void Stop()
         {
             pingState = false;
-            GameWorld.Instance.StopCoroutine(PingHandler());
+            if (pingRoutine != null)
+            {
+                GameWorld.Instance.StopCoroutine(pingRoutine);
+                pingRoutine = null;
+            }
         }
 
         private IEnumerator PingHandler()
