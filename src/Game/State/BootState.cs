@@ -222,8 +222,8 @@ namespace Assets.Scripts.Game.State {
 
             // A remembered store login is used only outside debug builds; otherwise the login
             // state is entered from boot.
-            if (LoginController.Instance.LoginStoreType != StoreType.NULL && !AppManager.Instance.AppSetting.IsDebug) {
-                PlatformManager.Instance.CurPlatform.LoginByType(LoginController.Instance.LoginStoreType);
+            if (platform != null && LoginController.Instance.LoginStoreType != StoreType.NULL && !AppManager.Instance.AppSetting.IsDebug) {
+                platform.LoginByType(LoginController.Instance.LoginStoreType);
             } else {
                 StateMachine.Instance.SetActiveState(GameStateType.GT_LOGIN, GameStateType.GT_BOOT, new LoginStateParam());
             }
