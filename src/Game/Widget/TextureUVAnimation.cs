@@ -3,7 +3,7 @@ using UnityEngine;
 namespace Assets.Scripts.Game.Widget
 {
     /// <summary>
-    /// Scrolls a UITexture's UV rect each fixed step; Once stops when the rect's far edge reaches
+    /// Scrolls a UITexture's UV rect each frame; Once stops when the rect's far edge reaches
     /// 1.
     /// </summary>
     class TextureUVAnimation : MonoBehaviour
@@ -51,7 +51,7 @@ namespace Assets.Scripts.Game.Widget
             }
         }
 
-        void FixedUpdate()
+        void Update()
         {
             if (mActive && Application.isPlaying)
             {
