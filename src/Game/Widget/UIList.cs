@@ -136,8 +136,8 @@ public class UIList : MonoBehaviour
 
                         // Vertical scrolling moves the panel up, so y grows with the index, the
                         // mirror of the horizontal case.
-                        y = mStartPanelPos.y + value * itemHeight;
-                        maxY = mStartPanelPos.y + data.Count * itemHeight - mPanel.height;
+                        y = mStartPanelPos.y + (value / maxPerLine) * itemHeight;
+                        maxY = mStartPanelPos.y + ((data.Count + maxPerLine - 1) / maxPerLine) * itemHeight - mPanel.height;
                         offsetY = mStartPanelPos.y;
                         y = Math.Min(y, maxY);
                         y = Math.Max(y, offsetY);
@@ -546,6 +546,8 @@ public class UIList : MonoBehaviour
 
             mxShowIndex = 0;
             selectedIndex = 0;
+            lastItem = null;
+            currentItem = null;
 
 
             if (itemList != null && itemList.Count > 0)
@@ -878,7 +880,7 @@ public class UIList : MonoBehaviour
             }
             else
             {
-                scrollPos = (mPanel.transform.localPosition.x - mStartPanelPos.x)/itemWidth * Mathf.FloorToInt(pageSize / maxPerLine);
+                scrollPos = (mStartPanelPos.x - mPanel.transform.localPosition.x) / (Mathf.FloorToInt(pageSize / maxPerLine) * itemWidth - mPanel.finalClipRegion.z);
             }
 
             if (verticalScrollBar != null)
