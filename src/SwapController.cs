@@ -279,8 +279,12 @@ public class SwapController : MonoBehaviour
         {
             wrapItem = wrapItems[0];
         }
+        else
+        {
+            wrapItem = null;
+        }
 
-        // Holds the last item found, so a slot without one reuses the previous slot's item.
+        // Holds the item found in this slot, or null when the slot has none.
         if (wrapItem)
         {
             wrapItem.SetPanelDepth(mPanel.depth + 1);
