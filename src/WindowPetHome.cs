@@ -317,6 +317,7 @@ public class WindowPetHome : UIWindow
                 if (petInfo == null) { return; }
                 var t = PetManager.singleton.GetPetTemplateByIdAndLv(id, petInfo.level);
                 label_NameAndLv.text = "LV" + petInfo.level + "   " + t.petName;
+                label_NameAndLv.gameObject.SetActive(true);
                 sprite_Selected.gameObject.SetActive(currentPetId == id);
                 // Only the chosen pet gets the focus background and the selected marker. They
                 // refresh after SCChangePet triggers InitData.
