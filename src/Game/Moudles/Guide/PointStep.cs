@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Assets.Scripts.Core.Manager;
 using Assets.Scripts.Game.Manager;
 using Assets.Scripts.Game.Message;
@@ -34,7 +35,7 @@ namespace Assets.Scripts.Game.Moudles.Guide
             // An empty param4 or a param4 of 0 means modal (hasModel true); any other number makes
             // it non-modal.
             hasModel = string.IsNullOrEmpty(stepTemplate.param4) ? true : int.Parse(stepTemplate.param4) == 0 ? true : false;
-            delay = string.IsNullOrEmpty(stepTemplate.param5) ? 0f : float.Parse(stepTemplate.param5);
+            delay = string.IsNullOrEmpty(stepTemplate.param5) ? 0f : float.Parse(stepTemplate.param5, CultureInfo.InvariantCulture);
             isGuide = true;
             onEnd = End;
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
+using System.Globalization;
 using UnityEngine;
 using Assets.Scripts.Core.World.UI;
 using Assets.Scripts.Game.Widget;
@@ -146,7 +147,7 @@ namespace Assets.Scripts.Game.Moudles.Login
                             // pos is "x|y", for example "120|-40" becomes (120, -40, 0); fewer
                             // than two parts gives the origin. Parse throws on text that is not a
                             // number.
-                            Vector3 pos = (posArry != null && posArry.Length >= 2) ? new Vector3(float.Parse(posArry[0]), float.Parse(posArry[1])) : Vector3.zero;
+                            Vector3 pos = (posArry != null && posArry.Length >= 2) ? new Vector3(float.Parse(posArry[0], CultureInfo.InvariantCulture), float.Parse(posArry[1], CultureInfo.InvariantCulture)) : Vector3.zero;
                             int delay = int.Parse(taskTemplate.delay);
                             talkItem.SetData(taskTemplate.tip, pos, delay, showIndex == 0);
                             showNum++;
