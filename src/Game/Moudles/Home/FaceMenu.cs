@@ -200,7 +200,7 @@ namespace Assets.Scripts.Game.Moudles.Home
             // contain key 4.
             if (type == 4)
             {
-                if (platformType == 3)
+                if (platformType == LoginSDKType.Facebook)
                 {
                     redItems[type - 1].ShowRed(times);
                     GameLogger.Log("facebook_INVITE_FRIENDS=" + times);
@@ -411,7 +411,7 @@ namespace Assets.Scripts.Game.Moudles.Home
 
             // Off platform 3, the local badge is cleared only when the server count for type 4 is
             // zero. A nonzero count leaves the badge as it is.
-            if (platformType != 3)
+            if (platformType != LoginSDKType.Facebook)
             {
                 MRedTipsInfo mInfo = RedTipsManager.Singleton.GetMRedTipsInfoByType(4);
                 int times = mInfo != null ? mInfo.times : 0;

@@ -124,7 +124,7 @@ namespace Assets.Scripts.Game.Moudles.Login
             int storeType = PlatformManager.Instance.CurPlatform.GetPlatformType();
             LoginStoreType = storeType;
             // Platform type 3 marks the wasConnectedFB flag; any other type clears it.
-            if (storeType == 3)
+            if (storeType == LoginSDKType.Facebook)
             {
                 Message.ModelLocator.PlayerModelLocator.Instance.SetValue("wasConnectedFB", true);
             }
