@@ -382,6 +382,25 @@ namespace Game.Tests.Jobs
         }
 
         [Fact]
+        public void TheBountyShowsOnlyWhenTheTargetIsTheWantedRival()
+        {
+            using (GameRun run = new GameRun())
+            {
+                Seed(run, "dev:hunter", s =>
+                {
+                    PlayerState rival = run.Server.World.Accounts["npc:1"];
+                    s.Enemies[rival.Id] = new PlayerState.EnemyRecord { AttackTimes = 1, LastAttackTime = 1 };
+                    rival.WantedUntil = long.MaxValue;
+                });
+                Home(run, "hunter");
+                SpinUntil(run, "SCWheelResultAttack", 25);
+                string face = run.WaitFor("UIFireClickItem");
+                string target = Regex.Match(face, "Face_Attack[\\s\\S]*?Label_Name \"([^\"]*)\"").Groups[1].Value;
+                Assert.Equal(run.Server.World.Accounts["npc:1"].Name.StartsWith(target), face.Contains("Label_WantedReward"));
+            }
+        }
+
+        [Fact]
         public void RevengeListsWhoAttackedAndAttacksTheOneChosen()
         {
             using (GameRun run = new GameRun())
