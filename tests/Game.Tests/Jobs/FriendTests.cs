@@ -184,6 +184,9 @@ namespace Game.Tests.Jobs
             {
                 run.LoginAs("bob");
                 CloseNotice(run);
+                // Invite asks to connect first, whatever the server counts of the friends' gifts.
+                Open(run, InviteItem, "Window_ConnectFacebook");
+                run.Do("click Window_ConnectFacebook/IconButton_Close");
                 Open(run, BadRankItem, "Captain R");
                 run.Do("click List/UIBadRankItem#1");
                 string need = run.WaitFor("Window_WantedNeedFB");
