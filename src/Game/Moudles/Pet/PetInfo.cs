@@ -160,10 +160,8 @@ namespace Assets.Scripts.Game.Moudles.Pet
             PlayerModelLocator.Instance.UnSubscribe("banana", OnBananaChanged);
             if (EventClock != null)
             {
-                EventClock.OnUpdate -= OnUpdateEventClock;
-                EventClock.OnComplete -= OnCompleteEventClock;
-                EventClock.Stop();
-                TimerManager.Instance.Remove(EventTimerId);
+                // Releases the clock as its completion does.
+                OnCompleteEventClock();
                 EventClock = null;
             }
         }
