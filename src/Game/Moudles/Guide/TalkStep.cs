@@ -17,6 +17,9 @@ namespace Assets.Scripts.Game.Moudles.Guide
 
         public TalkStep(NewbieStepTemplate newbieStepTemplate = null)
         {
+            stepID = newbieStepTemplate.id;
+            autoJumpTime = newbieStepTemplate.audoEndTime;
+            tutorialType = newbieStepTemplate.guideType;
             talkID = int.Parse(newbieStepTemplate.param1);
             // The delay is whole seconds, taken from param2; 0 or an empty value runs at once.
             delay = string.IsNullOrEmpty(newbieStepTemplate.param2) ? 0 : int.Parse(newbieStepTemplate.param2);
