@@ -63,6 +63,12 @@ namespace UnityEngine
             return Answer<T>(methodName);
         }
 
+        public T GetStatic<T>(string fieldName)
+        {
+            Debug.Log("AndroidJava: " + className + "." + fieldName + " (static field)");
+            return Answer<T>(fieldName);
+        }
+
         public void Dispose()
         {
         }

@@ -19,6 +19,7 @@ namespace Assets.Scripts.Game.Config.Platform
                 return;
 
             unityPlayer = new AndroidJavaClass("com.platoevolved.inappbillingunity.UnityAndroid");
+            _contex = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
         }
         
         
@@ -87,8 +88,8 @@ namespace Assets.Scripts.Game.Config.Platform
         /// <param name="args">具体参数</param>
         public void Call(string methodName, params object[] args)
         {
-            // _contex is never assigned in this class, so Call and the CallFor methods log and
-            // return their defaults: nothing, an empty string or 0.
+            // On desktop Init leaves _contex null, so Call and the CallFor methods log and return
+            // their defaults: nothing, an empty string or 0.
             if (null == _contex)
             {
                 Debug.Log("jo is null");
